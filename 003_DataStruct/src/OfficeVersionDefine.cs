@@ -1,0 +1,57 @@
+namespace DataStruct
+{
+	/// <summary>
+	/// None is 0, so a default value means no edition was recognised.
+	/// </summary>
+	public enum OfficeProductVersion:int
+	{
+		None							=	0,			//	没有识别
+		NoneOffice2003					=	1,			//  不是office2003
+		ProfessionalEnterpriseEdition	=	2,
+		StandardEdition					=	3,
+		BasicEdition					=	4,
+		MultilingualUserInterfacePack	=	5,
+
+		/// <summary>
+		/// Office 2007 editions start at 11 to stay apart from the 2003 codes; members are not
+		/// listed in numeric order (Enterprise 12 follows Home 13).
+		/// </summary>
+		Ultimate						=	11,			//	office2007 ultimate
+		Home							=	13,
+		Enterprise						=	12,
+		Personal						=	14,
+
+		/// <summary>
+		/// 99 lies outside both edition ranges.
+		/// </summary>
+		SmallBusinessEdition			=	99,
+	}
+
+
+	public enum OfficeSP:int
+	{
+		UnKnown							=	0,			//	没有识致的版本号
+		None							=	1,			//	没有补丁
+		SP1								=	2,			//	SP1
+		SP2								=	3,			//	SP2
+		SP3								=	4,			//	SP3
+	}
+
+	public enum OfficeVerType : int
+	{
+		None							=	0,			//	没有与office有关
+		/// <summary>
+		/// Mirrors ErrorType Lower2Higher and Higher2Lower for the direction of a version change.
+		/// </summary>
+		Low2High						=	1,			//	由低版本的office转向高版本的office
+		High2Low						=	2,			//	由高版本的Office转向低版本
+		Same							=	3,			//	两种版本是相同的
+	}
+
+	public enum OfficeVersion : int
+	{
+		None							=	0,			//	没有office
+		Office2003						=	1,			//	office2003
+		Office2007						=	2,			//	office2007
+	}
+}

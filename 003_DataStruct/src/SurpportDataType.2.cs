@@ -1,0 +1,17 @@
+namespace DataStruct
+{
+	public enum SurpportDataType
+	{ 
+		/// <summary>
+		/// Values follow declaration order, PRInt being 0.
+		/// </summary>
+		PRInt,
+		PRNumeric,
+		PRMoney,
+		PRString,
+		PRText,
+		PRGraphic,
+		PRTable,
+		PRSegment,
+	}
+}
