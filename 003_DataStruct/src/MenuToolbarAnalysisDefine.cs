@@ -73,5 +73,9 @@ namespace DataStruct
 		/// </summary>
 		ItemNode = 0,                           // 菜单项
 		CategoryNode = 1,                       // 菜单目录
+
+		// The other spellings the callers use for the same two kinds of node.
+		Category = CategoryNode,
+		Data = ItemNode,
 	}
 }

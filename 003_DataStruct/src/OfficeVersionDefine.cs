@@ -51,7 +51,11 @@ namespace DataStruct
 	public enum OfficeVersion : int
 	{
 		None							=	0,			//	没有office
-		Office2003						=	1,			//	office2003
-		Office2007						=	2,			//	office2007
+		Office2000						=	2000,
+		Office2001						=	2001,
+		Office2002						=	2002,		//	office XP
+		Office2003						=	2003,			//	office2003
+		Wps2005							=	2005,
+		Office2007						=	2007,			//	office2007
 	}
 }

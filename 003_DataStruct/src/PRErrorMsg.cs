@@ -4,9 +4,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
 using DataStruct.Strings;
-using DataStruct.Functions;
 using System.Threading;
-using SecurityUtils;
 
 namespace DataStruct
 {

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Text;
 using DataStruct.Strings;
 using DevComponents.DotNetBar;
-using PowerReuse.SecurityUtils;
 using System.Windows.Forms;
 
 namespace DataStruct
@@ -339,7 +338,7 @@ namespace DataStruct
                 switch (VersionMy.Version)
                 {
                     case OfficeVersion.Office2000:
-                    case OfficeVersion.OfficeXP:
+                    case OfficeVersion.Office2002:
                         return ConstVariablesStr.OfficeXPItemFilePostFix;
                     case OfficeVersion.Office2003:   
                     case OfficeVersion.Office2007:  

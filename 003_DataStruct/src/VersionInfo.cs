@@ -138,7 +138,7 @@ namespace DataStruct
                 {
                     bMatching = true;
                 }
-                else if (_OfficeVersion == OfficeVersion.OfficeXP && strOfficeVer.Equals("2002"))
+                else if (_OfficeVersion == OfficeVersion.Office2002 && strOfficeVer.Equals("2002"))
                 {
                     bMatching = true;
                 }
@@ -175,7 +175,7 @@ namespace DataStruct
                 case OfficeVersion.Office2000:
                     byIsOffice2000 = true;
                     break;
-                case OfficeVersion.OfficeXP:
+                case OfficeVersion.Office2002:
                     byIsOfficeXP = true;
                     break;
                 case OfficeVersion.Office2003:
@@ -451,7 +451,7 @@ namespace DataStruct
                     _ExcelTemplatePath = Path.GetDirectoryName(PowerReuseUtilities.ProjectListXmlPath) + "\\Template\\Book.xls";
                     _PowerPointTemplatePath = Path.GetDirectoryName(PowerReuseUtilities.ProjectListXmlPath) + "\\Template\\Presentation.ppt";
                     break;
-                case OfficeVersion.OfficeXP:
+                case OfficeVersion.Office2002:
                     _OfficeDocFilter = Ver2003DocFilter;
                     _FormStyle = VerXPFormStyle;
                     _WrodExtension = ".doc";
@@ -579,7 +579,7 @@ namespace DataStruct
                 else if (oi.Version.StartsWith("10.0"))
                 {
                     // Only the version is set here. Product version keeps its earlier value.
-                    _OfficeVersion = OfficeVersion.OfficeXP;
+                    _OfficeVersion = OfficeVersion.Office2002;
                 }
                 else if (oi.Version.StartsWith("9.0"))
                 {

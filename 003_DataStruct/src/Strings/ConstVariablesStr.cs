@@ -63,5 +63,13 @@ namespace DataStruct.Strings
         public static int FolderLimit = 20;
         public static string LibraryFolderPrefixName = "Folder";
         public static Font PRFont = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        public const string ProjectZipExtension = ".usz";
+        public const int SHOWWARNINGPROJECTFILECOUNT = 30;
+        public static string OfficeXPItemFilePostFix = ".rtf";
+        public static string Office2003ItemFilePostFix =".xml";
+        public static char EnterN = '\n';
+        public static char EnterR = '\r';
+        public static char TabKey = '\t'; 
+        public static int AddItemInterval = 60000;     //Default interval is 60 seconds
     }
 }
