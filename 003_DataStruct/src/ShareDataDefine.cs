@@ -18,6 +18,8 @@ namespace DataStruct
 		RenameNavButton = 8,		//	导航栏按钮重命名
 		FieldEditor = 9,
 		FieldManager = 10,
+		ShareMemoryPE = ProjectExplorerShareMenmory,		//	the explorer's window handle
+		OpenDataMappFile = PowerReuseShareMenmory,	//	the main window's handle
 	}
 
 

@@ -21,7 +21,7 @@ namespace DataStruct
         {
             Control control = Control.FromHandle(new IntPtr(hWnd));
             if (control == null)
-                return false;
+                return WindowsShim.Messaging.Activate(hWnd);
             Form form = control.FindForm() ?? control as Form;
             if (form != null && form.Visible)
                 form.Activate();
@@ -81,13 +81,13 @@ namespace DataStruct
         /// <summary>Hands a WM_COPYDATA text to the window of the other program.</summary>
         public static int SendMessage(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam)
         {
-            return 0;
+            return WindowsShim.Messaging.SendCopyData(hWnd, Msg, lParam.lpData);
         }
 
         /// <summary>Shows a topic of the help file.</summary>
         public static int HtmlHelp(int hwndCaller, string pszFile, int uCommand, string dwData)
         {
-            return 0;
+            return WindowsShim.HelpViewer.Show(pszFile, dwData);
         }
 
         public static IntPtr SetClipboardViewer(IntPtr hWndNewViewer)
