@@ -105,14 +105,16 @@ namespace DevComponents.DotNetBar
             base.Dispose(disposing);
         }
 
-        /// True when a text box has the focus in the active form and that form's manager lists the key.
-        internal static bool DispatchesToFocusedControl(Keys keyData)
+        /// True when the key went to a text box and the manager of its form lists the key.
+        internal static bool DispatchesToFocusedControl(Control target, Keys keyData)
         {
-            Form form = Form.ActiveForm;
-            if (form == null) return false;
-            Control focused = form.ActiveControl;
-            while (focused is ContainerControl container && container.ActiveControl != null) focused = container.ActiveControl;
-            if (!(focused is TextBoxBase) && !(focused is ComboBox)) return false;
+            if (target == null)
+            {
+                target = Form.ActiveForm?.ActiveControl;
+                while (target is ContainerControl container && container.ActiveControl != null) target = container.ActiveControl;
+            }
+            if (!(target is TextBoxBase) && !(target is ComboBox)) return false;
+            Form form = target.FindForm();
             lock (Managers)
             {
                 foreach (WeakReference reference in Managers)

@@ -1,5 +1,6 @@
 // Stand-in for DevComponents DotNetBar's simple controls: Office2007Form, Office2007RibbonForm,
-// LabelX, ButtonX, PanelEx (which draws its Text), ExpandableSplitter and ExpandedChangeEventArgs.
+// LabelX, ButtonX, PanelEx (which draws its Text), ExpandableSplitter (a click without a drag is
+// its expand button) with ExpandedChangeEventArgs and ExpandChangeEventHandler.
 // Each is its Windows Forms base with the extra style properties holding their values.
 using System;
 using System.Drawing;
@@ -85,7 +86,27 @@ namespace DevComponents.DotNetBar
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
         public eSplitterStyle Style { get; set; }
+
+        /// Raised when the splitter is clicked without being dragged (the expand/collapse button).
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        private Point _pressed;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            _pressed = e.Location;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Left || Math.Abs(e.X - _pressed.X) > 2 || Math.Abs(e.Y - _pressed.Y) > 2) return;
+            ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs());
+        }
     }
 
     public class ExpandedChangeEventArgs : EventArgs { }
+
+    public delegate void ExpandChangeEventHandler(object sender, ExpandedChangeEventArgs e);
 }

@@ -1,4 +1,5 @@
-// Only needed if the dead `using` lines are kept; see report section "unused usings".
+// Stand-in for DevComponents namespaces that the code imports with `using` but takes no type from;
+// one internal placeholder each so those using lines compile.
 namespace DevComponents.DotNetBar.Rendering { internal static class __Ns { } }
 namespace DevComponents.DotNetBar.Ribbon { internal static class __Ns { } }
 namespace DevComponents.DotNetBar.Schedule { internal static class __Ns { } }

@@ -1,3 +1,5 @@
+// Stand-in for DevComponents DotNetBar's enums (e...) that the code names; only eShortcut carries
+// behaviour: its values are the Windows Forms Keys, so a shortcut converts straight to ShortcutKeys.
 using System;
 using System.Windows.Forms;
 namespace DevComponents.DotNetBar

@@ -82,7 +82,7 @@ namespace DevComponents.DotNetBar
         protected override bool ProcessCmdKey(ref Message m, Keys keyData)
         {
             // keys listed in DotNetBarManager.AutoDispatchShortcuts go to a focused text box
-            if (DotNetBarManager.DispatchesToFocusedControl(keyData)) return false;
+            if (DotNetBarManager.DispatchesToFocusedControl(Control.FromChildHandle(m.HWnd), keyData)) return false;
             return base.ProcessCmdKey(ref m, keyData);
         }
     }
@@ -97,13 +97,32 @@ namespace DevComponents.DotNetBar
         public bool ShowSubItems { get; set; } = true;
 
         /// Shows SubItems as a context menu at a point in screen coordinates.
-        public void Popup(Point screenPoint) => DropDown.Show(screenPoint);
+        public void Popup(Point screenPoint)
+        {
+            ToolStripDropDown dropDown = DropDown;
+            // an item on no displayed strip (in a ContextMenuBar, or in none) opens its menu as a
+            // free context menu: Mono's drop-down painting needs the owner item's strip otherwise
+            if (GetCurrentParent() == null || !GetCurrentParent().Visible)
+            {
+                dropDown.OwnerItem = null;
+                dropDown.Closed += RestoreOwner;
+            }
+            dropDown.Show(screenPoint);
+            if (!dropDown.Visible && dropDown.OwnerItem == null) RestoreOwner(dropDown, null);
+        }
+
+        private void RestoreOwner(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            DropDown.Closed -= RestoreOwner;
+            DropDown.OwnerItem = this;
+        }
 
         public void PopupMenu(Point screenPoint) => Popup(screenPoint);
 
         protected override ToolStripDropDown CreateDefaultDropDown()
         {
             ToolStripDropDown dropDown = base.CreateDefaultDropDown();
+            dropDown.ShowItemToolTips = true;
             dropDown.Opening += DropDown_Opening;
             return dropDown;
         }
@@ -153,8 +172,19 @@ namespace DevComponents.DotNetBar
         public string OptionGroup { get; set; }
 
         /// The first shortcut becomes the item's ShortcutKeys.
-        public ShortcutsCollection Shortcuts => _shortcuts ?? (_shortcuts = new ShortcutsCollection(
-            list => ShortcutKeys = list.Count > 0 ? (Keys)list[0] : Keys.None));
+        public ShortcutsCollection Shortcuts => _shortcuts ?? (_shortcuts = new ShortcutsCollection(ShortcutsChanged));
+
+        private void ShortcutsChanged(ShortcutsCollection list)
+        {
+            ShortcutKeys = list.Count > 0 ? (Keys)list[0] : Keys.None;
+            // Mono registers a menu shortcut when the item is added to a strip; an item that is
+            // already in a closed menu is added again at its place
+            ToolStripItemCollection items = Owner?.Items;
+            int index = items?.IndexOf(this) ?? -1;
+            if (index < 0 || ShortcutKeys == Keys.None) return;
+            items.RemoveAt(index);
+            items.Insert(index, this);
+        }
 
         protected override void OnClick(EventArgs e)
         {

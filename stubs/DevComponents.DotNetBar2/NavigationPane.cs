@@ -66,6 +66,7 @@ namespace DevComponents.DotNetBar
                     if (other != item && other is ButtonItem button && button.Checked) button.Checked = false;
                 ShowPanel(GetPanel(item));
                 TitlePanel.Text = item.Text;
+                NavigationBar.PerformLayout();
             }
             finally { _selecting = false; }
         }
@@ -128,6 +129,21 @@ namespace DevComponents.DotNetBar
         public int ItemPaddingBottom { get; set; }
 
         public new SubItemsCollection Items => _items ?? (_items = new SubItemsCollection(base.Items, item => Pane?.ItemAdded(item)));
+
+        /// Buttons one under the other across the full width; the checked one highlighted.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (LayoutStyle != ToolStripLayoutStyle.VerticalStackWithOverflow) LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            foreach (ToolStripItem item in base.Items)
+            {
+                item.AutoSize = false;
+                item.TextAlign = ContentAlignment.MiddleLeft;
+                item.Size = new Size(Math.Max(10, ClientSize.Width - Padding.Horizontal - 2), 26);
+                Color back = item is ButtonItem button && button.Checked ? SystemColors.GradientInactiveCaption : Color.Empty;
+                if (item.BackColor != back && !(back.IsEmpty && item.BackColor == BackColor)) item.BackColor = back;
+            }
+            base.OnLayout(e);
+        }
 
         public event DotNetBarManager.LocalizeStringEventHandler LocalizeString;
     }

@@ -1,3 +1,5 @@
+// Stand-in for DevComponents DotNetBar's style and colour property bags (item style, element style,
+// ColorScheme, BackgroundColorBlend): they only hold the values the designer code writes.
 using System.Collections.Generic;
 using System.Drawing;
 namespace DevComponents.DotNetBar

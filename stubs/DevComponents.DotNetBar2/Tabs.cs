@@ -48,7 +48,6 @@ namespace DevComponents.DotNetBar
 
     public class TabItem : Component
     {
-        private TabControlPanel _attached;
         private TabControlPanel _page;
         private string _text;
 
@@ -57,24 +56,22 @@ namespace DevComponents.DotNetBar
 
         public TabControlPanel AttachedControl
         {
-            get => _attached;
+            get => _page;
             set
             {
-                _attached = value;
-                if (value == null) return;
                 _page = value;
+                if (value == null) return;
                 if (value.TabItem != this) value.TabItem = this;
                 if (_text != null) value.Text = _text;
             }
         }
 
-        /// The page that shows this tab: the attached panel or an empty one.
+        /// The page that shows this tab: the attached panel, or an empty one for a tab without a page.
         internal TabControlPanel Page
         {
             get
             {
-                if (_page == null) _page = new TabControlPanel { TabItem = null, Text = _text ?? "" };
-                if (_page.TabItem != this) _page.TabItem = this;
+                if (_page == null) AttachedControl = new TabControlPanel();
                 return _page;
             }
         }
