@@ -101,5 +101,16 @@ namespace DataStruct
         _DeletProject,
         _GetDocInfos,
         _GetPrjectInfoByID,
+
+        // Requests of the dialogs and windows whose senders the tree lacks: the new-project and import-project
+        // dialogs, the main window's OpenProject and project close, and the saved default paths (PathType).
+        PM_AddProject,
+        PM_GetUniProjectName,
+        PM_CheckProjectExists,
+        PR_OpenProject,
+        PR_CloseProject,
+        PR_UpdateOrderID,
+        GetConfigPath,
+        SetConfigPath,
     }
 }

@@ -77,5 +77,26 @@ namespace DataStruct
 		// The other spellings the callers use for the same two kinds of node.
 		Category = CategoryNode,
 		Data = ItemNode,
+		// 001 ContentLibrary's spellings.
+		Folder = CategoryNode,
+		CategoryFolder = CategoryNode,
+		NodeType_Category = CategoryNode,
+		PR_TitleList = CategoryNode,
+		Item = ItemNode,
+		CategoryDate = ItemNode,
+		NodeType_Item = ItemNode,
+		PR_Item = ItemNode,
+		// 002 NodeSuperTooltipProvider's spellings; no tree here builds a project node.
+		PRNT_Category = CategoryNode,
+		PRNT_Project = 2,
+		// 004 FieldManager's spellings (FieldManager.5.cs's Field case is its folder case: pointed at Folder).
+		DeviceNode = CategoryNode,
+		First_Level = CategoryNode,
+		PRTreenode = CategoryNode,
+		FolderNode = CategoryNode,
+		SharedFileNode = ItemNode,
+		Field = ItemNode,
+		Databases = ItemNode,
+		PRItemTreenode = ItemNode,
 	}
 }

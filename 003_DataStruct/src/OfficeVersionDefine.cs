@@ -25,6 +25,16 @@ namespace DataStruct
 		/// 99 lies outside both edition ranges.
 		/// </summary>
 		SmallBusinessEdition			=	99,
+
+		/// <summary>
+		/// The Office 2003 suite as OfficeContainer.OfficeSuit names it; Default, its first value, matches none.
+		/// </summary>
+		Default							=	100,
+		OfficeVersionSP1				=	101,
+		OfficeVersionSP2				=	102,
+		OfficeVersionSP3				=	103,
+		OfficeVersionProfessional		=	104,
+		OfficeVersionNone				=	105,
 	}
 
 
@@ -46,6 +56,16 @@ namespace DataStruct
 		Low2High						=	1,			//	由低版本的office转向高版本的office
 		High2Low						=	2,			//	由高版本的Office转向低版本
 		Same							=	3,			//	两种版本是相同的
+
+		// The names the content-library service uses for the values above.
+		IsLowerVer						=	Low2High,
+		IsNotSupported					=	High2Low,
+		IsSameVer						=	Same,
+		// 001 DataRestore's names (data newer than Office = High2Low, ...; no library = None).
+		DataVersionNewThanOfficeVersion	=	High2Low,
+		OfficeVersionNewVerDataVersion	=	Low2High,
+		VerEqual						=	Same,
+		LibraryNoExist					=	None,
 	}
 
 	public enum OfficeVersion : int

@@ -16,5 +16,22 @@ namespace DataStruct
 		/// by PathType (8 slots, 0 to 7).
 		/// </summary>
 		FileCount		= 8,			//	路径总数
+		GlobalDoc		= 9,			//	the last Word#Excel#PowerPoint numbers of new documents
+
+		// The names the services use for the paths above.
+		NewProject		= NewPrjPath,
+		ImportProject	= ImportPrjPath,
+		ExportProject	= ExportPrjPath,
+		openDocument	= OpenDocPath,
+		Backup			= BackupPath,
+		Restore			= RestorePath,
+		OpenPrj			= OpenPrjPath,
+		// 001 ContentLibrary's backup and restore dialogs.
+		BackupRestorePath	= BackupPath,
+		LibraryDB_Folder	= RestorePath,
+		// 002 DataControlUtility's dialogs (New_Files' document counts, PM_Export's folders).
+		NewOfficeRecord	= GlobalDoc,
+		CurrentPath		= ExportPrjPath,
+		UncompressPath	= ImportPrjPath,
 	}
 }

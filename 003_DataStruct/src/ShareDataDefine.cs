@@ -94,5 +94,51 @@ namespace DataStruct
 		UpgradeItem,					// Upgrade Item
 
 		ClearAllData,					// Clear All Data
+
+		AddSpineItem_2000,				// Add Spine Data For Office2000 (the summary becomes the item file)
+		DragItem,						// Drag Item (accepted, nothing done)
+		EditItem1,						// edit item by CL_EditItem (EditItem above is the switch's CL_EditSpineItem)
+		Delete,							// delete a category or an item, whichever the parameter holds
+		// FieldManager's names for its ShareDataOperator requests: kept apart from the library's names of the
+		// same requests, so PRService can send them to the project's fields (it passes on AddRefItem, AddSpineItem,
+		// DeleteSpineItem, AddSpineCategory, AddRefCategory, DeleteSpineCategory).
+		ItemCopy, RefuseItemCopy, ItemDelete, CategoryCopy, CategoryCut, CategoryDelete,
+
+		// The names ContentLibraryService.CL_ShareDataManager switches on, and the names the windows send,
+		// for the operations above.
+		AddNode = AddSpineCategory, NewFolder = AddSpineCategory, CreateCategory = AddSpineCategory,
+		CreateField = AddSpineCategory, NEW = AddSpineCategory, ForInsertTreeViewCategory = AddSpineCategory,
+		CopyArchive = AddSpineCategory,
+		RefAddNode = AddRefCategory, ForInsetTreeViewCutCategory = AddRefCategory,
+		CreateGlobalCategory = AddRefCategory,
+		RefAddItem = AddRefItem, ForInsertTreeViewItem = AddRefItem, CollectionCopy = AddRefItem,
+		CreateShortcut = AddRefItem,
+		AddItem = AddSpineItem, EditAddData = AddSpineItem, CopyItem = AddSpineItem,
+		AddDataNode = AddSpineItem, InsertXMLData = AddSpineItem, ForLoadNodeTree = AddSpineItem,
+		AddSpineItem_2003Std = AddSpineItem2003Std, AddDataNodeIncludeFile = AddSpineItem2003Std,
+		AddNewDataToCL = AddSpineItem2003Std,
+		LowerVersionInsertTo2000 = AddSpineItem_2000,
+		DeleteNode = DeleteSpineCategory, DeleteCategory = DeleteSpineCategory, RemoveFolder = DeleteSpineCategory,
+		ForDeleteTreeViewCategory = DeleteSpineCategory,
+		DeleteItem = DeleteSpineItem, ForDeleteTreeViewItem = DeleteSpineItem,
+		DELETE = DeleteSpineItem,
+		Normal_Configure = EditItem,
+		GetAllShareData = GetAllData, LoadContentLibraryTreeView = GetAllData, GetLibraryInfo = GetAllData,
+		Get_Folder_Device = GetAllData, LoadToTreeNode = GetAllData,
+		RenameNode = RenameAllCategory, ForRenameTreeNode = RenameAllCategory, UpdateCategory = RenameAllCategory,
+		ModifyCategoryName = RenameAllCategory, ChangeCategoryNodeText = RenameAllCategory,
+		MODIFY_OFFICE2007NAVIGATIONBUTTONNAME = RenameAllCategory,
+		RenameItem = RenameAllItem, UpdateNodeText = RenameAllItem, ModifyItemContentProperty = RenameAllItem,
+		Rename = RenameAllItem, Edit_TreeNode = RenameAllItem,
+		FindItem = FindItemRepeat, CheckRepeatOpinionText = FindItemRepeat, ModifyItemName = FindItemRepeat,
+		DuplicateNameCheck = FindItemRepeat,
+		RunSearch = SearchItemData, FM_GETCOUNT = SearchItemData,
+		StopSearach = StopSearchItemData, FM_POSTSTOP = StopSearchItemData,
+		ReplaceAllLinkedNode = ReplaceAllCategoryExist, ReplaceAllLinkedItem = ReplaceAllItemExist,
+		ReplaceAllNode = ReplaceAllCategoryNew, ReplaceAllItem = ReplaceAllItemNew,
+		ReplaceOneLinkedNode = ReplaceOneCategoryExist, ReplaceOneLinkedItem = ReplaceOneItemExist,
+		ReplaceOneNode = ReplaceOneCategoryNew, ReplaceOneItem = ReplaceOneItemNew,
+		GetCatInfoList = GetCategoryInfoList, EditItemSummary = EditSpineItemSummary, ShowShareData = ShowLibraryData,
+		OfficeVer = CheckOfficeVersion, CLClear = ClearAllData,
 	}
 }

@@ -8,6 +8,29 @@ namespace DataStruct
         ShowTemplet,
         InsertFile,
         Reset,
-        Refresh
+        Refresh,
+
+        // 001 LibraryForm.ShowPreView previews SingleData and AllData and skips the two file kinds;
+        // every caller there asks for the one item (or the blank page), so those names are SingleData.
+        SingleData = ShowTemplet,
+        AllData = InsertFile,
+        PackageFile = Reset,
+        PhaseFile = Refresh,
+        OnLoad = SingleData,
+        OnAfterSelect = SingleData,
+        Start = SingleData,
+        isShowPreWithData = SingleData,
+        ItemPreView = SingleData,
+
+        // 004 FieldManager.ShowPreView previews Default (the blank page) and Word (a field) and skips IE and Media;
+        // every caller there asks for the one field or the blank page.
+        Default = ShowTemplet,
+        Word = InsertFile,
+        IE = Reset,
+        Media = Refresh,
+        PREVIEW = Default,
+        FILEVIEW = Default,
+        PRE_IntervalObjFileOrItem = Default,
+        Field = Default,
     }
 }

@@ -13,5 +13,9 @@ namespace DataStruct
 		PRGraphic,
 		PRTable,
 		PRSegment,
+		/// <summary>
+		/// A field inserted into a document and kept up to date there.
+		/// </summary>
+		DynamicData,
 	}
 }

@@ -159,7 +159,10 @@ namespace DataStruct
         {
             // Base folder for the GAC paths is the parent of the system folder. For example,
             // C:\Windows\System32 becomes C:\Windows.
-            string strPiaPath = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System));   //可能要根据OS安装目录进行修改
+            string strSystemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            // Mono on Linux has no system folder and no Windows GAC: there the PIAs are looked for beside the program, by file name.
+            string strPiaPath = strSystemPath == "" ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(strSystemPath);   //可能要根据OS安装目录进行修改
+            Func<string, bool> PiaExists = f => File.Exists(strSystemPath == "" ? Path.Combine(strPiaPath, Path.GetFileName(f.Replace('\\', '/'))) : f);
             string strPiaFullPath = "";
             bool bRet = false;
 
@@ -210,7 +213,7 @@ namespace DataStruct
 
             // The files are checked in the order Office, Word, Excel, PowerPoint. Each check runs
             // only if the previous file existed, so the first missing file decides the result.
-            if (File.Exists(strPiaFullPath))
+            if (PiaExists(strPiaFullPath))
             {
                 bRet = true;
             }
@@ -231,7 +234,7 @@ namespace DataStruct
                 if (byIsOffice2007)
                     strPiaFullPath = strPiaPath + "\\assembly\\GAC\\Microsoft.Office.Interop.Word\\12.0.0.0__71e9bce111e9429c\\Microsoft.Office.Interop.Word.dll";
 
-                if (File.Exists(strPiaFullPath))
+                if (PiaExists(strPiaFullPath))
                 {
                     bRet = true;
                 }
@@ -253,7 +256,7 @@ namespace DataStruct
                 if (byIsOffice2007)
                     strPiaFullPath = strPiaPath + "\\assembly\\GAC\\Microsoft.Office.Interop.Excel\\12.0.0.0__71e9bce111e9429c\\Microsoft.Office.Interop.Excel.dll";
 
-                if (File.Exists(strPiaFullPath))
+                if (PiaExists(strPiaFullPath))
                 {
                     bRet = true;
                 }
@@ -275,7 +278,7 @@ namespace DataStruct
                 if (byIsOffice2007)
                     strPiaFullPath = strPiaPath + "\\assembly\\GAC\\Microsoft.Office.Interop.PowerPoint\\12.0.0.0__71e9bce111e9429c\\Microsoft.Office.Interop.PowerPoint.dll";
 
-                if (File.Exists(strPiaFullPath))
+                if (PiaExists(strPiaFullPath))
                 {
                     bRet = true;
                 }

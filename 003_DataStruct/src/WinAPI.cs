@@ -95,6 +95,12 @@ namespace DataStruct
             return IntPtr.Zero;
         }
 
+        /// <summary>Asks the update server (Upgrade.dll) about the product: 1 a newer version is available, 0 this one is the latest, -1 no answer.</summary>
+        public static int UpdatesAvailable(StringBuilder Product, StringBuilder RegistryKey)
+        {
+            return Upgrade.UpdateServer.UpdatesAvailable(Product.ToString(), Strings.ConstVariablesStr.ProductVersion);
+        }
+
         #region drag images (the tree views draw their own drag feedback here)
         public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
         {

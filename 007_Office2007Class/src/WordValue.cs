@@ -12,11 +12,6 @@ using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Reflection.Emit;
-using C_Interface;
-using DefFun;
-using DllStruct;
-using ToolTable;
-using DS_ToolTable;
 
 namespace Office2007Class
 {

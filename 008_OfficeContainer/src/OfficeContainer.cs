@@ -89,16 +89,16 @@ namespace OfficeContainer
             // version they return false.
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnValue = this.Office2000.CloseFile(FileName, IsSaved);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnValue = this.OfficeXP.CloseFile(FileName, IsSaved);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnValue = this.Office2003.CloseFile(FileName, IsSaved);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnValue = this.Office2007.CloseFile(FileName, IsSaved);
                     break;
                 default:
@@ -118,19 +118,19 @@ namespace OfficeContainer
             // Unknown and versions that are not listed do nothing here.
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     this.Office2000.CloseOffices(NeedSave);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     this.OfficeXP.CloseOffices(NeedSave);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     this.Office2003.CloseOffices(NeedSave);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     this.Office2007.CloseOffices(NeedSave);
                     break;
-                case OfficeVersion.Office_2001:
+                case OfficeVersion.Office2001:
                     break;
             }
         }
@@ -142,19 +142,19 @@ namespace OfficeContainer
         {
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     this.Office2000.CloseWord();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     this.OfficeXP.CloseWord();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     this.Office2003.CloseWord();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     this.Office2007.CloseWord();
                     break;
-                case OfficeVersion.Office_2001:
+                case OfficeVersion.Office2001:
                     break;
             }
         }
@@ -164,7 +164,7 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     // A running Excel preview is closed before the project is closed, for every
                     // version.
                     if (this.IsExcelPreview())
@@ -173,21 +173,21 @@ namespace OfficeContainer
                     }
                     ReturnResult = this.Office2000.CloseProject();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     if (this.IsExcelPreview())
                     {
                         this.OfficeXP.ClosePreview();
                     }
                     ReturnResult = this.OfficeXP.CloseProject();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     if (this.IsExcelPreview())
                     {
                         this.Office2003.ClosePreview();
                     }
                     ReturnResult = this.Office2003.CloseProject();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     if (this.IsExcelPreview())
                     {
                         this.Office2007.ClosePreview();
@@ -222,13 +222,13 @@ namespace OfficeContainer
             DocumentContentType FindReturn = DocumentContentType.NoneType;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     FindReturn = this.Office2000.ContentType(DocType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     FindReturn = this.OfficeXP.ContentType(DocType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     FindReturn = this.Office2003.ContentType(DocType);
                     break;
                 default:
@@ -251,16 +251,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.DeleteDynamic(MarkedID, Content, DeleteContent);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.DeleteDynamic(MarkedID, Content, DeleteContent);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.DeleteDynamic(MarkedID, Content, DeleteContent);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.DeleteDynamic(MarkedID, Content, DeleteContent);
                     break;
                 default:
@@ -280,16 +280,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.DeleteDynamic();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.DeleteDynamic();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.DeleteDynamic();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.DeleteDynamic();
                     break;
                 default:
@@ -310,16 +310,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.DeleteDynamic(DocType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.DeleteDynamic(DocType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.DeleteDynamic(DocType);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.DeleteDynamic(DocType);
                     break;
                 default:
@@ -342,7 +342,7 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     // The wrapper gets this control's handle and Bounds as the parent and the area
                     // to fill. Reading Handle creates the control's window if it does not exist
                     // yet. IntPtr.ToInt32 throws OverflowException if the handle value does not
@@ -352,15 +352,15 @@ namespace OfficeContainer
                     // WordWnd whatever the data is.
                     OfficeHnd = this.Office2000.WordWnd;
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.DisplayAcessData(this.Handle.ToInt32(), this.Bounds, XMLName, ShowMenu, ReadOnly);
                     OfficeHnd = this.OfficeXP.WordWnd;
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.DisplayAcessData(this.Handle.ToInt32(), this.Bounds, XMLName, ShowMenu, ReadOnly);
                     OfficeHnd = this.Office2003.WordWnd;
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.DisplayAcessData(this.Handle.ToInt32(), this.Bounds, XMLName, ShowMenu, ReadOnly);
                     OfficeHnd = this.Office2007.WordWnd;
                     break;
@@ -386,7 +386,7 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     // This control's own handle is passed to the wrapper as the host window.
                     ReturnResult = this.Office2000.DisplayOffice(FileName, DocType, this.Handle.ToInt32(), InProject);
                     switch (DocType)
@@ -405,7 +405,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.DisplayOffice(FileName, DocType, this.Handle.ToInt32(), InProject);
                     switch (DocType)
                     {
@@ -423,7 +423,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.DisplayOffice(FileName, DocType, this.Handle.ToInt32(), InProject);
                     switch (DocType)
                     {
@@ -441,7 +441,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.DisplayOffice(FileName, DocType, this.Handle.ToInt32(), InProject);
                     switch (DocType)
                     {
@@ -479,16 +479,16 @@ namespace OfficeContainer
             bool ReturnValue = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnValue = this.Office2000.ExportProject(ProjectFile, ExportFile);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnValue = this.OfficeXP.ExportProject(ProjectFile, ExportFile);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnValue = this.Office2003.ExportProject(ProjectFile, ExportFile);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnValue = this.Office2007.ExportProject(ProjectFile, ExportFile);
                     break;
                 default:
@@ -517,16 +517,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.FindAndReplace(ref FileNames, ref DocumentType, RangeStartX, RangeStartY, RangeEndX, RangeEndY, StringFind, StringReplace, ReplaceOption);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.FindAndReplace(ref FileNames, ref DocumentType, RangeStartX, RangeStartY, RangeEndX, RangeEndY, StringFind, StringReplace, ReplaceOption);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.FindAndReplace(ref FileNames, ref DocumentType, RangeStartX, RangeStartY, RangeEndX, RangeEndY, StringFind, StringReplace, ReplaceOption);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.FindAndReplace(ref FileNames, ref DocumentType, RangeStartX, RangeStartY, RangeEndX, RangeEndY, StringFind, StringReplace, ReplaceOption);
                     break;
                 default:
@@ -553,14 +553,14 @@ namespace OfficeContainer
 
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     // Office 2000 and XP do not receive DataType.
                     ReturnResult = this.Office2000.GetSelectedContent(SourceType, IsText, ref Content, out ContentType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.GetSelectedContent(SourceType, IsText, ref Content, out ContentType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     // On Office 2003 the call depends on OfficeSuit. SP1 uses the overload that
                     // takes DataType and writes Content as out. SP2, SP3, Professional and None
                     // use the ref overload, which ignores DataType. OfficeSuit defaults to
@@ -585,7 +585,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     // Office 2007 always uses the DataType overload and writes Content as out,
                     // whatever OfficeSuit is.
                     ReturnResult = this.Office2007.GetSelectedContent(SourceType, DataType, IsText, out Content, out ContentType);
@@ -618,13 +618,13 @@ namespace OfficeContainer
 
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.GetSelectedContent(DocType, IsText, ref Content, out ContentType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.GetSelectedContent(DocType, IsText, ref Content, out ContentType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     // StartPlace and EndPlace are filled only on Office 2003 SP1 and Office 2007.
                     // Every other path leaves them at the 0 set above.
                     switch (this.OfficeSuit)
@@ -644,7 +644,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.GetSelectedContent(DocType, IsText, out Content, out StartPlace, out EndPlace, out ContentType);
                     break;
                 default:
@@ -672,16 +672,16 @@ namespace OfficeContainer
             EndPlace = 0;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.GlobalUpdate(MarkedID, OldValue, ChangedValue, ref FileName, ref DocumentType, out StartPlace, out EndPlace);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.GlobalUpdate(MarkedID, OldValue, ChangedValue, ref FileName, ref DocumentType, out StartPlace, out EndPlace);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.GlobalUpdate(MarkedID, OldValue, ChangedValue, ref FileName, ref DocumentType, out StartPlace, out EndPlace);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.GlobalUpdate(MarkedID, OldValue, ChangedValue, ref FileName, ref DocumentType, out StartPlace, out EndPlace);
                     break;
                 default:
@@ -702,16 +702,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.HasDynamic(DocType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.HasDynamic(DocType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.HasDynamic(DocType);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.HasDynamic(DocType);
                     break;
                 default:
@@ -732,16 +732,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.HasSelection(DocType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.HasSelection(DocType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.HasSelection(DocType);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.HasSelection(DocType);
                     break;
                 default:
@@ -764,16 +764,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.InsertData(DocType, Content, IsDynamic);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.InsertData(DocType, Content, IsDynamic);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.InsertData(DocType, Content, IsDynamic);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.InsertData(DocType, Content, IsDynamic);
                     break;
                 default:
@@ -796,16 +796,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.InsertData(DocType, Content, IsClear);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.InsertData(DocType, Content, IsClear);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.InsertData(DocType, Content, IsClear);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.InsertData(DocType, Content, IsClear);
                     break;
                 default:
@@ -826,16 +826,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.IsFileChanged(FileName);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.IsFileChanged(FileName);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.IsFileChanged(FileName);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.IsFileChanged(FileName);
                     break;
                 default:
@@ -855,16 +855,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.IsFileChanged();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.IsFileChanged();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.IsFileChanged();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.IsFileChanged();
                     break;
                 default:
@@ -884,16 +884,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.IsPreview();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.IsPreview();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.IsPreview();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.IsPreview();
                     break;
                 default:
@@ -914,16 +914,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.IsProjectChanged(FileNames);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.IsProjectChanged(FileNames);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.IsProjectChanged(FileNames);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.IsProjectChanged(FileNames);
                     break;
                 default:
@@ -951,7 +951,7 @@ namespace OfficeContainer
             }
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.LoadOfficeDocument(this.Handle.ToInt32(), FileName, ReadOnly, InProject);
                     // As in OpenProject, DocType selects only which wrapper window is sized
                     // afterwards. The wrapper call itself does not receive DocType.
@@ -971,7 +971,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.LoadOfficeDocument(this.Handle.ToInt32(), FileName, ReadOnly, InProject);
                     switch (DocType)
                     {
@@ -989,7 +989,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.LoadOfficeDocument(this.Handle.ToInt32(), FileName, ReadOnly, InProject);
                     switch (DocType)
                     {
@@ -1007,7 +1007,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.LoadOfficeDocument(this.Handle.ToInt32(), FileName, ReadOnly, InProject);
                     switch (DocType)
                     {
@@ -1027,7 +1027,7 @@ namespace OfficeContainer
                     break;
                 // Office_2001 leaves ReturnResult false and OfficeHnd unchanged. Because this
                 // switch has no default case, Unknown behaves the same way.
-                case OfficeVersion.Office_2001:
+                case OfficeVersion.Office2001:
                     break;
             }
             // This is reached even when loading fails, so the window held in OfficeHnd is resized
@@ -1059,16 +1059,16 @@ namespace OfficeContainer
             Content = "";
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.MakeMarked(MarkedID, MarkType, FileName, DocumentType, out ReturnID, out StartPlace, out EndPlace, out Content);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.MakeMarked(MarkedID, MarkType, FileName, DocumentType, out ReturnID, out StartPlace, out EndPlace, out Content);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.MakeMarked(MarkedID, MarkType, FileName, DocumentType, out ReturnID, out StartPlace, out EndPlace, out Content);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.MakeMarked(MarkedID, MarkType, FileName, DocumentType, out ReturnID, out StartPlace, out EndPlace, out Content);
                     break;
                 default:
@@ -1089,16 +1089,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.MoveDataItem(FirstItemName, SecondItemName);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.MoveDataItem(FirstItemName, SecondItemName);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.MoveDataItem(FirstItemName, SecondItemName);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.MoveDataItem(FirstItemName, SecondItemName);
                     break;
                 default:
@@ -1128,7 +1128,7 @@ namespace OfficeContainer
             }
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnValue = this.Office2000.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, IsReadOnly);
                     // The wrapper exposes separate Word, Excel and PowerPoint windows. The
                     // document type only decides which one becomes OfficeHnd for sizing, and an
@@ -1149,7 +1149,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnValue = this.OfficeXP.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1167,7 +1167,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnValue = this.Office2003.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1185,7 +1185,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnValue = this.Office2007.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1231,7 +1231,7 @@ namespace OfficeContainer
             }
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnValue = this.Office2000.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, DisplayFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1249,7 +1249,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnValue = this.OfficeXP.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, DisplayFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1267,7 +1267,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnValue = this.Office2003.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, DisplayFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1285,7 +1285,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnValue = this.Office2007.OpenProject(this.Handle.ToInt32(), ProjectPath, ProjectFile, DisplayFile, IsReadOnly);
                     switch (TmpDocType)
                     {
@@ -1321,16 +1321,16 @@ namespace OfficeContainer
             {
                 switch (this._OfficeVersion)
                 {
-                    case OfficeVersion.Office_2000:
+                    case OfficeVersion.Office2000:
                         this.Office2000.PowerPointPrint();
                         break;
-                    case OfficeVersion.Office_XP:
+                    case OfficeVersion.Office2002:
                         this.OfficeXP.PowerPointPrint();
                         break;
-                    case OfficeVersion.Office_2003:
+                    case OfficeVersion.Office2003:
                         this.Office2003.PowerPointPrint();
                         break;
-                    case OfficeVersion.Office_2007:
+                    case OfficeVersion.Office2007:
                         break;
                     // Versions without a case here return false.
                     default:
@@ -1357,16 +1357,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.ReName(OldName, NewName);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.ReName(OldName, NewName);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.ReName(OldName, NewName);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.ReName(OldName, NewName);
                     break;
                 default:
@@ -1413,16 +1413,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.SaveFile(DocType);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.SaveFile(DocType);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.SaveFile(DocType);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.SaveFile(DocType);
                     break;
                 default:
@@ -1442,16 +1442,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.SaveProject();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.SaveProject();
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.SaveProject();
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.SaveProject();
                     break;
                 default:
@@ -1471,7 +1471,7 @@ namespace OfficeContainer
         {
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     // For the older suites the Office window is placed up and to the left by its
                     // frame border and caption. Its size is grown by both borders, the caption and
                     // a tool-window caption. For example, with a 4x4 frame border, a 23 caption, a
@@ -1479,19 +1479,19 @@ namespace OfficeContainer
                     // and height 600+8+23+17 = 648.
                     this.Office2000.SetOfficeSize(OfficeHnd, -FrameBorderWidth, -(FrameBorderHeight + CaptionHeight), this.Bounds.Width + 2 * FrameBorderWidth, this.Bounds.Height + 2 * FrameBorderHeight + CaptionHeight + ToolWindowCaptionHeight);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     this.OfficeXP.SetOfficeSize(OfficeHnd, -FrameBorderWidth, -(FrameBorderHeight + CaptionHeight), this.Bounds.Width + 2 * FrameBorderWidth, this.Bounds.Height + 2 * FrameBorderHeight + CaptionHeight + ToolWindowCaptionHeight);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     this.Office2003.SetOfficeSize(OfficeHnd, -FrameBorderWidth, -(FrameBorderHeight + CaptionHeight), this.Bounds.Width + 2 * FrameBorderWidth, this.Bounds.Height + 2 * FrameBorderHeight + CaptionHeight + ToolWindowCaptionHeight);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     // Office 2007 is shifted only by the frame border, and its height grows by a
                     // single border height. With a 4x4 border and an 800x600 control, the call
                     // gets -4, -4, 808, 604.
                     this.Office2007.SetOfficeSize(OfficeHnd, -FrameBorderWidth, -FrameBorderHeight, this.Bounds.Width + 2 * FrameBorderWidth, this.Bounds.Height + FrameBorderHeight);
                     break;
-                case OfficeVersion.Office_2001:
+                case OfficeVersion.Office2001:
                     break;
             }
         }
@@ -1506,16 +1506,16 @@ namespace OfficeContainer
             {
                 switch (this._OfficeVersion)
                 {
-                    case OfficeVersion.Office_2000:
+                    case OfficeVersion.Office2000:
                         this.Office2000.SendKey();
                         break;
-                    case OfficeVersion.Office_XP:
+                    case OfficeVersion.Office2002:
                         this.OfficeXP.SendKey();
                         break;
-                    case OfficeVersion.Office_2003:
+                    case OfficeVersion.Office2003:
                         this.Office2003.SendKey();
                         break;
-                    case OfficeVersion.Office_2007:
+                    case OfficeVersion.Office2007:
                         this.Office2007.SendKey();
                         break;
                     default:
@@ -1541,16 +1541,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.SpellCheck(Content);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.SpellCheck(Content);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.SpellCheck(Content);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.SpellCheck(Content);
                     break;
                 default:
@@ -1581,16 +1581,16 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.TransferVersionData(OldFile, NewFile);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.TransferVersionData(OldFile, NewFile);
                     break;
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     ReturnResult = this.Office2003.TransferVersionData(OldFile, NewFile);
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.TransferVersionData(OldFile, NewFile);
                     break;
                 default:
@@ -1612,14 +1612,14 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.TransferXML(PlainText, XMLText);
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.TransferXML(PlainText, XMLText);
                     break;
 
-                case OfficeVersion.Office_2003:
+                case OfficeVersion.Office2003:
                     // As in GetSelectedContent, Office 2003 needs OfficeSuit set to one of the
                     // listed values. The default value Default returns false.
                     switch (this.OfficeSuit)
@@ -1639,7 +1639,7 @@ namespace OfficeContainer
                             break;
                     }
                     break;
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2007:
                     ReturnResult = this.Office2007.TransferXML(PlainText, out XMLText);
                     break;
                 default:
@@ -1659,14 +1659,14 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.WordCopy();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.WordCopy();
                     break;
-                case OfficeVersion.Office_2003:
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2003:
+                case OfficeVersion.Office2007:
                 default:
                     ReturnResult = false;
                     break;
@@ -1684,14 +1684,14 @@ namespace OfficeContainer
             bool ReturnResult = false;
             switch (this._OfficeVersion)
             {
-                case OfficeVersion.Office_2000:
+                case OfficeVersion.Office2000:
                     ReturnResult = this.Office2000.WordPaste();
                     break;
-                case OfficeVersion.Office_XP:
+                case OfficeVersion.Office2002:
                     ReturnResult = this.OfficeXP.WordPaste();
                     break;
-                case OfficeVersion.Office_2003:
-                case OfficeVersion.Office_2007:
+                case OfficeVersion.Office2003:
+                case OfficeVersion.Office2007:
                 default:
                     ReturnResult = false;
                     break;
@@ -1742,7 +1742,7 @@ namespace OfficeContainer
                 {
                     switch (value)
                     {
-                        case OfficeVersion.Office_2000:
+                        case OfficeVersion.Office2000:
                             if (Office2000 == null)
                             {
                                 Office2000 = new Office2000Class.Office2000Class();
@@ -1771,7 +1771,7 @@ namespace OfficeContainer
                                 Office2007 = null;
                             }
                             break;
-                        case OfficeVersion.Office_XP:
+                        case OfficeVersion.Office2002:
                             if (OfficeXP == null)
                             {
                                 OfficeXP = new OfficeXPClass.OfficeXPClass();
@@ -1795,7 +1795,7 @@ namespace OfficeContainer
                                 Office2007 = null;
                             }
                             break;
-                        case OfficeVersion.Office_2003:
+                        case OfficeVersion.Office2003:
                             if (Office2003 == null)
                             {
                                 Office2003 = new Office2003Class.Office2003Class();
@@ -1819,7 +1819,7 @@ namespace OfficeContainer
                                 Office2007 = null;
                             }
                             break;
-                        case OfficeVersion.Office_2007:
+                        case OfficeVersion.Office2007:
                             if (Office2007 == null)
                             {
                                 Office2007 = new Office2007Class.Office2007Class();
@@ -1845,7 +1845,7 @@ namespace OfficeContainer
                             break;
                         // Unknown closes and drops every wrapper without creating one. All
                         // dispatch methods then return false or do nothing.
-                        case OfficeVersion.Unknown:
+                        case OfficeVersion.None:
                             if (Office2000 != null)
                             {
                                 Office2000.CloseOffices(true);
@@ -1869,7 +1869,7 @@ namespace OfficeContainer
                             break;
                         // Office_2001 creates and closes nothing. _OfficeVersion is still set to
                         // it below, and no dispatch switch calls a wrapper for it.
-                        case OfficeVersion.Office_2001:
+                        case OfficeVersion.Office2001:
                             break;
                     }
                 }
@@ -1890,7 +1890,7 @@ namespace OfficeContainer
         /// Until OfficeVersion is set, no wrapper exists. Every dispatch method then returns false
         /// or does nothing, and SetDimension has no effect.
         /// </summary>
-        private OfficeVersion _OfficeVersion = OfficeVersion.Unknown;
+        private OfficeVersion _OfficeVersion = OfficeVersion.None;
 
         #endregion
     }

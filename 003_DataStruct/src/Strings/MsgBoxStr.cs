@@ -197,6 +197,8 @@ namespace DataStruct.Strings
         public static string OfficeVersionNotSurport = GetLocalStr.RetrieveLocalizedString("OfficeVersionNotSurport");
         public static string OfficeVersionCanConvert = GetLocalStr.RetrieveLocalizedString("OfficeVersionCanConvert");
         public static string OfficeVersionisHigher = GetLocalStr.RetrieveLocalizedString("OfficeVersionisHigher");
+        public static string MoveFileConfirmation = GetLocalStr.RetrieveLocalizedString("MoveFileConfirmation");
+        public static string DocMovedCopiedDelDeniedMsg = GetLocalStr.RetrieveLocalizedString("DocMovedCopiedDelDeniedMsg");
         public static string OfficeVersionIsOlder = GetLocalStr.RetrieveLocalizedString("OfficeVersionIsOlder");
         public static string OfficeVersionIsNotMatching = GetLocalStr.RetrieveLocalizedString("OfficeVersionIsNotMatching");
         public static string AskForConvertMsg = GetLocalStr.RetrieveLocalizedString("AskForConvertMsg");
