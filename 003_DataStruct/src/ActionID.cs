@@ -73,7 +73,6 @@ namespace DataStruct
         OpenProject,
         PM_DropDocument,
         PM_EXPORTPROJECT,
-        PM_OPENPROJECT,
         PM_ProjectOperate_DocList_Get,
         PM_RenameFile,
         PROXY_WORLD_WIDE_WEB_SERVICE_COMMAND,
@@ -112,5 +111,8 @@ namespace DataStruct
         PR_UpdateOrderID,
         GetConfigPath,
         SetConfigPath,
+
+        // The main window's "project opened" notice, which the explorer handles as DisplayProject.
+        PM_OPENPROJECT = DisplayProject,
     }
 }

@@ -98,5 +98,20 @@ namespace DataStruct
 		Field = ItemNode,
 		Databases = ItemNode,
 		PRItemTreenode = ItemNode,
+		// the main window's names (010)
+		Root = CategoryNode,
+		PRFolderNode = CategoryNode,
+		CATEGORY = CategoryNode,
+		ARCHIVE = CategoryNode,
+		FolderWithSubFolder = CategoryNode,
+		FolderWithNoSub = CategoryNode,
+		FolderOrNode = CategoryNode,
+		PR_Group = CategoryNode,
+		PRFieldNode = ItemNode,
+		IsFile = ItemNode,
+		CONTENT = ItemNode,
+		System_Classification = ItemNode,
+		SingleLineNode = ItemNode,
+		PR_Field = ItemNode,
 	}
 }

@@ -35,6 +35,21 @@ namespace DataStruct
 		OfficeVersionSP3				=	103,
 		OfficeVersionProfessional		=	104,
 		OfficeVersionNone				=	105,
+
+		/// <summary>
+		/// The main window's names of the 2003 editions and of the suites (010); names of one case list differ.
+		/// </summary>
+		Office2003						=	110,
+		Office2003Standard				=	StandardEdition,
+		Office2003Professional			=	ProfessionalEnterpriseEdition,
+		Office2003EnterPrise			=	111,
+		EnterpriseOffice2003			=	Office2003EnterPrise,
+		ProfessionalOffice2003			=	Office2003Professional,
+		ProfessionalPlusOffice2003		=	112,
+		ProfessionalPlusOffice2003UnKnow	=	113,
+		OfficePIA						=	114,
+		Office12						=	120,
+		Office2007						=	Office12,
 	}
 
 
@@ -66,6 +81,11 @@ namespace DataStruct
 		OfficeVersionNewVerDataVersion	=	Low2High,
 		VerEqual						=	Same,
 		LibraryNoExist					=	None,
+		// The main window's names (010): data usable as it is, data to convert, no Office found.
+		Offce2003DataHasNoAddInVer		=	Same,
+		Offce2003DataHasAddInVer		=	Low2High,
+		LessThanOffice2003				=	High2Low,
+		NullOfficeRegistryData			=	None,
 	}
 
 	public enum OfficeVersion : int

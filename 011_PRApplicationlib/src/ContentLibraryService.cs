@@ -1966,7 +1966,7 @@ namespace PRApplicationlib
                 if (Item != null)
                 {
                     OfficeContainer.OfficeContainer OfficeC = new OfficeContainer.OfficeContainer();
-                    OfficeC.OfficeVersion = OfficeVersion.Ver2003;
+                    OfficeC.OfficeVersion = OfficeVersion.Office2003;
                     IsFound = true;
                 }
             }

@@ -1,7 +1,6 @@
 namespace PRApplicationlib
 {
     using DataStruct;
-    using OfficeContainer;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -82,7 +81,7 @@ namespace PRApplicationlib
             }
 
             // Windows 2000 needs at least service pack 2.
-            if (OSService.OS.Equals(PROperationSystem.Windows2000.ToString()) && (int)OSService.OSServicPackage < 2)
+            if (OSService.OS.Equals(PROperationSystem.Win2000.ToString()) && (int)OSService.OSServicPackage < 2)
             {
                 ErMsg.Msg = DataStruct.Strings.MsgBoxStr.NotSupportWin2K;
                 ErMsg.IsShowMsg = true;
@@ -182,11 +181,11 @@ namespace PRApplicationlib
                 return false;
             }
 
-            if (OfficeVer.Version == OfficeVersion.OfficeXP2003)
+            if (OfficeVer.Version == OfficeVersion.Office2003)
             {
                 // Office 2003 below SP3 only sets a warning message; startup still reports
                 // success.
-                if (OfficeVer.OfficSeverPackage< PROfficeVersion.SP3)
+                if (OfficeVer.OfficSeverPackage< OfficeSP.SP3)
                 {
                    ErMsg.Msg = DataStruct.Strings.MsgBoxStr.Office2003Sp2NotInstall;
                    ErMsg.IsShowMsg = true;
@@ -791,7 +790,7 @@ namespace PRApplicationlib
                                         // A rename moves the file on disk and refuses an existing
                                         // target. A save-as deletes the old file, or queues it for
                                         // later deletion when it is locked.
-                                        if (_actionId == ActionID.PM_RenameFile)
+                                        if (_actionId == ActionID.PM_RenameFile || _actionId == ActionID.Project_Rename || _actionId == ActionID.DocumentMove)
                                         {
                                             if (File.Exists(destName))
                                             {
@@ -957,6 +956,7 @@ namespace PRApplicationlib
                                         acsType = ActionType.Skip ;
                                     }
                                     break;
+                                 case ActionType.Overwrite:
                                  case ActionType.Copy:
                                     if (acsType == ActionType.NonAction || acsType == ActionType.Skip)
                                     {
@@ -1184,7 +1184,7 @@ namespace PRApplicationlib
                 // The project folder name must equal the use-file name. When it does not, and the
                 // user agrees, the project's files are copied into a sibling folder named after
                 // the use file, and that copy is imported.
-                if (!useFilePath.EndsWith("\\" + useFileName))
+                if (Path.GetFileName(useFilePath) != useFileName)
                 {
                     if (PRMessageBox.Show(DataStruct.Strings.MsgBoxStr.ProFolderNameDifferentMsg, DataStruct.Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
@@ -1407,7 +1407,7 @@ namespace PRApplicationlib
                     {
                         // A plain export copies the folder to "<DestPath>\<folder name>" and
                         // refuses a target that already exists.
-                        string destPath2 = DestPath + path.Substring(path.LastIndexOf("\\"), path.Length - path.LastIndexOf("\\"));
+                        string destPath2 = DestPath + "\\" + Path.GetFileName(path);
                         if (Directory.Exists(destPath2))
                         {
                             ErMsg.Msg = DataStruct.Strings.MsgBoxStr.ProFolderExistsMsg.Replace("{[n]}", destPath2);
@@ -2223,12 +2223,12 @@ namespace PRApplicationlib
                         PowerReuseUtilities.SampleLibraryInstallPath += "\\2002";
                         PowerReuseUtilities.SampleProjectInstallPath += "\\2002";
                     } break;
-                case OfficeVersion.OfficeXP2002:
+                case OfficeVersion.Office2002:
                     {
                         PowerReuseUtilities.SampleLibraryInstallPath += "\\2002";
                         PowerReuseUtilities.SampleProjectInstallPath += "\\2002";
                     } break;
-                case OfficeVersion.OfficeXP2003:
+                case OfficeVersion.Office2003:
                     {
                         PowerReuseUtilities.SampleLibraryInstallPath += "\\2003";
                         PowerReuseUtilities.SampleProjectInstallPath += ("\\2003");
@@ -2466,11 +2466,13 @@ namespace PRApplicationlib
         {
             int i = 1;
             string format = "([n])";
-            string ret = Path.Combine(Path.GetDirectoryName(Name),Path.GetFileNameWithoutExtension(Name) + format.Replace("[n]", i.ToString()) + Path.GetExtension(Name));
+            // The folder is kept as written (Path.GetDirectoryName would turn its backslashes into the system's separator).
+            string dir = Name.Substring(0, Name.Length - Path.GetFileName(Name).Length - 1);
+            string ret = dir + "\\" + Path.GetFileNameWithoutExtension(Name) + format.Replace("[n]", i.ToString()) + Path.GetExtension(Name);
             while (File.Exists(ret))
             {
                 i++;
-                ret = Path.GetDirectoryName(Name) + "\\" + Path.GetFileNameWithoutExtension(Name) + format.Replace("[n]", i.ToString()) + Path.GetExtension(Name);
+                ret = dir + "\\" + Path.GetFileNameWithoutExtension(Name) + format.Replace("[n]", i.ToString()) + Path.GetExtension(Name);
 
             }
 
@@ -3076,6 +3078,7 @@ namespace PRApplicationlib
                                                 AcsType = ActionType.Skip;
                                             }
                                             break;
+                                        case ActionType.Overwrite:
                                         case ActionType.Copy:
                                             try
                                             {
@@ -3526,7 +3529,8 @@ namespace PRApplicationlib
                     // The stored FileName is relative to the project folder, for example the tail
                     // starting at the document folder. Callers put the project path in front of it
                     // again.
-                    tmpInfo.FileName = tmpStr.Substring(tmpStr.LastIndexOf(ProjectDocumentFolder), tmpStr.Length - tmpStr.LastIndexOf(ProjectDocumentFolder));
+                    string tmpRel = tmpStr.Replace('/', '\\');
+                    tmpInfo.FileName = tmpRel.Substring(tmpRel.LastIndexOf(ProjectDocumentFolder), tmpRel.Length - tmpRel.LastIndexOf(ProjectDocumentFolder));
                     tmpInfo.LastModifyTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     tmpInfo.Office = OfficeServiceHelper.GetOfficeVersionByExtend(System.IO.Path.GetExtension(tmpStr)).ToString();
                     tmpInfo.Order = tmpIndex++;
@@ -4250,7 +4254,7 @@ namespace PRApplicationlib
                     // With no project code, the file is compared with the installed Office
                     // instead. A mismatch records whether the file is newer or older; ImportFiles
                     // uses this to offer conversion.
-                    if (FileOffice == OfficeVersion.Unkown)
+                    if (FileOffice == OfficeVersion.None)
                     {//The unknow document type
                         ret = false;
                     }

@@ -194,7 +194,7 @@ namespace PRApplicationlib
       // An empty service pack string is taken as no service pack installed, whatever
       // wServicePackMajor holds.
       if (osVersionInfo.szCSDVersion == "")
-        result = OSServicePackage.NoServicePackage;
+        result = OSServicePackage.NoServicePackInstalled;
       else
       {
         // Major numbers other than those listed map to Unknown.

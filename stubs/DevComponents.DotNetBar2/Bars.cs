@@ -56,6 +56,26 @@ namespace DevComponents.DotNetBar
     public class ContextMenuBar : Bar
     {
         public ContextMenuBar() { Dock = DockStyle.None; Visible = false; }
+
+        /// Gives the control a right-click menu, the popup of the item; null takes it away.
+        public void SetContextMenuEx(Control control, BaseItem item)
+        {
+            control.MouseUp -= PopupOnRightClick;
+            menus.Remove(control);
+            if (item == null)
+                return;
+            menus[control] = item;
+            control.MouseUp += PopupOnRightClick;
+        }
+
+        private readonly Dictionary<Control, BaseItem> menus = new Dictionary<Control, BaseItem>();
+
+        private void PopupOnRightClick(object sender, MouseEventArgs e)
+        {
+            Control control = (Control)sender;
+            if (e.Button == MouseButtons.Right && menus.TryGetValue(control, out BaseItem item))
+                (item as PopupItem)?.Popup(control.PointToScreen(e.Location));
+        }
     }
 
     /// Placeholder at a form edge; nothing docks into it, so it keeps no size.

@@ -139,7 +139,7 @@ namespace DevComponents.DotNetBar
         /// The selected tab as a TabItem (the Windows Forms one is a TabPage).
         public new TabItem SelectedTab
         {
-            get => (base.SelectedTab as TabControlPanel)?.TabItem;
+            get => SelectedIndex >= 0 && SelectedIndex < TabPages.Count ? (base.SelectedTab as TabControlPanel)?.TabItem : null;
             set
             {
                 if (value == null) { base.SelectedIndex = -1; return; }
