@@ -19,7 +19,7 @@ namespace DataControlUtility
         private readonly BakupRestoreType _DataRestoreParemeter;
         private readonly ManualResetEvent _EventStop;
         private readonly ManualResetEvent _EventStopped;
-        private readonly Restore _ProgressForm;
+        private readonly IBackupRestoreForm _ProgressForm;
         /// <summary>
         /// Starts signalled, so the first wait in a restore passes before any answer arrives; it is
         /// reset after each wait.
@@ -29,7 +29,7 @@ namespace DataControlUtility
         private bool _IsRestore = true;
         private PRService Prs = new PRService();
 
-        public DataBackupThread(ManualResetEvent eventStop, ManualResetEvent eventStopped, Restore form,
+        public DataBackupThread(ManualResetEvent eventStop, ManualResetEvent eventStopped, IBackupRestoreForm form,
             BakupRestoreType DataRestoreParemeter)
         {
             _ShowAnser = new ManualResetEvent(true);
@@ -263,12 +263,12 @@ namespace DataControlUtility
                                             var strName = strTem;
                                             sbsb.Append(strName + strBreakSlash);
                                             // Only files whose path contains SystemConfig.xml are
-                                            // copied, to a relative path under the current working
-                                            // directory. Other configuration files are still
-                                            // counted in the progress but are skipped.
+                                            // copied, over the live system configuration. Other
+                                            // configuration files are still counted in the
+                                            // progress but are skipped.
                                             if (strTem.Contains("SystemConfig.xml"))
                                             {
-                                                var strTemDis = "SystemConfig.xml";
+                                                var strTemDis = PowerReuseUtilities.SystemConfigXMLPath;
                                                 _ProgressForm.Invoke(_ProgressForm.UpdateInfoEvent, strName, FileQty,
                                                     FileIndex);
                                                 CertificationDirectory(strTemDis);
@@ -318,7 +318,7 @@ namespace DataControlUtility
                                             {
                                                 var AF = new ActionForm(Strings.MsgBoxStr.MsgRestoreDataActionForm
                                                     .Replace("{[n]}", Path.GetFileName(des)), false, true);
-                                                var brResult = AF.Action(Strings.UIStr.fmDataRestore, ref newName, ref mac, ref bolApply);
+                                                var brResult = (bool)_ProgressForm.Invoke(new Func<bool>(() => AF.Action(Strings.UIStr.fmDataRestore, ref newName, ref mac, ref bolApply)));
                                                 // Closing the dialog counts as Cancel, which skips
                                                 // only this file.
                                                 if (!brResult) mac = DataStruct.ActionType.Cancel;
@@ -327,7 +327,7 @@ namespace DataControlUtility
                                             {
                                                 case DataStruct.ActionType.Cancel:
                                                     break;
-                                                case DataStruct.ActionType.Confirm:
+                                                case DataStruct.ActionType.Overwrite:
                                                     CertificationDirectory(des);
                                                     File.Copy(libraryFile, des, true);
                                                     break;
@@ -442,7 +442,8 @@ namespace DataControlUtility
                                             var LSOldPath = new List<string>();
                                             foreach (var document in project.LSDocuments)
                                             {
-                                                var strTem = document;
+                                                // Under Mono the listed paths use '/' below the backup folder; the search below is for \Name\.
+                                                var strTem = document.Replace('/', '\\');
                                                 FileIndex++;
                                                 try
                                                 {

@@ -17,10 +17,10 @@ namespace DataControlUtility
     /// </summary>
     public class DownloadUpdate : DevComponents.DotNetBar.Office2007Form
     {
-        [DllImport("Upgrade.dll", EntryPoint = "UpdatesAvailable2", CharSet = CharSet.Auto)]
-        static extern int UpdatesAvailable2([MarshalAs(UnmanagedType.LPStr)]StringBuilder Product, [MarshalAs(UnmanagedType.LPStr)]StringBuilder RegistryKey, ref IntPtr stringPtrPackage, ref IntPtr stringPtrReadme);
-        [DllImport("Upgrade.dll", EntryPoint = "FreeUnmanagedString")]
-        static extern void FreeUnmanagedString(IntPtr stringPtr);
+        // Upgrade.dll's two routines, answered by its stand-in (stubs/Upgrade).
+        static int UpdatesAvailable2(StringBuilder Product, StringBuilder RegistryKey, ref IntPtr stringPtrPackage, ref IntPtr stringPtrReadme)
+            => Upgrade.UpdateServer.UpdatesAvailable2(Product, RegistryKey, ref stringPtrPackage, ref stringPtrReadme);
+        static void FreeUnmanagedString(IntPtr stringPtr) => Upgrade.UpdateServer.FreeUnmanagedString(stringPtr);
 
         protected override void Dispose(bool disposing)
         {

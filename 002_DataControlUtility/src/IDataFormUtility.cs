@@ -16,7 +16,15 @@ namespace DataControlUtility
         AllReject,
         OneAccept,
         OneReject,
-        Cancel
+        Cancel,
+
+        // ContentLibrary's names: a paste copies the item (deep copy) or links it (duplicate); a folder copy
+        // takes every item.
+        PasteOverlay = OneReject,
+        ApplyMode_CopyToNode = OneReject,
+        DuplicateOverlay = OneAccept,
+        Copy = AllAccept,
+        ApplyMode_Duplicate = AllAccept,
     }
 
     public enum EventType
@@ -38,7 +46,17 @@ namespace DataControlUtility
     {
         None,
         Cut,
-        Copy
+        Copy,
+
+        // ContentLibrary's names for the same three states.
+        NON = None,
+        Default = None,
+        TypeDefaultNode = None,
+        CutOperate = Cut,
+        TypeCutNode = Cut,
+        CopyOperate = Copy,
+        TypeCopyNode = Copy,
+        Paste = Copy,
     }
 
     public enum ViewType
@@ -48,7 +66,9 @@ namespace DataControlUtility
         List,
         SmallIcon,
         Tile,
-        Icons
+        Icons,
+
+        Detail = Details,
     }
 
     // Delegate for download completion

@@ -144,22 +144,22 @@ public  class New_Files : Office2007Form
       // the 2003 labels.
       switch(this._OfficeVersion)
       {
-        case OfficeVersion.office2000:
+        case OfficeVersion.Office2000:
           this.Lab_Word.Text = Strings.UIStr.NewWord2003Msg;
           this.Lab_Excel.Text = Strings.UIStr.NewExcel2003Msg;
           this.Lab_PPT.Text = Strings.UIStr.NewPPT2003Msg;
           break;
-        case OfficeVersion.office2002:
+        case OfficeVersion.Office2002:
           this.Lab_Word.Text = Strings.UIStr.NewWord2003Msg;
           this.Lab_Excel.Text = Strings.UIStr.NewExcel2003Msg;
           this.Lab_PPT.Text = Strings.UIStr.NewPPT2003Msg;
           break;
-        case OfficeVersion.office2003:
+        case OfficeVersion.Office2003:
           this.Lab_Word.Text = Strings.UIStr.NewWord2003Msg;
           this.Lab_Excel.Text = Strings.UIStr.NewExcel2003Msg;
           this.Lab_PPT.Text = Strings.UIStr.NewPPT2003Msg;
           break;
-        case OfficeVersion.office2007:
+        case OfficeVersion.Office2007:
           this.Lab_PPT.Text = Strings.UIStr.NewPPT2007Msg;
           this.Lab_Excel.Text = Strings.UIStr.NewExcel2007Msg;
           this.Lab_Word.Text = Strings.UIStr.NewWord2007Msg;

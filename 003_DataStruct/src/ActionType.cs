@@ -6,7 +6,6 @@ namespace DataStruct
     public enum ActionType
     {
         None,
-        NonAction,
         Skip,
         Rename,
         Copy,
@@ -17,9 +16,14 @@ namespace DataStruct
         InfoMsg,
         Cancel,
         Confirm,
-        Force,
-        NoAction,
-        ResultYes,
-        DropEffect,
+
+        // The other spellings of the values above: the services answer a copy, cut or export with NonAction (no name
+        // clash), Skip, Copy (overwritten) or Rename; the project explorer reads the same answers as None, NoAction,
+        // Force and ResultYes, and a skipped drop (the source stays) as DropEffect.
+        NonAction = None,
+        NoAction = Skip,
+        Force = Copy,
+        ResultYes = Rename,
+        DropEffect = Skip,
     }
 }

@@ -7,7 +7,6 @@ using PRApplicationlib;
 using System.Threading;
 using System.Data.SqlClient;
 using System.Globalization;
-using System.Deployment.Application;
 using PRXMLClass;
 using DevComponents.DotNetBar;
 using OfficeContainer;

@@ -136,7 +136,7 @@ namespace FieldManager
         /// </summary>
         public void FieldEditfrm_FieldEditedEvent(EditFieldValueArgs e)
         {
-            this.a(e);
+            this.fieldManageChange?.Invoke(e);
         }
 
         /// <summary>
@@ -353,7 +353,8 @@ namespace FieldManager
                             {
                                 // The folder node is removed from the tree before the event is
                                 // raised, so DelNode is already detached when c receives it.
-                                FieldTreeView.Nodes.Remove(DelNode);
+                                // (Node.Remove: Mono's Nodes.Remove takes out only a node of that very collection.)
+                                DelNode.Remove();
                                 // The focused list entry is removed alongside the node, on the
                                 // assumption that it represents the node being deleted.
                                 ListViewItem FocusedListViewItem1 = FM_ListView.FocusedItem;
@@ -361,12 +362,12 @@ namespace FieldManager
                                 if (selectResult == DialogResult.Yes)
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Category, null, null, DelNode, true);
-                                    c(e);
+                                    secondaryOperator?.Invoke(e);
                                 }
                                 else
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Category, null, null, DelNode, false);
-                                    c(e);
+                                    secondaryOperator?.Invoke(e);
                                 }
                                 bret = true;
                             }
@@ -401,12 +402,12 @@ namespace FieldManager
                                 if (selectResult == DialogResult.Yes)
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Item, dataInfo, null, DelNode.Parent, true);
-                                    b(e);
+                                    primaryOperator?.Invoke(e);
                                 }
                                 else
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Item, dataInfo, null, DelNode.Parent, false);
-                                    b(e);
+                                    primaryOperator?.Invoke(e);
                                 }
                                 // A node without a parent sits at the top level and must be
                                 // removed from the TreeView's own collection.

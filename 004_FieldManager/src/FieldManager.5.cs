@@ -10,8 +10,6 @@ using DevComponents.DotNetBar;
 using DevComponents.Tree;
 using DataControlUtility.Controls;
 using System.Resources;
-using PRXMLCLASS;
-using PRApplicationlib.Database_Operations;
 using OfficeContainer;
 using System.Xml.XPath;
 
@@ -39,7 +37,7 @@ namespace FieldManager
                     // type do nothing here.
                     switch (PRNode.NodeType)
                     {
-                        case PRNodeType.Field: { }
+                        case PRNodeType.Folder: { }
                             break;
                         case PRNodeType.Databases:
                             {
@@ -92,7 +90,7 @@ namespace FieldManager
                             {
                                 switch (PRNode.NodeType)
                                 {
-                                    case PRNodeType.Field:
+                                    case PRNodeType.Folder:
                                         { }
                                         break;
                                     case PRNodeType.Databases:

@@ -229,16 +229,16 @@ namespace FieldManager
             {
                 switch (_OfficeVersion)
                 {
-                    case OfficeVersion.office2003:
+                    case OfficeVersion.Office2003:
                         PopMenu.Style = eDotNetBarStyle.Office2003;
                         break;
-                    case OfficeVersion.office2007:
+                    case OfficeVersion.Office2007:
                         PopMenu.Style = eDotNetBarStyle.Office2007;
                         break;
-                    case OfficeVersion.office2000:
+                    case OfficeVersion.Office2000:
                         PopMenu.Style = eDotNetBarStyle.OfficeXP;
                         break;
-                    case OfficeVersion.office2002:
+                    case OfficeVersion.Office2002:
                         PopMenu.Style = eDotNetBarStyle.OfficeXP;
                         break;
                     default:

@@ -11,8 +11,6 @@ using DataControlUtility;
 using DataControlUtility.Controls;
 using PRApplicationlib;
 using PRXMLClass;
-using PRNET = PRApplicationlib.PRNet.Net;
-using XMLClassEX = PRApplicationlib.DataAccess.XML.XMLClassEX;
 
 [assembly: AssemblyVersion("1.1.0.57")]
 [assembly: AssemblyFileVersion("1.1.0.57")]
@@ -37,7 +35,7 @@ namespace FieldManager
         private DevComponents.DotNetBar.ButtonItem _ButtonView = null;
         private System.Windows.Forms.ContextMenu contextMenu1_ = null;
         private System.Windows.Forms.ContextMenu contextMenu2_ = null;
-        private OfficeVersion _OfficeVersion = OfficeVersion.Nothing;
+        private OfficeVersion _OfficeVersion = OfficeVersion.None;
         private string Username = "";
         private string Organization = "";
         private string ProductID = "";
@@ -440,7 +438,7 @@ namespace FieldManager
             {
                 // Word2000 and Word2007 use an owner-drawn preview container. Every other version
                 // uses ActiveX.
-                if (OfficeInfo.Version == OfficeVersion.Word2000 || OfficeInfo.Version == OfficeVersion.Word2007)
+                if (OfficeInfo.Version == OfficeVersion.Office2000 || OfficeInfo.Version == OfficeVersion.Office2007)
                 {
                     FieldOfficeC.ContainerType = ContainerType.OwnerDrawn;
                 }

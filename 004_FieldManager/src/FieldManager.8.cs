@@ -7,14 +7,10 @@ using DevComponents.DotNetBar;
 using DataStruct;
 using DataStruct.Strings;
 using DataControlUtility;
-using DataStruct.Commands.Category;
 using System.Drawing.Imaging;
 using DataControlUtility.Controls;
-using DataStruct.Commands.Shared;
-using DataStruct.Commands.ContentLibrary;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms.VisualStyles;
-using DataControlUtility.ContentPreView;
 
 
 

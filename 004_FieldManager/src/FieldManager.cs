@@ -7,32 +7,30 @@ using DevComponents.DotNetBar;
 using PRApplicationlib;
 using System.Drawing;
 using DataControlUtility;
-using DataBaseManager;
 
 namespace FieldManager
 {
     public delegate void FieldManageChange(EditFieldValueArgs e);
-    public delegate void FieldManageOperator(FieldManageOperatorArgs e);
 
 
     public partial class FieldManager : Form
     {
         public event FieldManageChange FMChangeEvent
         {
-            add { a += value; }
-            remove { a -= value; }
+            add { fieldManageChange += value; }
+            remove { fieldManageChange -= value; }
         }
 
         public event FieldManageOperator DeleteFieldEvent
         {
-            add { b += value; }
-            remove { b -= value; }
+            add { primaryOperator += value; }
+            remove { primaryOperator -= value; }
         }
 
         public event FieldManageOperator DeleteFolderEvent
         {
-            add { c += value; }
-            remove { c -= value; }
+            add { secondaryOperator += value; }
+            remove { secondaryOperator -= value; }
         }
 
         private ButtonItem ButtonView
@@ -69,7 +67,7 @@ namespace FieldManager
 
         private void SearchForm_FMChangeEvent(EditFieldValueArgs e)
         {
-            a(e);
+            fieldManageChange?.Invoke(e);
         }
         #endregion
 
@@ -310,25 +308,29 @@ namespace FieldManager
             {
                 this._ButtonView = Strings.PRMenuItems.View;
 
-                Strings.PRMenuItems.Details.Click += new EventHandler(LVMenuItem_Click);
-                Strings.PRMenuItems.Details.Checked = this.FM_ListView.View == View.Details;
-                Strings.PRMenuItems.Details.Tag = ViewType.Details;
-                this.ButtonView.SubItems.Add(Strings.PRMenuItems.Details);
+                ButtonItem ItemDetails = Strings.PRMenuItems.Details;
+                ItemDetails.Click += new EventHandler(LVMenuItem_Click);
+                ItemDetails.Checked = this.FM_ListView.View == View.Details;
+                ItemDetails.Tag = ViewType.Details;
+                this.ButtonView.SubItems.Add(ItemDetails);
 
-                Strings.PRMenuItems.LargeIcon.Click += new EventHandler(LVMenuItem_Click);
-                Strings.PRMenuItems.LargeIcon.Checked = this.FM_ListView.View == View.LargeIcon;
-                Strings.PRMenuItems.LargeIcon.Tag = ViewType.LargeIcon;
-                this.ButtonView.SubItems.Add(Strings.PRMenuItems.LargeIcon);
+                ButtonItem ItemLargeIcon = Strings.PRMenuItems.LargeIcon;
+                ItemLargeIcon.Click += new EventHandler(LVMenuItem_Click);
+                ItemLargeIcon.Checked = this.FM_ListView.View == View.LargeIcon;
+                ItemLargeIcon.Tag = ViewType.LargeIcon;
+                this.ButtonView.SubItems.Add(ItemLargeIcon);
 
-                Strings.PRMenuItems.SmallIcon.Click += new EventHandler(LVMenuItem_Click);
-                Strings.PRMenuItems.SmallIcon.Checked = this.FM_ListView.View == View.SmallIcon;
-                Strings.PRMenuItems.SmallIcon.Tag = ViewType.SmallIcon;
-                this.ButtonView.SubItems.Add(Strings.PRMenuItems.SmallIcon);
+                ButtonItem ItemSmallIcon = Strings.PRMenuItems.SmallIcon;
+                ItemSmallIcon.Click += new EventHandler(LVMenuItem_Click);
+                ItemSmallIcon.Checked = this.FM_ListView.View == View.SmallIcon;
+                ItemSmallIcon.Tag = ViewType.SmallIcon;
+                this.ButtonView.SubItems.Add(ItemSmallIcon);
 
-                Strings.PRMenuItems.List.Click += new EventHandler(LVMenuItem_Click);
-                Strings.PRMenuItems.List.Checked = this.FM_ListView.View == View.List;
-                Strings.PRMenuItems.List.Tag = ViewType.List;
-                this.ButtonView.SubItems.Add(Strings.PRMenuItems.List);
+                ButtonItem ItemList = Strings.PRMenuItems.List;
+                ItemList.Click += new EventHandler(LVMenuItem_Click);
+                ItemList.Checked = this.FM_ListView.View == View.List;
+                ItemList.Tag = ViewType.List;
+                this.ButtonView.SubItems.Add(ItemList);
             }
 
         }

@@ -4143,7 +4143,7 @@ namespace PRApplicationlib
                     if (PowerReuseUtilities.CompareStr(tmpPro.ProjectName, projectName))
                     {
                         IsExistsInProjectList = true;
-                        PathAndNameExist = PowerReuseUtilities.CompareStr(tmpPro.ProjectPath, StrPath);
+                        PathAndNameExist = PowerReuseUtilities.CompareStr(tmpPro.ProjectPath.Replace('\\', '/'), StrPath.Replace('\\', '/'));
                         retProjectID = tmpPro.ProjectID;
                         break;
                     }

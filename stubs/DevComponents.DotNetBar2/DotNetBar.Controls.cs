@@ -69,6 +69,7 @@ namespace DevComponents.DotNetBar.Controls
 
     public class ProgressBarX : ProgressBar
     {
+        public ProgressBarX() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public Color ChunkColor { get; set; }
         public Color ChunkColor2 { get; set; }
         /// ProgressBar.Style is a ProgressBarStyle; this one is the colour scheme style.
