@@ -16,8 +16,12 @@ namespace ContentLibrary
     /// Backup dialog. It picks a folder, then copies the data on a worker thread into a
     /// time-stamped subfolder.
     /// </summary>
-    public class DataBackup : DevComponents.DotNetBar.Office2007Form
+    public class DataBackup : DevComponents.DotNetBar.Office2007Form, DataControlUtility.IBackupRestoreForm
     {
+        // What DataBackupThread calls back (Invoke is the form's own); a backup never asks.
+        Delegate DataControlUtility.IBackupRestoreForm.UpdateInfoEvent { get { return UpdateInfoEvent; } }
+        Delegate DataControlUtility.IBackupRestoreForm.AskForDlg { get { return null; } }
+        Delegate DataControlUtility.IBackupRestoreForm.WorkingFinished { get { return WorkingFinished; } }
         #region 宣告
         //資料儲存路徑
         string _SelectedPath = "";
@@ -330,7 +334,7 @@ namespace ContentLibrary
         {
             // Runs on the worker thread. The worker gets both events for stop handshaking and this
             // form for progress and finish callbacks.
-            DataBackupThread proc = new DataBackupThread(EventStopThread, EventThreadStopped,this,this.BakupCmdTyp);
+            DataControlUtility.DataBackupThread proc = new DataControlUtility.DataBackupThread(EventStopThread, EventThreadStopped,this,this.BakupCmdTyp);
             proc.Working();
         }
         #endregion
@@ -350,7 +354,7 @@ namespace ContentLibrary
             {
                 // Only a path accepted by CheckFixPath is taken. Otherwise a message is shown and
                 // the path stays as it was.
-                if (DataStruct.WeltaVanUtilities.CheckFixPath(FolderBrowser.SelectedPath))
+                if (DataStruct.PowerReuseUtilities.CheckFixPath(FolderBrowser.SelectedPath))
                 {
                     // An empty selection falls back to the program's startup folder.
                     if (FolderBrowser.SelectedPath != "")
@@ -451,6 +455,7 @@ namespace ContentLibrary
 
             //開始執行備份
                 this.BakupCmdTyp.IsBakup = true;
+                this.BakupCmdTyp.ContensLibrary = true;
                 // The backup goes to a new time-stamped subfolder under the chosen path. For
                 // example, "D:\Bak" becomes "D:\Bak\" plus 14 digits.
                 this.BakupCmdTyp.DesPath = this.TxtLocation.Text.Trim();

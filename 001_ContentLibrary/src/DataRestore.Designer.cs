@@ -149,7 +149,7 @@ namespace ContentLibrary
             this.BT_OK.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             resources.ApplyResources(this.BT_OK, "BT_OK");
             this.BT_OK.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.BT_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            // No DialogResult: under Mono such a button closes the dialog even though BT_OK_Click resets it to keep the restore running.
             this.BT_OK.Name = "BT_OK";
             this.BT_OK.Click += new System.EventHandler(this.BT_OK_Click);
             // 

@@ -9,8 +9,13 @@ using DataStruct.Strings;
 
 namespace ContentLibrary
 {
-    public partial class DataRestore : Office2007Form
+    public partial class DataRestore : Office2007Form, IBackupRestoreForm
     {
+        // What DataBackupThread calls back (Invoke is the form's own); it asks only about projects, which
+        // this dialog does not restore.
+        Delegate IBackupRestoreForm.UpdateInfoEvent { get { return UpdateInfoEvent; } }
+        Delegate IBackupRestoreForm.AskForDlg { get { return null; } }
+        Delegate IBackupRestoreForm.WorkingFinished { get { return WorkingFinished; } }
         public delegate void WorkingFinishedCallBack();
         public delegate void UpdateInfoCallback(string FileName, Int32 MaxNum, Int32 CurNum);
         public delegate void WaitToAnserDlg(string FormCaption, string FileName, string NewReName, ActionType Action, bool ApplyToAll);
@@ -155,7 +160,7 @@ namespace ContentLibrary
             else
                 Action = ActionType.Skip;
 
-            BakupRestore.Ansert(NewReName, Action, ApplyToAll);
+            BakupRestore.Ansert(Action != ActionType.Skip);
         }
 
         #region Button Click
@@ -203,6 +208,7 @@ namespace ContentLibrary
                 {
                     _SelectedPath = TxtLocation.Text;
                     BakupCmdTyp.IsBakup = false;
+                    BakupCmdTyp.ContensLibrary = true;
                     // Restore reads from and writes to the same chosen folder, which is why both
                     // paths take the same text.
                     BakupCmdTyp.DesPath = TxtLocation.Text;

@@ -554,8 +554,6 @@ namespace ContentLibrary
             timer2.Enabled = true;
         }
 
-        private static TreeNode GblMouseDownNode;
-
         #endregion
         #endregion
     }

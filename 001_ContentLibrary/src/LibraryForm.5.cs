@@ -39,7 +39,7 @@ namespace ContentLibrary
 
         private ButtonItem _ButtonView = null;
 
-        private OfficeVersion _OfficeVersion = OfficeVersion.Office_None;
+        private OfficeVersion _OfficeVersion = OfficeVersion.None;
 
         
         private string Username = "";
@@ -548,7 +548,7 @@ namespace ContentLibrary
             // The object was just created, so this check always passes.
             if (officeversion != null)
             {
-                if (officeversion.Version == OfficeVersion.Office_2000 || officeversion.Version == OfficeVersion.Office_2007)
+                if (officeversion.Version == OfficeVersion.Office2000 || officeversion.Version == OfficeVersion.Office2007)
                 {
                     LibPROfficeC.ContainerType = ContainerType.OfficeContainerCustomization;
                 }

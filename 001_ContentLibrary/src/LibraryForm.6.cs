@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using OfficeContainer;
-using OfficeContainer.ActiveXClass;
 using DataStruct;
 
 namespace ContentLibrary

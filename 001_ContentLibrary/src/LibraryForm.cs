@@ -448,7 +448,7 @@ namespace ContentLibrary
                             // fails, the node stays visible and matches the stored data.
                             if (Acs.ActionState == State.Response)
                             {
-                                LibraryTreeView.Nodes.Remove(DelNode);
+                                DelNode.Remove();
                                 // Removes the focused list row, not a row looked up by node. This
                                 // assumes the focused row is the one for the deleted node.
                                 ListViewItem ListItem = CL_ListView.FocusedItem;
@@ -491,7 +491,7 @@ namespace ContentLibrary
                             Prs.ParseService(ref Acs);
                             if (Acs.ActionState == State.Response)
                             {
-                                LibraryTreeView.Nodes.Remove(DelNode);
+                                DelNode.Remove();
                                 ListViewItem ListItem = CL_ListView.FocusedItem;
                                 if (ListItem != null)
                                     CL_ListView.Items.Remove(ListItem);
