@@ -251,7 +251,8 @@ namespace PowerReuseForOffice2007
 					if(!ContentLibraryUtility.CheckRepeatName(DataName,PRNodeType.System_Classification,ParentNode))
 					{
 						Result = true;
-						this.Close();
+						// Closes with OK (Close() would end the dialog as cancelled under Mono).
+						this.DialogResult = DialogResult.OK;
 					}
 					else
 					{

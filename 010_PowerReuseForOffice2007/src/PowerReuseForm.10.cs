@@ -14,7 +14,6 @@ using DataControlUtility;
 using ContentLibrary;
 using FieldManager;
 using Microsoft.Win32;
-using SecurityUtils;
 
 
 

@@ -10,7 +10,6 @@ using DataControlUtility;
 using DataControlUtility.UIForm;
 using DataControlUtility.Controls;
 using DevComponents.DotNetBar.Controls;
-using SecurityUtils;
 using OfficeContainer;
 using System.Drawing.Imaging;
 
@@ -564,7 +563,7 @@ namespace PowerReuseForOffice2007
                 try
                 {
                     //增加版本和PowerReuse版本一致性验证
-                    if (e.ColumnIndex == 1 && VersionControl.Version == 2003 && VersionControl.OfficSeverPackage < 3)
+                    if (e.ColumnIndex == 1 && VersionControl.Version == OfficeVersion.Office2003 && VersionControl.OfficSeverPackage < OfficeSP.SP3)
                     {
                         WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                         MessageBoxFrm msg = new MessageBoxFrm();

@@ -12,7 +12,6 @@ using OfficeContainer;
 using DataControlUtility;
 using ContentLibrary;
 using FieldManager;
-using SecurityUtils;
 
 namespace PowerReuseForOffice2007
 {
@@ -287,6 +286,8 @@ namespace PowerReuseForOffice2007
                                                     FieldEditfrm.RootNode = PRNavigationPane.Tag as TreeNode;
                                                     FieldEditfrm.InItemData = pIdi;
                                                     FieldEditfrm.RootNode = PRNavigationPane.Tag as PRTreenode;
+                                                    // The editor writes the new value with the window's Office (as FieldManager's callers give it theirs).
+                                                    FieldEditfrm.FMPROfficeC = OfficeC;
                                                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                                                     // The dialog is modal. Its result is read only after
                                                     // it closes.
@@ -562,6 +563,50 @@ namespace PowerReuseForOffice2007
             // Paste is done by keystroke into whichever control has focus.
             SendKeys.Send("^(V)");
         }
+
+        /// <summary>
+        /// Stands in for System.Windows.Forms.SendKeys in this window: under Mono's X11 driver its keys reach no
+        /// control, so the edit keys sent above are done here on the focused control (the cell editor, or the grid,
+        /// which copies its selected cells as Ctrl+C does on Windows).
+        /// </summary>
+        private static class SendKeys
+        {
+            public static void Send(string Keys)
+            {
+                Control Focused = null;
+                foreach (Form OpenForm in Application.OpenForms)
+                    Focused = Focused ?? FindFocused(OpenForm);
+                TextBoxBase Box = Focused as TextBoxBase;
+                DataGridView Grid = Focused as DataGridView;
+                switch (Keys.ToUpperInvariant())
+                {
+                    case "^{C}":
+                    case "^(C)":
+                        if (Box != null) Box.Copy();
+                        else if (Grid != null && Grid.GetClipboardContent() != null) Clipboard.SetDataObject(Grid.GetClipboardContent());
+                        break;
+                    case "^(X)":
+                        if (Box != null) Box.Cut();
+                        break;
+                    case "^(V)":
+                        if (Box != null) Box.Paste();
+                        break;
+                    default:
+                        System.Windows.Forms.SendKeys.Send(Keys);
+                        break;
+                }
+            }
+
+            private static Control FindFocused(Control Parent)
+            {
+                foreach (Control Child in Parent.Controls)
+                {
+                    Control Found = Child.Focused ? Child : FindFocused(Child);
+                    if (Found != null) return Found;
+                }
+                return null;
+            }
+        }
         #endregion End Data Tab Pop Menu Function
 
         #region Data Tab Drag-Drop and Insert Data functions
@@ -658,6 +703,8 @@ namespace PowerReuseForOffice2007
                             if (Acs.ActionState == State.Finish)
                             {
                                 //删除原来的DataGridViewX上的数据
+                                // No current cell while the row goes: Mono would move it onto the new row and raise UserAddedRow (a new field).
+                                Dgvmp.CurrentCell = null;
                                 Dgvmp.Rows.Remove(Tmp);
                                 //删除树上面的节点
                                 TnRoot.Nodes.Remove(TnTmp);

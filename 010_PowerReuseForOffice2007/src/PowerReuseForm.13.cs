@@ -406,7 +406,7 @@ namespace PowerReuseForOffice2007
             bool Dealt = false;// 用于记录是否立即更新格式			
             // The 2003 suites and OfficePIA use the 2003 path. Office 2007 and every other suite
             // use the common path.
-            if (OfficeC.OfficeVersion != OfficeProductVersion.Office2007)
+            if (OfficeC.OfficeVersion != OfficeVersion.Office2007)
             {
                 switch (OfficeC.OfficeSuit)
                 {
@@ -437,7 +437,7 @@ namespace PowerReuseForOffice2007
                         break;
                 }
             }
-            else if (OfficeC.OfficeVersion == OfficeProductVersion.Office2007)
+            else if (OfficeC.OfficeVersion == OfficeVersion.Office2007)
             {
                 Dealt = DD_DGVContentUpdate_Common(NewValue,
                     NewCategory,

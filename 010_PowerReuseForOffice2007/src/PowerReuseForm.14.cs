@@ -13,8 +13,6 @@ using DevComponents.DotNetBar.Controls;
 
 using DataControlUtility;
 using DataStruct;
-using PowerReuseLibrary;
-using FL = FieldManager.FieldControl;
 
 namespace PowerReuseForOffice2007
 {

@@ -12,7 +12,6 @@ using System.Threading;
 using DataControlUtility;
 
 using DataStruct;
-using PreprocessingService;
 using System.Diagnostics;
 using DataStruct.Strings;
 
@@ -208,7 +207,7 @@ namespace PowerReuseForOffice2007
 
         public PowerReuseForm(SplashContext splashContext, string StrUsePath)
         {
-            if (StrUsePath.Equals("IsPMOpen"))
+            if ("IsPMOpen".Equals(StrUsePath))
             {
                 
                IsPMOpen = true;
@@ -220,6 +219,7 @@ namespace PowerReuseForOffice2007
             }
 
             InitializeComponent();
+            updateHandler = new EventHandler(PR_Update_Click);
 
             ArrayList paraData = new ArrayList();
             paraData.Add(Application.StartupPath);
@@ -533,8 +533,8 @@ namespace PowerReuseForOffice2007
 
         private void PR_InsertToFolder_Click(object sender, EventArgs e)
         {
-            if (VersionControl.Version == VersionControl.OfficeVersion.Office2003 &&
-                VersionControl.OfficSeverPackage < VersionControl.OfficePackage.Package_3)
+            if (VersionControl.Version == OfficeVersion.Office2003 &&
+                VersionControl.OfficSeverPackage < OfficeSP.SP3)
             {
                 WinAPI.SetForegroundWindow(Handle.ToInt32());
                 DataControlUtility.UIForm.MessageBoxFrm mf = new DataControlUtility.UIForm.MessageBoxFrm();
@@ -561,7 +561,7 @@ namespace PowerReuseForOffice2007
 
             switch (_OfficeVersion)
             {
-                case OfficeVersion._2003:
+                case OfficeVersion.Office2003:
                     PR_TCopy.Image = Resources.Copy;
                     PR_TCut.Image = Resources.Cut;
                     PR_TPaste.Image = Resources.Paste;
@@ -574,7 +574,7 @@ namespace PowerReuseForOffice2007
 
                  
                     break;
-                case OfficeVersion._2007:
+                case OfficeVersion.Office2007:
                     PR_TCopy.Image = Resources.Copy_32;
                     PR_TCut.Image = Resources.Cut_32;
                     PR_TPaste.Image = Resources.Paste_32;

@@ -13,7 +13,6 @@ using OfficeContainer;
 using DataStruct;
 using DataControlUtility;
 using DataControlUtility.Controls;
-using SecurityUtils;
 using PRApplicationlib;
 using ContentLibrary;
 
@@ -612,8 +611,8 @@ namespace PowerReuseForOffice2007
             // Clipboard commands are disabled while the form is inactive. Activated re-enables
             // them through the toolbar update methods.
             this.PR_TPaste.Enabled = t_cut.Enabled = t_copy.Enabled = cut.Enabled = copy.Enabled = paste.Enabled = false;
-            if (this.OfficeC.OfficeVersion == OfficeContainer.OfficeVersion.Version2003 ||
-                    this.OfficeC.OfficeVersion == OfficeContainer.OfficeVersion.Version2007)
+            if (this.OfficeC.OfficeVersion == DataStruct.OfficeVersion.Office2003 ||
+                    this.OfficeC.OfficeVersion == DataStruct.OfficeVersion.Office2007)
             {
                 NavigationPanePanel selectedPanel = null;
                 PRDataGridView grid = null;

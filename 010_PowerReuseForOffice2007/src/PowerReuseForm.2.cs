@@ -249,7 +249,8 @@ namespace PowerReuseForOffice2007
 			// 
 			// imageList1
 			// 
-			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			// The images of the list are the same bitmaps as Properties.Resources holds (an image stream is Windows' format).
+			this.imageList1.Images.AddRange(new System.Drawing.Image[] { global::PowerReuseForOffice2007.Properties.Resources.Folder, global::PowerReuseForOffice2007.Properties.Resources.Item, global::PowerReuseForOffice2007.Properties.Resources.OpenFile, global::PowerReuseForOffice2007.Properties.Resources.Folder_CUT, global::PowerReuseForOffice2007.Properties.Resources.CutItem });
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "Folder.ico");
 			this.imageList1.Images.SetKeyName(1, "Item.ico");

@@ -106,6 +106,8 @@ namespace PowerReuseForOffice2007
             // The leading backslash joins the parent folder and the prefix, so the result is
             // always a sibling of the source file.
             string FixExtensionFilename = "\\" + DataStruct.Strings.MsgBoxStr.CopyOf;
+            // The folder is kept as written, as the import service compares the copy's path with its own as text.
+            string Folder = FileName.Substring(0, FileName.Length - Path.GetFileName(FileName).Length - 1);
             int i = 0;
             // Probes "Copy of" names until one is free; the first try has no number, then i=1, 2,
             // ... are put in for "[n]". E.g. for "a.docx" with "Copy of a.docx" taken, the next
@@ -116,13 +118,13 @@ namespace PowerReuseForOffice2007
             {
                 if (i == 0)
                 {
-                    TargetFileName = Directory.GetParent(FileName)
+                    TargetFileName = Folder
                         + FixExtensionFilename.Replace("[n]", "")
                         + Path.GetFileName(FileName);
                 }
                 else
                 {
-                    TargetFileName = Directory.GetParent(FileName)
+                    TargetFileName = Folder
                         + FixExtensionFilename.Replace("[n]", "(" + i.ToString() + ")")
                         + Path.GetFileName(FileName);
                 }

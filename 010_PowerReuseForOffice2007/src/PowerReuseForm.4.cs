@@ -18,11 +18,9 @@ using DevComponents.Tree;
 
 using DataStruct;
 using DataStruct.Strings;
-using DataStruct.Properities;
 
 using OfficeContainer;
 using PRApplicationlib;
-using SecurityUtils;
 using ContentLibrary;
 using ContentLibrary.Properties;
 
@@ -196,7 +194,7 @@ namespace PowerReuseForOffice2007
                 try
                 {
                     Process proxplore1 = new Process();
-                    proxplore1.StartInfo.FileName = Application.StartupPath + "\\prXplore.exe";
+                    proxplore1.StartInfo.FileName = Path.Combine(Application.StartupPath, "prXplore.exe");
                     proxplore1.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     proxplore1.Start();
                     // This waits up to 10 s for the new process to become idle, then polls 100

@@ -10,8 +10,6 @@ using DataControlUtility;
 using DevComponents.DotNetBar;
 using FieldManager;
 using PRApplicationlib;
-using SecurityUtils;
-using Strings = DataStruct.Strings;
 
 #endregion
 namespace PowerReuseForOffice2007
@@ -508,7 +506,7 @@ namespace PowerReuseForOffice2007
                                 else
                                 {
                                     // if delete category success then remove the delete node from tree view 
-                                    LibrarytreeView.Nodes.Remove(DelNode);
+                                    DelNode.Remove();
                                     isDeleteSuc = true;
                                 }
                             }
@@ -553,7 +551,7 @@ namespace PowerReuseForOffice2007
                                 else
                                 {
                                     // if delete item success then remove the delete node from tree view 
-                                    LibrarytreeView.Nodes.Remove(DelNode);
+                                    DelNode.Remove();
                                     isDeleteSuc = true;
                                 }
                             }
@@ -719,7 +717,7 @@ namespace PowerReuseForOffice2007
                                         switch (NodeOperate)
                                         {
                                             case TreeNodeOperate.Copy:
-                                                ApplyMode applyModes = ApplyMode.CopyAll;
+                                                ApplyMode applyModes = ApplyMode.Copy;
                                                 bool isCopy = true;
                                                 if (PasteCopyCategory(ref pRONode, ref pRDNode, ref applyModes, ref isCopy))//operate with backstage
                                                 {
@@ -768,7 +766,7 @@ namespace PowerReuseForOffice2007
                                         switch (NodeOperate)
                                         {
                                             case TreeNodeOperate.Copy:
-                                                ApplyMode applyModes = ApplyMode.CopyAll;
+                                                ApplyMode applyModes = ApplyMode.PasteOverlay;
                                                 if (PasteCopyItem(pRONode, pRDNode, ref applyModes))//operate with backstage
                                                 {
                                                     PR_Paste.Enabled = PR_TPaste.Enabled = true;

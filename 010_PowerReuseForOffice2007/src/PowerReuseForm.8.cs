@@ -55,7 +55,7 @@ namespace PowerReuseForOffice2007
                                 {
                                     // Shortcuts are only made when the pending operation is Copy;
                                     // after a Cut nothing happens here.
-                                    if (NodeOperate == FieldManager.TreeNodeOperate.Copy)
+                                    if (NodeOperate == DataControlUtility.TreeNodeOperate.Copy)
                                     {
                                         if (PasteShortCutItem(PROriginalNode, PRTargetNode))
                                         {
@@ -99,11 +99,11 @@ namespace PowerReuseForOffice2007
         /// data and never sets Done, so it always returns false even on success. Mode Two builds a
         /// fresh record with a null DataID so the service treats it as a new item.
         /// </summary>
-        private bool PasteCopyItem(DataStruct.PRTreenode PROriginalNode, DataStruct.PRTreenode PRTargetNode, ref FieldManager.ApplyMode Mode)
+        private bool PasteCopyItem(DataStruct.PRTreenode PROriginalNode, DataStruct.PRTreenode PRTargetNode, ref DataControlUtility.ApplyMode Mode)
         {
             bool Done = false;
             DataStruct.ShareDataOperatorParam pr = new DataStruct.ShareDataOperatorParam();
-            if (Mode == FieldManager.ApplyMode.One)
+            if (Mode == DataControlUtility.ApplyMode.DuplicateOverlay)
             {
                 pr.CurrentItemDataInfo = PROriginalNode.Tag as DataStruct.ItemDataInfo;
                 pr.ParentTreeNode = PRTargetNode;
@@ -123,7 +123,7 @@ namespace PowerReuseForOffice2007
                     }
                 }
             }
-            else if (Mode == FieldManager.ApplyMode.Two)
+            else if (Mode == DataControlUtility.ApplyMode.PasteOverlay)
             {
                 DataStruct.ItemDataInfo Did = new DataStruct.ItemDataInfo();
                 DataStruct.ItemDataInfo tempDid = PROriginalNode.Tag as DataStruct.ItemDataInfo;
@@ -280,11 +280,11 @@ namespace PowerReuseForOffice2007
         /// get those values back whatever they passed in. Returns false when CopyCategoryFlag is
         /// off, either node is null, the source is not ARCHIVE, or the service does not complete.
         /// </summary>
-        private bool PasteCopyCategory(ref DataStruct.PRTreenode PROriginalNode, ref DataStruct.PRTreenode PRTargetNode, ref FieldManager.ApplyMode Mode, ref bool ApplyToAll)
+        private bool PasteCopyCategory(ref DataStruct.PRTreenode PROriginalNode, ref DataStruct.PRTreenode PRTargetNode, ref DataControlUtility.ApplyMode Mode, ref bool ApplyToAll)
         {
             bool Done = false;
             ApplyToAll = true;
-            Mode = FieldManager.ApplyMode.Two;
+            Mode = DataControlUtility.ApplyMode.PasteOverlay;
             if (CopyCategoryFlag)
             {                
                 DataStruct.ShareDataOperatorParam pr = new DataStruct.ShareDataOperatorParam();

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using PowerReuseForOffice2007.LibraryComponents;
 using DataStruct;
 using PRApplicationlib;
 using DataControlUtility;
@@ -16,49 +15,13 @@ namespace PowerReuseForOffice2007
 {
     public partial class PowerReuseForm : System.Windows.Forms.Form
     {
-        private TabItem LibraryTab;
-        private DevComponents.DotNetBar.TabControl PRTab;
-        private DevComponents.DotNetBar.TabControl OfficeTab;
         #region PowerReuse Menu and toolbar button
-        private ButtonItem PR_Activation;
         #endregion
         #region PowerReuse LibraryTreeView
-        private System.Windows.Forms.TreeView LibrarytreeView;
-        private ButtonItem PR_Rename;
-        private ButtonItem PR_Cut;
-        private ButtonItem PR_Copy;
-        private ButtonItem PR_Paste;
-        private ButtonItem PR_InsetToDoc;
-        private ButtonItem PR_InsertToFolder;
-        private ButtonItem PR_btnNewField;
-        private ButtonItem PR_TCut;
-        private ButtonItem PR_TPaste;
-        private ButtonItem PR_Insert_Doc;
-        private ButtonItem PR_Insert_Folder;
         #endregion
         #region PowerReuse variable
-        /// <summary>
-        /// Process output data 
-        /// </summary>
-        private ActionStruct Acs;
-        /// <summary>
-        /// Input data
-        /// </summary>
-        private ArrayList ParameterData;
-        private TreeNodeOperate NodeOperate;
-        private PRService Prs;
-        private OfficeContainer.OfficeContainer OfficeC;
-        private ButtonItem PR_btnNewFolder;
-        private ButtonItem btnItmNewFolder;
-        private ButtonItem btnItmNewField;
-        private ButtonItem PR_Delete;
-        private ButtonItem PR_PasteShortcut;
-        private ButtonItem PR_OpenItem;
-        private ButtonItem PR_TCopy;
-        private ButtonItem PR_NewItem;
-        private ButtonItem PR_OpenField;
-        private ButtonItem PR_btnNewItem;
-        private ButtonItem PR_DataEdit;
+        private DataControlUtility.TreeNodeOperate NodeOperate;
+        private PRService Prs = new PRService();
 
         #endregion
         /// <summary>
@@ -72,7 +35,7 @@ namespace PowerReuseForOffice2007
         /// <summary>
         /// Project document folder: 20080805110457-1/Documents
         /// </summary>
-        private string ProjectDocumentFolder;
+        private string ProjectDocumentFolder = DataStruct.Strings.ConstVariablesStr.ProjectDocumentFolder;
         /// <summary>
         /// Office Version
         /// </summary>
@@ -389,8 +352,8 @@ namespace PowerReuseForOffice2007
                             PR_Rename_Click(sender, e);
                             return;
                         }
-                        // The file is renamed in the viewer first and then in the project record.
-                        // If the record update fails, the renamed file is not reverted.
+                        // The viewer saves and closes the document first; the service then renames the
+                        // file and the project record.
                         if (OfficeCRename(strOldName, strNewName))
                         {
                             if (RenamePrjDoc(OpenProID, DocOldName, DocNewName))
@@ -400,12 +363,8 @@ namespace PowerReuseForOffice2007
                                 OfficeTab.SelectedTab.Name = ProDocNewName;
                                 OfficeTab.SelectedTab.Text = DocNewName;
                                 DataStruct.DocType dtype = DataStruct.PowerReuseUtilities.GetDocType(strNewName);
-                                // PowerPoint files are closed and copied rather than renamed in
-                                // place, so the viewer has to be shown again.
-                                if (dtype == DataStruct.DocType.PowerPoint)
-                                {
-                                    ShowOffice();
-                                }
+                                // The document was closed for the rename, so the viewer has to show it again.
+                                OfficeTab_SelectedTabChanged(OfficeTab, null);
                                 this.Refresh();
                                 Refresh_prXplore();
                             }
@@ -433,21 +392,15 @@ namespace PowerReuseForOffice2007
         private bool OfficeCRename(string DocOldFullName, string DocNewFullName)
         {
             DataStruct.DocType dtype = DataStruct.PowerReuseUtilities.GetDocType(DocOldFullName);
+            // The document is saved and closed; the service (Project_Rename) renames the file and the tab shows it again.
             if (dtype != DataStruct.DocType.PowerPoint)
             {
-                return OfficeC.ReName(DocOldFullName, DocNewFullName);
+                return OfficeC.CloseFile(DocOldFullName, true);
             }
             else
             {
                 if (OfficeC.CloseFile(DocOldFullName, true))
                 {
-                    try
-                    {
-                        System.IO.File.Copy(DocOldFullName, DocNewFullName);
-                    }
-                    catch
-                    {
-                    }
                     return true;
                 }
                 else
@@ -507,7 +460,7 @@ namespace PowerReuseForOffice2007
             {
                 switch (this._OfficeVersion)
                 {
-                    case DataStruct.OfficeVersion.Unknown:
+                    case DataStruct.OfficeVersion.None:
                         break;
                     case DataStruct.OfficeVersion.Office2000:
                         strType = "Microsoft Word 2000 Document";
@@ -529,7 +482,7 @@ namespace PowerReuseForOffice2007
             {
                 switch (this._OfficeVersion)
                 {
-                    case DataStruct.OfficeVersion.Unknown:
+                    case DataStruct.OfficeVersion.None:
                         break;
                     case DataStruct.OfficeVersion.Office2000:
                         strType = "Microsoft Excel 2000 Document";
@@ -551,7 +504,7 @@ namespace PowerReuseForOffice2007
             {
                 switch (this._OfficeVersion)
                 {
-                    case DataStruct.OfficeVersion.Unknown:
+                    case DataStruct.OfficeVersion.None:
                         break;
                     case DataStruct.OfficeVersion.Office2000:
                         strType = "Microsoft PowerPoint 2000 Document";

@@ -8,32 +8,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using PowerReuseForOffice2007.Properties;
 
-using PR;
-using VersionMgr;
-using Common;
 using DataStruct;
-using FileAccessViaHttp;
 using ContentLibrary;
 using FieldManager;
-using ZipUtils;
-using PRChkUpdate;
-using PRHttpHelper;
-using SecurityUtils;
-using ProjectFile;
-using DbOperations;
-using DbOperations.DataControlSource;
 using DataControlUtility;
-using PushNews;
-using LibraryDataUtility;
-using Authentication;
-using CommonUI;
-using PastePRLibDataAdapter;
-using InsertDataAdapter;
-using ProjectMgr;
-using PowerReuse;
-using UpdateDataBase;
-using Officelib;
-using PRUtilityManager;
 using DevComponents.DotNetBar;
 
 namespace PowerReuseForOffice2007 
@@ -178,8 +156,6 @@ namespace PowerReuseForOffice2007
         private AskRegistry askRegistryHandler = null;
 
         private MessageHandle messageHandler = null;
-
-        TreeNodeOperate NodeOperate = null;
 
         /// <summary>
         /// Area around the mouse-down point; a drag only begins once the pointer leaves this box,

@@ -83,7 +83,7 @@ namespace PowerReuseForOffice2007
                         // The library node is passed by ref to the name builder, which works out a
                         // name under that node.
                         CurrentCategory.CategoryName = ContentLibraryUtility.MakeName(1, Strings.MsgBoxStr._CL_NewFolderTxt,
-                                                       PRNodeType.ItemNode, ref LibraryNode);
+                                                       PRNodeType.CategoryNode, ref LibraryNode);
                         ParaItem.CurrentCategory = CurrentCategory;
                         ParaItem.ParentTreeNode = ParentNode;
 
@@ -104,7 +104,7 @@ namespace PowerReuseForOffice2007
                                 ThisCategory = NewNode.Tag as CategoryInfo;
                                 if (ThisCategory != null)
                                 {
-                                    NewNode.NodeType = PRNodeType.ItemNode;
+                                    NewNode.NodeType = PRNodeType.CategoryNode;
                                     // This is the same node object, not a copy. The pane item, the
                                     // panel and the tree all end up referring to one node.
                                     TreeNode ClonedNode = NewNode;
@@ -164,8 +164,8 @@ namespace PowerReuseForOffice2007
             {
                 // Adding fields is refused on Office 2003 with a service pack below 3. The user's
                 // pending edit is cancelled and the just-added row is taken out again.
-                if (VersionControl.Version == ApplicationVersion.OfficialVersion2003
-                    && VersionControl.OfficSeverPackage < 3)
+                if (VersionControl.Version == OfficeVersion.Office2003
+                    && VersionControl.OfficSeverPackage < OfficeSP.SP3)
                 {
                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                     MessageBoxFrm Dialog = new MessageBoxFrm();
@@ -278,8 +278,8 @@ namespace PowerReuseForOffice2007
                     // folder yet".
                     if (PRNavigationPane.Items.Count > 0)
                     {
-                        if (VersionControl.Version == ApplicationVersion.OfficialVersion2003
-                            && VersionControl.OfficSeverPackage < 3)
+                        if (VersionControl.Version == OfficeVersion.Office2003
+                            && VersionControl.OfficSeverPackage < OfficeSP.SP3)
                         {
                             WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                             MessageBoxFrm Dialog = new MessageBoxFrm();

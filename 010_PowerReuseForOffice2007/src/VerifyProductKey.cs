@@ -21,9 +21,9 @@ namespace PowerReuseForOffice2007
         /// [em] is replaced with the escaped email and [sn] with "scr" or "unscr".
         /// </summary>
         public const string ACTIVEPAMATETER = "em=[em]&sn=[sn]";
-        [DllImport("msi.dll", EntryPoint = "MsiGetUserInfo", CharSet = CharSet.Auto)]
-        public static extern USERINFOSTATE MsiGetUserInfo(string szProduct, string UserNameBuf, ref int UserNameBufLen, string OrgNameBuf, ref int OrgNameBufLen,
-            string SerialBuf, ref int SerialBufLen);
+        // msi.dll's MsiGetUserInfo: no Windows installer database here, so the installer knows no user.
+        public static USERINFOSTATE MsiGetUserInfo(string szProduct, string UserNameBuf, ref int UserNameBufLen, string OrgNameBuf, ref int OrgNameBufLen,
+            string SerialBuf, ref int SerialBufLen) { return USERINFOSTATE.USERINFOSTATE_ABSENT; }
 
         /// <summary>
         /// Reads the installer's registered user details for ProductCode. Each buffer is 256 NUL

@@ -33,19 +33,21 @@ namespace WindowsShim
             }
         }
 
-        /// <summary>Starts this process's listener once, so that other processes can reach its windows.</summary>
+        /// <summary>Starts this process's listener once, so that other processes can reach its windows; its port is named
+        /// in the messaging folder of the moment (a process that moved MESSAGING_FOLDER is found in the new one).</summary>
         public static void Listen()
         {
             lock (typeof(Messaging))
             {
-                if (listener != null)
-                    return;
-                listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
+                if (listener == null)
+                {
+                    listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    Thread thread = new Thread(Serve) { IsBackground = true, Name = "WindowsShim.Messaging" };
+                    thread.Start();
+                }
                 File.WriteAllText(PortFile(System.Diagnostics.Process.GetCurrentProcess().Id),
                     ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-                Thread thread = new Thread(Serve) { IsBackground = true, Name = "WindowsShim.Messaging" };
-                thread.Start();
             }
         }
 
