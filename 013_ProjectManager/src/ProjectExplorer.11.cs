@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using DataStruct;
-using NotificationUtility;
-using SecurityUtils;
 using DataControlUtility;
 using System.Drawing.Printing;
 

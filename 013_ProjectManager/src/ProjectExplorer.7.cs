@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using DataStruct;
 using DevComponents.DotNetBar;
 using DataControlUtility;
-using PRAppLib;
 
 namespace Project_Manager
 {

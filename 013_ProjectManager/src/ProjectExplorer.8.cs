@@ -7,7 +7,6 @@ using DataControlUtility.Controls;
 using DataStruct;
 using DevComponents.DotNetBar;
 using PRApplicationlib;
-using SecurityUtils;
 
 namespace Project_Manager
 {
@@ -469,6 +468,7 @@ namespace Project_Manager
                     tmpDocName = listViewEx1.SelectedItems[0].Text;
                 }
                 List<DocumentRefInfo> ListDocRefInfo = GetDocList(ExpProNode.ProjcetID);
+                SelectParentBeforeClear(ExpNode);
                 // Any non-null list, even an empty one, rebuilds the children. A null list clears
                 // them, and clears the list view when this is the selected project.
                 if (ListDocRefInfo != null && ListDocRefInfo.Count >= 0)

@@ -368,7 +368,7 @@ namespace Project_Manager
                         return phWnd;
                     }
                     Process StartPowerReuse = new Process();
-                    StartPowerReuse.StartInfo.FileName = Application.StartupPath + "\\PowerReuse.exe";
+                    StartPowerReuse.StartInfo.FileName = Path.Combine(Application.StartupPath, "PowerReuse.exe");
                     StartPowerReuse.StartInfo.Arguments = "IsPMOpen";
                     StartPowerReuse.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     StartPowerReuse.Start();

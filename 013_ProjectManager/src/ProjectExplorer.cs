@@ -45,7 +45,7 @@ namespace Project_Manager
         private bool HasPasted = false;
         //general variables
         private DataStruct.ActionStruct Acs;
-        private DataStruct.OfficeVersion _OfficeVersion = OfficeVersion.NoOffice;
+        private DataStruct.OfficeVersion _OfficeVersion = OfficeVersion.None;
         private ArrayList ParameterData;
 
         private System.Windows.Forms.TreeViewEventArgs SelectEventArgs;
@@ -183,7 +183,7 @@ namespace Project_Manager
 
             // Stop before any service call: nothing in this explorer works without Office
             // installed.
-            if (OfficeVer.Version == OfficeVersion.NoOffice)
+            if (OfficeVer.Version == OfficeVersion.None)
             {
                 // Bring this window forward first so the message box is not hidden behind other
                 // windows. The same call comes before every message box and dialog in this file.

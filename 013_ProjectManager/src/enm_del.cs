@@ -13,10 +13,11 @@ namespace Project_Manager
         fromLView = 2
     }
     /// <summary>
-    /// Starts at 1, so a default zero value matches no member.
+    /// The default zero value, NullOperation, means nothing is to be pasted.
     /// </summary>
     public enum CutOrCopy
     {
+        NullOperation = 0,
         Copy = 1,
         Cut = 2 ,
         CopyProject = 3
