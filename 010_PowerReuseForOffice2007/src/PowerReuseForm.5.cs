@@ -532,6 +532,7 @@ namespace PowerReuseForOffice2007
                                     this.Acs.ParameterData = m_ShareDataParams;
                                     this.Prs = new PRApplicationlib.PRService();
                                     this.Prs.ParseService(ref Acs);
+
                                     // The child is added to the tree only when the service reports
                                     // Done and returns a PRTreenode. Otherwise the tree is left
                                     // unchanged and false is returned.

@@ -144,7 +144,7 @@ namespace PowerReuseForOffice2007
                             if (dragNode != null)
                             {
                                 dragNode.NodeType = PRNodeType.Item;
-                                dragNode.ImageIndex = 0;
+                                dragNode.ImageIndex = 1;
                                 LibrarytreeView.SelectedNode.Nodes.Add(dragNode);
                             }
                         }

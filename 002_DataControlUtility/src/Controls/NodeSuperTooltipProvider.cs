@@ -140,7 +140,7 @@ namespace DataControlUtility.Controls
                 //对cell 进行处理
                 if (m_Cell != null && m_DGVX != null)
                 {
-                    r = m_Cell.ContentBounds;
+                    r = m_DGVX.GetCellDisplayRectangle(m_Cell.ColumnIndex, m_Cell.RowIndex, false);
 
                     r.Location = m_DGVX.PointToScreen(r.Location);
                 }

@@ -112,6 +112,7 @@ namespace Microsoft.Office.Interop.Excel
                 if (Grid == null)
                 {
                     Grid = new DataGridView { AllowUserToAddRows = false, AllowUserToDeleteRows = false, Visible = false, ReadOnly = ReadOnly };
+                    Microsoft.Office.Core.PlainText.AcceptDrops(Grid);
                     Syncing = true;
                     Fit(100, 26);
                     foreach (KeyValuePair<long, string> Cell in Cells)

@@ -243,9 +243,18 @@ namespace Microsoft.Office.Core
                     Box.ReadOnly = ReadOnly;
                     Box.Select(SelStart, SelLength);
                     Box.TextChanged += new EventHandler(Box_TextChanged);
+                    AcceptDrops(Box);
                 }
                 return Box;
             }
+        }
+
+        /// <summary>A document window takes what is dragged onto it as a copy, as Office does; the program inserts it.</summary>
+        public static void AcceptDrops(Control Window)
+        {
+            Window.AllowDrop = true;
+            Window.DragEnter += delegate (object sender, DragEventArgs e) { e.Effect = DragDropEffects.Copy; };
+            Window.DragOver += delegate (object sender, DragEventArgs e) { e.Effect = DragDropEffects.Copy; };
         }
 
         /// <summary>What the user typed becomes one replacement of the changed middle part, so marks follow it.</summary>
