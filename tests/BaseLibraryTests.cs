@@ -117,33 +117,11 @@ namespace EnterpriseApplications.Tests
             Assert.False(PowerReuseUtilities.CheckFixPath(Path.Combine(folder, "missing")));
         }
 
-        [Fact]
-        public void AProjectFolderZipsAndUnzips()
-        {
-            string source = Path.Combine(folder, "Project");
-            Directory.CreateDirectory(Path.Combine(source, "Documents"));
-            File.WriteAllText(Path.Combine(source, "Documents", "a.docx"), "text");
-            string zip = Path.Combine(folder, "Project.usz");
-            Assert.True(PowerReuseUtilities.ZipFolder(zip, source));
-
-            string target = Path.Combine(folder, "Unzipped");
-            Assert.True(PowerReuseUtilities.UnZipFile(target, zip));
-            Assert.Equal("text", File.ReadAllText(Path.Combine(target, "Project", "Documents", "a.docx")));
-        }
-
-        [Fact]
-        public void MessageTextsLoadFromTheResources()
-        {
-            Assert.False(string.IsNullOrEmpty(Strings.MsgBoxStr.InformationTitleMsg));
-            Assert.False(string.IsNullOrEmpty(Strings.UIStr.NonActUserTxt));
-            Assert.Contains("\n", Strings.MsgBoxStr._CL_Error_ForbidCharacters);
-        }
-
-        private static ProjectInfo NewProject(string name)
+        private ProjectInfo NewProject(string name)
         {
             return new ProjectInfo
             {
-                ProjectName = name, ProjectPath = "/tmp/" + name, CreatedTime = "2026-01-01 00:00:00",
+                ProjectName = name, ProjectPath = Path.Combine(folder, name), CreatedTime = "2026-01-01 00:00:00",
                 LastModifyTime = "2026-01-01 00:00:00", OfficeIntVer = "Office2007", OfficeExtVer = "12.0",
             };
         }

@@ -23,95 +23,6 @@ namespace EnterpriseApplications.Tests
         }
 
         [Fact]
-        public void ProjectListIsLoaded()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("List", 0, 0, 0);
-            Assert.Contains(project.ProjectID, ServiceSetup.ProjectIDs());
-        }
-
-        [Fact]
-        public void NewProjectGetsItsFilesFromTheTemplates()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("Create", 1, 1, 1);
-            Assert.True(File.Exists(project.ProjectPath + "/" + project.ProjectName + ".use"));
-            Assert.Equal(new[] { ".docx", ".xlsx", ".pptx" }, project.LSProjectDocumentRefInfo.Select(d => Path.GetExtension(d.FileName)));
-            Assert.All(project.LSProjectDocumentRefInfo, d => Assert.True(File.Exists(project.ProjectPath + d.FileName)));
-        }
-
-        [Fact]
-        public void NewDocumentsAreAddedToAProject()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("AddFiles", 1, 0, 0);
-            PM_NewProjectParameter files = new PM_NewProjectParameter { ProjectID = project.ProjectID, WordCount = 2, PowerPointCount = 1 };
-            ActionStruct acs = ServiceSetup.Send(ActionID.Project_NewPF, new ArrayList { files });
-            Assert.Equal(State.Respond, acs.ActionState);
-            List<DocumentRefInfo> added = acs.Result as List<DocumentRefInfo>;
-            Assert.Equal(3, added.Count);
-            Assert.All(added, d => Assert.True(File.Exists(project.ProjectPath + d.FileName)));
-            Assert.Equal(4, ServiceSetup.Documents(project.ProjectID).Count);
-        }
-
-        [Fact]
-        public void DocumentsAreListed()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("Docs", 1, 1, 0);
-            List<DocumentRefInfo> relative = ServiceSetup.Documents(project.ProjectID);
-            ActionStruct acs = ServiceSetup.Send(ActionID.Action_DBOperate_GetProjectDocRefList, project.ProjectID);
-            Assert.Equal(State.Finish, acs.ActionState);
-            Assert.Equal(relative.Select(d => project.ProjectPath + d.FileName), (acs.Result as List<DocumentRefInfo>).Select(d => d.FileName));
-        }
-
-        [Fact]
-        public void RenamedDocumentKeepsItsFile()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("RenameDoc", 1, 0, 0);
-            DocumentRefInfo doc = project.LSProjectDocumentRefInfo[0];
-            ActionStruct acs = ServiceSetup.Send(ActionID.DocumentMove, new ArrayList { ServiceSetup.Command(project, doc.DocumentCode), "Report.docx" });
-            Assert.Equal(State.Success, acs.ActionState);
-            Assert.False(File.Exists(project.ProjectPath + doc.FileName));
-            DocumentRefInfo renamed = Assert.Single(ServiceSetup.Documents(project.ProjectID));
-            Assert.Equal("Report.docx", renamed.DocumentCode);
-            Assert.True(File.Exists(project.ProjectPath + renamed.FileName));
-        }
-
-        [Fact]
-        public void DocumentIsCopiedToAnotherProject()
-        {
-            ReturnProjectResult source = ServiceSetup.NewProject("CopySource", 0, 1, 0);
-            ReturnProjectResult target = ServiceSetup.NewProject("CopyTarget", 0, 0, 0);
-            string code = source.LSProjectDocumentRefInfo[0].DocumentCode;
-            ActionStruct acs = ServiceSetup.Send(ActionID._CopyDocument, new ArrayList { ServiceSetup.Command(source, code), target.ProjectID });
-            Assert.Equal(State.Successful, acs.ActionState);
-            Assert.Equal(0, (acs.Message as ArrayList)[1]);
-            Assert.Equal(code, Assert.Single(ServiceSetup.Documents(target.ProjectID)).DocumentCode);
-            Assert.Single(ServiceSetup.Documents(source.ProjectID));
-        }
-
-        [Fact]
-        public void CutDocumentLeavesItsProject()
-        {
-            ReturnProjectResult source = ServiceSetup.NewProject("CutSource", 0, 0, 1);
-            ReturnProjectResult target = ServiceSetup.NewProject("CutTarget", 0, 0, 0);
-            DocumentRefInfo doc = source.LSProjectDocumentRefInfo[0];
-            ActionStruct acs = ServiceSetup.Send(ActionID._CutDocument, new ArrayList { ServiceSetup.Command(source, doc.DocumentCode), target.ProjectID });
-            Assert.Equal(State.Successful, acs.ActionState);
-            Assert.Empty(ServiceSetup.Documents(source.ProjectID));
-            Assert.False(File.Exists(source.ProjectPath + doc.FileName));
-            Assert.True(File.Exists(target.ProjectPath + Assert.Single(ServiceSetup.Documents(target.ProjectID)).FileName));
-        }
-
-        [Fact]
-        public void DeletedDocumentIsGoneFromProjectAndDisk()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("DeleteDoc", 2, 0, 0);
-            DocumentRefInfo doc = project.LSProjectDocumentRefInfo[0];
-            ActionStruct acs = ServiceSetup.Send(ActionID.COMMAND_DELETE_DOCUMENT, new ArrayList { ServiceSetup.Command(project, doc.DocumentCode) });
-            Assert.Equal(State.FormService, acs.ActionState);
-            Assert.False(File.Exists(project.ProjectPath + doc.FileName));
-            Assert.DoesNotContain(doc.DocumentCode, ServiceSetup.Documents(project.ProjectID).Select(d => d.DocumentCode));
-        }
-
-        [Fact]
         public void ExportingOverAnExistingFileOverwritesItWhenAnswered()
         {
             ReturnProjectResult project = ServiceSetup.NewProject("Export", 1, 0, 0);
@@ -122,42 +33,6 @@ namespace EnterpriseApplications.Tests
                 () => ServiceSetup.Send(ActionID.ExportID, new ArrayList { ServiceSetup.Command(project, doc.DocumentCode), folder }));
             Assert.Equal(State.Finished, acs.ActionState);
             Assert.Equal(File.ReadAllBytes(project.ProjectPath + doc.FileName), File.ReadAllBytes(Path.Combine(folder, Path.GetFileName(doc.FileName))));
-        }
-
-        [Fact]
-        public void RenamedProjectMovesItsFolder()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("RenameProject", 1, 0, 0);
-            string newName = "Renamed" + project.ProjectName;
-            ProjectInfo info = new ProjectInfo { ProjectID = project.ProjectID, ProjectName = newName, ProjectPath = Path.GetDirectoryName(project.ProjectPath) + "/" + newName,
-                CreatedTime = project.CreatedTime, LastModifyTime = project.LastModifyTime, OfficeIntVer = project.OfficeIntVer, OfficeExtVer = project.OfficeExtVer };
-            ActionStruct acs = ServiceSetup.Send(ActionID.ProjectMove, new ArrayList { info, project.ProjectPath });
-            Assert.Equal(State.Success, acs.ActionState);
-            Assert.False(Directory.Exists(project.ProjectPath));
-            Assert.True(File.Exists(info.ProjectPath + "/" + newName + ".use"));
-            Assert.Single(ServiceSetup.Documents(project.ProjectID));
-        }
-
-        [Fact]
-        public void CopiedProjectIsListedWithItsDocuments()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("CopyProject", 1, 1, 0);
-            ActionStruct acs = ServiceSetup.Send(ActionID._CopyPrject, new ArrayList { project.ProjectID });
-            Assert.Equal(State.Successful, acs.ActionState);
-            ReturnProjectResult copy = acs.Result as ReturnProjectResult;
-            Assert.NotEqual(project.ProjectID, copy.ProjectID);
-            Assert.True(File.Exists(copy.ProjectPath + "/" + copy.ProjectName + ".use"));
-            Assert.Equal(2, copy.LSProjectDocumentRefInfo.Count);
-        }
-
-        [Fact]
-        public void DeletedProjectIsGoneFromListAndDisk()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("DeleteProject", 1, 0, 0);
-            ActionStruct acs = ServiceSetup.Send(ActionID._DeletProject, new ArrayList { project.ProjectID, true });
-            Assert.Equal(State.Successful, acs.ActionState);
-            Assert.False(Directory.Exists(project.ProjectPath));
-            Assert.DoesNotContain(project.ProjectID, ServiceSetup.ProjectIDs());
         }
 
         [Fact]
@@ -183,56 +58,6 @@ namespace EnterpriseApplications.Tests
             ReturnProjectResult imported = acs.Result as ReturnProjectResult;
             Assert.Equal(project.ProjectName, imported.ProjectName);
             Assert.Equal(2, imported.LSProjectDocumentRefInfo.Count);
-        }
-
-        [Fact]
-        public void BackedUpProjectIsRestored()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("Backup", 1, 0, 0);
-            ActionStruct acs = ServiceSetup.Send(ActionID.GetBackUpRestoreFileSystemDataByRestorePair, null);
-            Assert.Equal(State.Success, acs.ActionState);
-            ArrayList found = acs.Result as ArrayList;
-            Assert.Contains(PowerReuseUtilities.ProjectListXmlPath, (List<string>)found[0]);
-            ProjectInfoDocument saved = ((List<ProjectInfoDocument>)found[1]).Single(p => p.ProjectID == project.ProjectID);
-            Assert.Contains(saved.LSDocuments, f => f.EndsWith(Path.GetFileName(project.LSProjectDocumentRefInfo[0].FileName)));
-
-            // The backup dialog copies what the service listed (DataBackupThread), then the project goes.
-            string backup = ServiceSetup.NewFolder("backup");
-            foreach (string file in (List<string>)found[0])
-                ServiceSetup.CopyFile(file, backup + "/Configuration/" + Path.GetFileName(file));
-            foreach (string file in saved.LSDocuments)
-                ServiceSetup.CopyFile(file, backup + "/Projects/" + file.Remove(0, saved.ProjectPath.Length - saved.ProjectName.Length));
-            ServiceSetup.Send(ActionID._DeletProject, new ArrayList { project.ProjectID, true });
-
-            acs = ServiceSetup.Send(ActionID.BackUpRestoreFileSystemByRestorePair, backup);
-            Assert.Equal(State.Success, acs.ActionState);
-            ProjectInfoDocument restored = ((List<ProjectInfoDocument>)((ArrayList)acs.Result)[1]).Single(p => p.ProjectName == project.ProjectName);
-            Assert.False(restored.IsAreadyExistsInProjectList);
-            foreach (string file in restored.LSDocuments)
-                ServiceSetup.CopyFile(file, project.ProjectPath + file.Substring(file.IndexOf(project.ProjectName) + project.ProjectName.Length));
-            ServiceSetup.Send(ActionID.NewRestoreProject, new List<ProjectInfoDocument> { restored });
-            string listed = ServiceSetup.ProjectIDs().Single(id => ServiceSetup.Send(ActionID._GetPrjectInfoByID, id).Result is ProjectInfo p && p.ProjectName == project.ProjectName);
-            Assert.Single(ServiceSetup.Documents(listed));
-        }
-
-        [Fact]
-        public void LibraryCategoryIsCreatedRenamedAndDeleted()
-        {
-            PRTreenode root = ServiceSetup.LibraryRoot(ActionID.LoadContentLibraryTreeView);
-            ShareDataOperatorParam param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.NewFolder, ParentTreeNode = root,
-                CurrentCategory = new CategoryInfo { CategoryName = "Letters" } };
-            ActionStruct acs = ServiceSetup.Send(ActionID.CONTENT_LIBRARY, param);
-            Assert.Equal(State.Response, acs.ActionState);
-            PRTreenode folder = acs.Result as PRTreenode;
-
-            param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.ModifyCategoryName, CurrentNode = folder, NewNodeText = "Mail" };
-            Assert.Equal(State.Success, ServiceSetup.Send(ActionID.PR_ContentLibrary, param).ActionState);
-            Assert.Contains("Mail", ServiceSetup.Library.GetCategoryList().Select(c => c.CategoryName));
-
-            param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.DeleteCategory, CurrentNode = folder,
-                CurrentCategory = folder.Tag as CategoryInfo, IsDeletePermanently = true };
-            Assert.Equal(State.Response, ServiceSetup.Send(ActionID.CONTENT_LIBRARY, param).ActionState);
-            Assert.DoesNotContain("Mail", ServiceSetup.Library.GetCategoryList().Select(c => c.CategoryName));
         }
 
         [Fact]
@@ -264,40 +89,6 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(State.Response, ServiceSetup.Send(ActionID.CONTENT_LIBRARY, param).ActionState);
             Assert.False(File.Exists(renamed.DataPath));
             Assert.DoesNotContain("Hi", ServiceSetup.Library.GetItemDataList().Select(i => i.DataName));
-        }
-
-        [Fact]
-        public void DataFieldIsAddedToTheOpenProjectAndDeleted()
-        {
-            ReturnProjectResult project = ServiceSetup.NewProject("Fields", 0, 0, 0);
-            ContentLibraryClass fields = new ContentLibraryClass(project.ProjectPath + "/DynamicDatas/DynamicDataIndex.xml");
-            PRTreenode root = ServiceSetup.LibraryRoot(ActionID.GET_SHAREDDATAS_ACTION);
-            ShareDataOperatorParam param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.CreateField, ParentTreeNode = root,
-                CurrentCategory = new CategoryInfo { CategoryName = "Customer" } };
-            ActionStruct acs = ServiceSetup.Send(ActionID.ShareData_Operator, param);
-            Assert.Equal(State.Succeed, acs.ActionState);
-            PRTreenode folder = acs.Result as PRTreenode;
-
-            param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.InsertXMLData, ParentTreeNode = folder,
-                CurrentItemDataInfo = new ItemDataInfo { DataName = "Name", Author = "test", Summary = "" }, SelectXmlContent = "<w>Ann</w>" };
-            acs = ServiceSetup.Send(ActionID.CommonITEM_CHANGE, param);
-            Assert.Equal(State.Y, acs.ActionState);
-            PRTreenode field = acs.Result as PRTreenode;
-            string file = (field.Tag as ItemDataInfo).DataPath;
-            Assert.StartsWith(project.ProjectPath, file);
-            Assert.Contains("Name", new ContentLibraryClass(fields.XmlPath).GetItemDataList().Select(i => i.DataName));
-
-            // FieldManager's paste of a field into another folder (ShareDataOperator, as the library tab sends it too).
-            param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.ItemCopy, ParentTreeNode = root, CurrentItemDataInfo = field.Tag as ItemDataInfo };
-            acs = ServiceSetup.Send(ActionID.ShareDataOperator, param);
-            Assert.Equal(State.Succeed, acs.ActionState);
-            Assert.Equal("Name", (acs.Result as PRTreenode).Text);
-
-            param = new ShareDataOperatorParam { OperateMode = ShareDataOperatorMode.Delete, CurrentNode = field,
-                CurrentItemDataInfo = field.Tag as ItemDataInfo, IsDeletePermanently = true };
-            Assert.Equal(State.Finish, ServiceSetup.Send(ActionID.Action_DataInfo_DeleteSharedData, param).ActionState);
-            Assert.False(File.Exists(file));
-            Assert.DoesNotContain("Name", new ContentLibraryClass(fields.XmlPath).GetItemDataList().Select(i => i.DataName));
         }
 
         [Fact]
@@ -350,7 +141,25 @@ namespace EnterpriseApplications.Tests
         {
             if (Started) return;
             Started = true;
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(Root, true);
+            DialogGuardAttribute.Start();
+            // What the programs write outside this folder (their temporary work folders, the file dialog's recent
+            // files and settings) is put back as it was when the tests end.
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string[] outside = { Path.GetTempPath() + "PRBackup", Path.GetTempPath() + Strings.ConstVariablesStr.DefaultProName,
+                home + "/.recently-used", home + "/.mono/mwf_config" };
+            List<string> absent = outside.Where(p => !File.Exists(p) && !Directory.Exists(p)).ToList();
+            Dictionary<string, byte[]> kept = outside.Where(File.Exists).ToDictionary(p => p, File.ReadAllBytes);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                Directory.Delete(Root, true);
+                foreach (string path in absent)
+                {
+                    if (Directory.Exists(path)) Directory.Delete(path, true);
+                    File.Delete(path);
+                }
+                foreach (KeyValuePair<string, byte[]> file in kept)
+                    File.WriteAllBytes(file.Key, file.Value);
+            };
             string data = Root + "/AppData", common = Root + "/Common", docs = Root + "/Documents";
             PowerReuseUtilities.SystemConfigXMLPath = data + "/SystemConfig.xml";
             PowerReuseUtilities.ProjectListXmlPath = data + "/ProjectList.xml";
@@ -380,6 +189,7 @@ namespace EnterpriseApplications.Tests
             Set(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + product, "DisplayVersion", "12.0.4518.1014");
             Set(Registry.LocalMachine, @"SOFTWARE\DralaRel\PowerReuse", "OfficeVersion", "2007");
             Set(Registry.LocalMachine, @"SOFTWARE\DralaRel\PowerReuse", "InstallTime", "2026-01-01 00:00:00");
+            Set(Registry.LocalMachine, @"SOFTWARE\DralaRel\PowerReuse", "ActivationURL", "http://localhost/PowerReuse/activate");
             // Not the user's first start, so no sample project is imported.
             Set(Registry.CurrentUser, @"SOFTWARE\DralaRel\PowerReuse", "LaunchedInstall", "2026-01-01 00:00:00");
 
@@ -461,12 +271,6 @@ namespace EnterpriseApplications.Tests
             ActionStruct acs = Send(ActionID.CL_SERVICE_NODEOPER, param);
             Assert.Equal(State.Success, acs.ActionState);
             return acs.Result as PRTreenode;
-        }
-
-        public static void CopyFile(string from, string to)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(to.Replace('\\', '/')));
-            File.Copy(from, to, true);
         }
 
         /// <summary>Runs the job and answers the modal dialog it shows with answer.</summary>

@@ -69,11 +69,11 @@ namespace EnterpriseApplications.Tests
                 if (top == null) return;
                 if (noted.Add(top))
                     Seen.Add(top.GetType().Name + ": " + Text(top));
-                top.BeginInvoke(new Action(() =>
+                top.BeginInvoke(new Action(() => DialogGuardAttribute.Guarded(() =>
                 {
                     DialogResult result = answer(top);
                     if (result != DialogResult.None && !top.IsDisposed) top.DialogResult = result;
-                }));
+                })));
             };
             timer.Start();
             try { action(); Application.DoEvents(); }
@@ -147,12 +147,25 @@ namespace EnterpriseApplications.Tests
         }
 
         [Fact]
-        public void CancelledLicencePromptAtActivationKeepsTheLicenceInForce()
+        public void LicencePromptWithNoDaysLeftOffersNoContinueAndRefusesAMadeUpKey()
         {
-            Drive(() => Click("PR_Activation"), f => f is fmAskRegister && Seen.Count < 2 ? DialogResult.OK : DialogResult.Cancel);
+            List<bool> continueOffered = new List<bool>();
+            Drive(() => Click("PR_Activation"), f =>
+            {
+                if (f is fmAskRegister)
+                {
+                    continueOffered.Add(f.Controls.Find("btnContinue", true)[0].Visible);
+                    return Press(f, Seen.Count < 2 ? "btnActivate" : "btnCancel");
+                }
+                if (!(f is VerifyProductKey) || Seen.Count > 2) return DialogResult.Cancel;
+                f.Controls.Find("tbEmail", true)[0].Text = "user@example.com";
+                return Type(f, "tbProductKey", "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY-Z", "btnOK");
+            });
+            Assert.Equal(new[] { false }, continueOffered.Distinct());
             Assert.StartsWith("fmAskRegister", Seen[0]);
             Assert.StartsWith("VerifyProductKey", Seen[1]);
-            Assert.StartsWith("fmAskRegister", Seen[2]);
+            Assert.Equal("MessageBoxForm: " + Strings.MsgBoxStr.ActivationFailMsg, Seen[2]);
+            Assert.StartsWith("fmAskRegister", Seen[3]);
             Assert.True(Field<ButtonItem>("PR_Activation").Enabled);
         }
 
@@ -378,8 +391,8 @@ namespace EnterpriseApplications.Tests
                 Drive(() => Click("PR_Update"), f => DialogResult.No);
             }
             finally { Upgrade.UpdateServer.Folder = saved; }
-            // one notice that this version is the latest, then one question whether to download the newer one
-            Assert.Equal(2, Seen.Count);
+            // a notice that this version is the latest, then the question whether to download the newer one
+            Assert.Equal(new[] { "MessageBoxForm: " + Strings.MsgBoxStr.CurVerIsLatesMsg, "MessageBoxForm: " + Strings.MsgBoxStr.UpdatesAvailableMsg }, Seen);
         }
     }
 }

@@ -298,12 +298,18 @@ namespace EnterpriseApplications.Tests
         /// Disposing it ends that program (its port and its handle are taken away).</summary>
         private static IDisposable MainWindowRuns(List<string> received)
         {
+            return WindowRuns(ShareMenmoryType.OpenDataMappFile, received);
+        }
+
+        /// <summary>A window of another program, published in the shared memory block of that program.</summary>
+        internal static IDisposable WindowRuns(ShareMenmoryType block, List<string> received)
+        {
             const int handle = 424242;
             System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
             string folder = WindowsShim.Messaging.Folder;
             File.WriteAllText(folder + "/999999.port", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString());
-            WindowsShim.Messaging.WriteBlock(ShareMenmoryType.OpenDataMappFile.ToString(), ProjectExplorer.Str2Arr(handle.ToString()), handle.ToString().Length * 2);
+            WindowsShim.Messaging.WriteBlock(block.ToString(), ProjectExplorer.Str2Arr(handle.ToString()), handle.ToString().Length * 2);
             new System.Threading.Thread(() =>
             {
                 while (true)
@@ -321,7 +327,7 @@ namespace EnterpriseApplications.Tests
             return new Ended(() =>
             {
                 File.Delete(folder + "/999999.port");
-                WindowsShim.Messaging.WriteBlock(ShareMenmoryType.OpenDataMappFile.ToString(), new byte[0], 0);
+                WindowsShim.Messaging.WriteBlock(block.ToString(), new byte[0], 0);
             });
         }
 

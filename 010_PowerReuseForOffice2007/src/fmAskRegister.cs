@@ -7,7 +7,8 @@ namespace PowerReuseForOffice2007
 {
     /// <summary>
     /// The licence prompt of an unregistered copy: it tells the days of evaluation left that the caller passes.
-    /// Continue answers Yes (go on unregistered), Activate answers OK (enter a product key), Cancel answers Cancel.
+    /// Continue answers Yes (go on unregistered) and is offered only while days of evaluation are left; Activate
+    /// answers OK (enter a product key), Cancel answers Cancel.
     /// </summary>
     public class fmAskRegister : Office2007Form
     {
@@ -53,9 +54,11 @@ namespace PowerReuseForOffice2007
             SetExpiryDays(0);
         }
 
-        /// <summary>Shows the days of evaluation left.</summary>
+        /// <summary>Shows the days of evaluation left; with none left, Continue is not offered.</summary>
         public void SetExpiryDays(int ExpiryDays)
         {
+            this.btnContinue.Visible = ExpiryDays > 0;
+            this.AcceptButton = ExpiryDays > 0 ? this.btnContinue : this.btnActivate;
             this.lbDays.Text = "This copy of " + DataStruct.Strings.ConstVariablesStr.ProductName + " is not activated.\n"
                 + Math.Max(ExpiryDays, 0) + " day(s) of evaluation left.";
         }
