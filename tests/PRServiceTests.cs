@@ -164,6 +164,9 @@ namespace EnterpriseApplications.Tests
             PowerReuseUtilities.SystemConfigXMLPath = data + "/SystemConfig.xml";
             PowerReuseUtilities.ProjectListXmlPath = data + "/ProjectList.xml";
             PowerReuseUtilities.TemplatePath = data + "/Template";
+            // the item editor's and preview's files, named from TemplatePath when the class loads
+            PowerReuseUtilities.ItemEditorXML07 = data + "/Template/EditorWordMLX.xml";
+            PowerReuseUtilities.PreviewXMLFile07 = data + "/Template/PreviewWordMLX.xml";
             PowerReuseUtilities.ContentLiberyXmlPath = common + "/ContentLibrary.xml";
             PowerReuseUtilities.ContentLibraryFolderPath = common + "/ContentLibraryData";
             PowerReuseUtilities.MyDocumentPath = docs;
