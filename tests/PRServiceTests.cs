@@ -355,6 +355,8 @@ namespace EnterpriseApplications.Tests
             PowerReuseUtilities.SystemConfigXMLPath = data + "/SystemConfig.xml";
             PowerReuseUtilities.ProjectListXmlPath = data + "/ProjectList.xml";
             PowerReuseUtilities.TemplatePath = data + "/Template";
+            PowerReuseUtilities.PreviewXMLFile07 = PowerReuseUtilities.TemplatePath + "/PreviewWordMLX.xml";
+            PowerReuseUtilities.ItemEditorXML07 = PowerReuseUtilities.TemplatePath + "/EditorWordMLX.xml";
             PowerReuseUtilities.ContentLiberyXmlPath = common + "/ContentLibrary.xml";
             PowerReuseUtilities.ContentLibraryFolderPath = common + "/ContentLibraryData";
             PowerReuseUtilities.MyDocumentPath = docs;

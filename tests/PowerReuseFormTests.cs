@@ -299,14 +299,22 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DocumentTabMenuRenamesADocument()
         {
-            ReturnProjectResult project = OpenNewProject(1, 0);
-            string old = project.ProjectPath + Tabs.Tabs[0].Name;
-            TabMenu(Tabs.Tabs[0], "DocItemRename", f => f is RenameDocument ? Type(f, "NewNameTxT", "Renamed", "Re_OK") : Yes(f));
-            Assert.Equal("Renamed.docx", Tabs.Tabs[0].Text);
-            Assert.False(File.Exists(old));
-            Assert.True(File.Exists(project.ProjectPath + Tabs.Tabs[0].Name));
-            Assert.Equal("Renamed.docx", Path.GetFileName(ServiceSetup.Documents(project.ProjectID).Single().FileName));
-            Assert.Empty(Seen.Skip(1));
+            // a Word document (renamed by the viewer) and a PowerPoint one (closed and copied)
+            ReturnProjectResult project = ServiceSetup.NewProject("Window", 1, 0, 1);
+            foreach (DocumentRefInfo doc in project.LSProjectDocumentRefInfo)
+                File.WriteAllText(project.ProjectPath + doc.FileName, File.ReadAllText(project.ProjectPath + doc.FileName).Replace("<text></text>", "<text>Kept</text>"));
+            Drive(() => Call("OpenProject", project.ProjectID), Yes);
+            foreach (TabItem tab in Tabs.Tabs.Cast<TabItem>().ToList())
+            {
+                string old = project.ProjectPath + tab.Name, name = "Renamed" + Path.GetExtension(old);
+                Tabs.SelectedTab = tab;
+                TabMenu(tab, "DocItemRename", f => f is RenameDocument ? Type(f, "NewNameTxT", "Renamed", "Re_OK") : Yes(f));
+                Assert.Equal(name, tab.Text);
+                Assert.False(File.Exists(old));
+                Assert.Contains("<text>Kept</text>", File.ReadAllText(project.ProjectPath + tab.Name));
+                Assert.Contains(ServiceSetup.Documents(project.ProjectID), d => Path.GetFileName(d.FileName) == name);
+            }
+            Assert.Equal(new[] { "RenameDocument", "RenameDocument" }, Seen.Select(s => s.Split(':')[0]));
         }
 
         [Fact]

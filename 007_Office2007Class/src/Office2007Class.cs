@@ -761,7 +761,7 @@ namespace Office2007Class
         }
 
         /// <summary>
-        /// 项目重命名: an open document is saved under the new name and the old file removed; a closed one is moved.
+        /// 项目重命名: an open document is saved under the new name (the old file stays, as after Office's save-as); a closed one is moved.
         /// </summary>
         public bool ReName(string OldName, string NewName)
         {
@@ -794,7 +794,6 @@ namespace Office2007Class
                     File.Move(OldName, NewName);
                     return true;
                 }
-                File.Delete(OldName);
                 OnFileOperation(NewName, FileOperateMode.SaveAs);
                 return true;
             }

@@ -352,8 +352,8 @@ namespace PowerReuseForOffice2007
                             PR_Rename_Click(sender, e);
                             return;
                         }
-                        // The viewer saves and closes the document first; the service then renames the
-                        // file and the project record.
+                        // The file is renamed in the viewer first and then in the project record.
+                        // If the record update fails, the renamed file is not reverted.
                         if (OfficeCRename(strOldName, strNewName))
                         {
                             if (RenamePrjDoc(OpenProID, DocOldName, DocNewName))
@@ -363,8 +363,12 @@ namespace PowerReuseForOffice2007
                                 OfficeTab.SelectedTab.Name = ProDocNewName;
                                 OfficeTab.SelectedTab.Text = DocNewName;
                                 DataStruct.DocType dtype = DataStruct.PowerReuseUtilities.GetDocType(strNewName);
-                                // The document was closed for the rename, so the viewer has to show it again.
-                                OfficeTab_SelectedTabChanged(OfficeTab, null);
+                                // PowerPoint files are closed and copied rather than renamed in
+                                // place, so the viewer has to be shown again.
+                                if (dtype == DataStruct.DocType.PowerPoint)
+                                {
+                                    ShowOffice();
+                                }
                                 this.Refresh();
                                 Refresh_prXplore();
                             }
@@ -392,15 +396,21 @@ namespace PowerReuseForOffice2007
         private bool OfficeCRename(string DocOldFullName, string DocNewFullName)
         {
             DataStruct.DocType dtype = DataStruct.PowerReuseUtilities.GetDocType(DocOldFullName);
-            // The document is saved and closed; the service (Project_Rename) renames the file and the tab shows it again.
             if (dtype != DataStruct.DocType.PowerPoint)
             {
-                return OfficeC.CloseFile(DocOldFullName, true);
+                return OfficeC.ReName(DocOldFullName, DocNewFullName);
             }
             else
             {
                 if (OfficeC.CloseFile(DocOldFullName, true))
                 {
+                    try
+                    {
+                        System.IO.File.Copy(DocOldFullName, DocNewFullName);
+                    }
+                    catch
+                    {
+                    }
                     return true;
                 }
                 else

@@ -788,9 +788,9 @@ namespace PRApplicationlib
                                     try
                                     {
                                         // A rename moves the file on disk and refuses an existing
-                                        // target. A save-as deletes the old file, or queues it for
-                                        // later deletion when it is locked.
-                                        if (_actionId == ActionID.PM_RenameFile || _actionId == ActionID.Project_Rename || _actionId == ActionID.DocumentMove)
+                                        // target. A save-as (and the main window's rename, whose viewer wrote the
+                                        // new file) deletes the old file, or queues it for later deletion when it is locked.
+                                        if (_actionId == ActionID.PM_RenameFile || _actionId == ActionID.DocumentMove)
                                         {
                                             if (File.Exists(destName))
                                             {
@@ -803,7 +803,7 @@ namespace PRApplicationlib
                                         }
                                         else
                                         {
-                                            if (_actionId == ActionID.PR_SaveAsFile)
+                                            if (_actionId == ActionID.PR_SaveAsFile || _actionId == ActionID.Project_Rename)
                                             {
                                                 if (LSSaveAsName == null)
                                                 {
