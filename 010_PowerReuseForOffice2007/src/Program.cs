@@ -15,8 +15,6 @@ namespace PowerReuseForOffice2007
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // An error in a command is shown and the window goes on, as Windows Forms does on Windows.
-            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { DataStruct.PRMessageBox.Show(e.Exception.Message); };
             bool PRCreated = false;
             Mutex FindPRPrge = new Mutex(true, "PowerReuse", out PRCreated);
             // The window handle another instance published is the check that holds across processes here.

@@ -14,7 +14,6 @@ namespace PowerReuseForOffice2007
     {
         private LabelX lbTip;
         private CheckBoxX chbShow;
-        private ButtonX btnNext;
         private ButtonX btnClose;
         private int TipIndex = DateTime.Today.DayOfYear;
 
@@ -30,7 +29,6 @@ namespace PowerReuseForOffice2007
         {
             this.lbTip = new LabelX();
             this.chbShow = new CheckBoxX();
-            this.btnNext = new ButtonX();
             this.btnClose = new ButtonX();
             this.lbTip.Location = new Point(12, 12);
             this.lbTip.Size = new Size(376, 90);
@@ -39,11 +37,6 @@ namespace PowerReuseForOffice2007
             this.chbShow.Size = new Size(180, 24);
             this.chbShow.Name = "chbShow";
             this.chbShow.Text = "Show tips at startup";
-            this.btnNext.Location = new Point(206, 112);
-            this.btnNext.Size = new Size(88, 25);
-            this.btnNext.Name = "btnNext";
-            this.btnNext.Text = "&Next Tip";
-            this.btnNext.Click += delegate { TipIndex++; ShowTip(); };
             this.btnClose.Location = new Point(300, 112);
             this.btnClose.Size = new Size(88, 25);
             this.btnClose.Name = "btnClose";
@@ -51,7 +44,7 @@ namespace PowerReuseForOffice2007
             this.btnClose.DialogResult = DialogResult.OK;
             this.AcceptButton = this.CancelButton = this.btnClose;
             this.ClientSize = new Size(400, 148);
-            this.Controls.AddRange(new Control[] { this.lbTip, this.chbShow, this.btnNext, this.btnClose });
+            this.Controls.AddRange(new Control[] { this.lbTip, this.chbShow, this.btnClose });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
             this.ShowInTaskbar = false;
