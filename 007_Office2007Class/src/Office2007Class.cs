@@ -1231,32 +1231,11 @@ namespace Office2007Class
         }
 
         /// <summary>
-        /// 查找与替换: replaces StringFind in the listed documents (all of it, or the first one with Step). The
-        /// range coordinates are not used. True when something was replaced.
+        /// 查找与替换: nothing in the program asks for it (OfficeContainer forwards it), so nothing is replaced: false.
         /// </summary>
         public bool FindAndReplace(ref string[] FileNames, ref DocType[] DocumentType, int RangeStartX, int RangeStartY, int RangeEndX, int RangeEndY, string StringFind, string StringReplace, ReplaceOption ReplaceOption)
         {
-            bool Found = false;
-            foreach (string Name in FileNames)
-            {
-                try
-                {
-                    Found |= WorkOn(FullPath(Name), true,
-                        Doc => Doc.Content.Find.Execute(FindText: StringFind, ReplaceWith: StringReplace, Replace: ReplaceOption == ReplaceOption.All ? Word.WdReplace.wdReplaceAll : Word.WdReplace.wdReplaceOne),
-                        Book => Book.UsedRange.Replace(StringFind, StringReplace),
-                        Show =>
-                        {
-                            bool InShow = false;
-                            foreach (PowerPoint.Shape Shape in Show.Slides[1].Shapes) InShow |= Shape.TextFrame.TextRange.Replace(StringFind, StringReplace) != null;
-                            return InShow;
-                        });
-                }
-                catch (Exception)
-                {
-                }
-                if (Found && ReplaceOption == ReplaceOption.Step) break;
-            }
-            return Found;
+            return false;
         }
 
         /// <summary>
@@ -1294,18 +1273,11 @@ namespace Office2007Class
         }
 
         /// <summary>
-        /// 英文拼写检查: true when Word finds no spelling error.
+        /// 英文拼写检查: nothing in the program asks for it (OfficeContainer forwards it), so nothing is checked: false.
         /// </summary>
         public bool SpellCheck(string Content)
         {
-            try
-            {
-                return WordApplication.CheckSpelling(Content);
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return false;
         }
         #endregion
     }

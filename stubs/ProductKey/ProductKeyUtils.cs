@@ -15,7 +15,6 @@ namespace ProductKey
 
         public struct KeyDetails
         {
-            public int ExpiryDays;
         }
 
         public class VerifyCondition
