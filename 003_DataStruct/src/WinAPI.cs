@@ -9,7 +9,8 @@ namespace DataStruct
 {
     /// <summary>
     /// The Windows calls the program makes. This machine has no user32, comctl32, hhctrl or zip library, so each
-    /// call is done here with managed code that keeps the Windows signature and result.
+    /// call keeps the Windows signature and result: what only Windows does is handed to the stand-in WindowsShim,
+    /// the rest (zip, drive types, a window of this process) is done here with managed code.
     /// </summary>
     public static class WinAPI
     {
@@ -46,7 +47,7 @@ namespace DataStruct
 
         public static int GetDesktopWindow()
         {
-            return 0;
+            return WindowsShim.User32.GetDesktopWindow();
         }
 
         /// <summary>3 is a fixed drive, as Windows numbers drive types.</summary>
@@ -92,7 +93,7 @@ namespace DataStruct
 
         public static IntPtr SetClipboardViewer(IntPtr hWndNewViewer)
         {
-            return IntPtr.Zero;
+            return WindowsShim.User32.SetClipboardViewer(hWndNewViewer);
         }
 
         /// <summary>Asks the update server (Upgrade.dll) about the product: 1 a newer version is available, 0 this one is the latest, -1 no answer.</summary>
@@ -104,31 +105,32 @@ namespace DataStruct
         #region drag images (the tree views draw their own drag feedback here)
         public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
         {
-            return true;
+            return WindowsShim.Comctl32.ImageList_BeginDrag(himlTrack, iTrack, dxHotspot, dyHotspot);
         }
 
         public static bool ImageList_DragEnter(IntPtr hwndLock, int x, int y)
         {
-            return true;
+            return WindowsShim.Comctl32.ImageList_DragEnter(hwndLock, x, y);
         }
 
         public static bool ImageList_DragMove(int x, int y)
         {
-            return true;
+            return WindowsShim.Comctl32.ImageList_DragMove(x, y);
         }
 
         public static bool ImageList_DragLeave(IntPtr hwndLock)
         {
-            return true;
+            return WindowsShim.Comctl32.ImageList_DragLeave(hwndLock);
         }
 
         public static bool ImageList_DragShowNolock(bool fShow)
         {
-            return true;
+            return WindowsShim.Comctl32.ImageList_DragShowNolock(fShow);
         }
 
         public static void ImageList_EndDrag()
         {
+            WindowsShim.Comctl32.ImageList_EndDrag();
         }
         #endregion
 

@@ -21,9 +21,9 @@ namespace PowerReuseForOffice2007
         /// [em] is replaced with the escaped email and [sn] with "scr" or "unscr".
         /// </summary>
         public const string ACTIVEPAMATETER = "em=[em]&sn=[sn]";
-        // msi.dll's MsiGetUserInfo: no Windows installer database here, so the installer knows no user.
+        // msi.dll's MsiGetUserInfo is answered by the stand-in WindowsShim.Msi.
         public static USERINFOSTATE MsiGetUserInfo(string szProduct, string UserNameBuf, ref int UserNameBufLen, string OrgNameBuf, ref int OrgNameBufLen,
-            string SerialBuf, ref int SerialBufLen) { return USERINFOSTATE.USERINFOSTATE_ABSENT; }
+            string SerialBuf, ref int SerialBufLen) { return (USERINFOSTATE)WindowsShim.Msi.MsiGetUserInfo(szProduct, UserNameBuf, ref UserNameBufLen, OrgNameBuf, ref OrgNameBufLen, SerialBuf, ref SerialBufLen); }
 
         /// <summary>
         /// Reads the installer's registered user details for ProductCode. Each buffer is 256 NUL
