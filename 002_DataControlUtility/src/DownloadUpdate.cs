@@ -19,8 +19,13 @@ namespace DataControlUtility
     {
         // Upgrade.dll's two routines, answered by its stand-in (stubs/Upgrade).
         static int UpdatesAvailable2(StringBuilder Product, StringBuilder RegistryKey, ref IntPtr stringPtrPackage, ref IntPtr stringPtrReadme)
-            => Upgrade.UpdateServer.UpdatesAvailable2(Product, RegistryKey, ref stringPtrPackage, ref stringPtrReadme);
-        static void FreeUnmanagedString(IntPtr stringPtr) => Upgrade.UpdateServer.FreeUnmanagedString(stringPtr);
+        {
+            return Upgrade.UpdateServer.UpdatesAvailable2(Product, RegistryKey, ref stringPtrPackage, ref stringPtrReadme);
+        }
+        static void FreeUnmanagedString(IntPtr stringPtr)
+        {
+            Upgrade.UpdateServer.FreeUnmanagedString(stringPtr);
+        }
 
         protected override void Dispose(bool disposing)
         {
