@@ -312,6 +312,7 @@ namespace EnterpriseApplications.Tests
                 Assert.Equal(name, tab.Text);
                 Assert.False(File.Exists(old));
                 Assert.Contains("<text>Kept</text>", File.ReadAllText(project.ProjectPath + tab.Name));
+                Assert.Contains(All(Field<OfficeContainer.OfficeContainer>("OfficeC")), c => c is TextBox && c.Visible && c.Text == "Kept");
                 Assert.Contains(ServiceSetup.Documents(project.ProjectID), d => Path.GetFileName(d.FileName) == name);
             }
             Assert.Equal(new[] { "RenameDocument", "RenameDocument" }, Seen.Select(s => s.Split(':')[0]));

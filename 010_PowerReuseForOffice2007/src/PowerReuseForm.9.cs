@@ -367,7 +367,7 @@ namespace PowerReuseForOffice2007
                                 // place, so the viewer has to be shown again.
                                 if (dtype == DataStruct.DocType.PowerPoint)
                                 {
-                                    ShowOffice();
+                                    OfficeTab_SelectedTabChanged(OfficeTab, null);
                                 }
                                 this.Refresh();
                                 Refresh_prXplore();
