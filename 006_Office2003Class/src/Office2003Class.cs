@@ -60,11 +60,11 @@ namespace Office2003Class
         }
 
         /// <summary>
-        /// Prints the active PowerPoint presentation: OfficeContainer asks it only of Office 2000 to 2003, which the
-        /// Office stand-in is not (it is Office 2007, where printing does nothing), so nothing is printed.
+        /// Prints the active PowerPoint presentation.
         /// </summary>
         public void PowerPointPrint()
         {
+            PPTApplication.ActivePresentation.PrintOut();
         }
 
         private static bool WriteFile(string FileName, string Content)

@@ -1231,11 +1231,32 @@ namespace Office2007Class
         }
 
         /// <summary>
-        /// 查找与替换: nothing in the program asks for it (OfficeContainer forwards it), so nothing is replaced: false.
+        /// 查找与替换: replaces StringFind in the listed documents (all of it, or the first one with Step). The
+        /// range coordinates are not used. True when something was replaced.
         /// </summary>
         public bool FindAndReplace(ref string[] FileNames, ref DocType[] DocumentType, int RangeStartX, int RangeStartY, int RangeEndX, int RangeEndY, string StringFind, string StringReplace, ReplaceOption ReplaceOption)
         {
-            return false;
+            bool Found = false;
+            foreach (string Name in FileNames)
+            {
+                try
+                {
+                    Found |= WorkOn(FullPath(Name), true,
+                        Doc => Doc.Content.Find.Execute(FindText: StringFind, ReplaceWith: StringReplace, Replace: ReplaceOption == ReplaceOption.All ? Word.WdReplace.wdReplaceAll : Word.WdReplace.wdReplaceOne),
+                        Book => Book.UsedRange.Replace(StringFind, StringReplace),
+                        Show =>
+                        {
+                            bool InShow = false;
+                            foreach (PowerPoint.Shape Shape in Show.Slides[1].Shapes) InShow |= Shape.TextFrame.TextRange.Replace(StringFind, StringReplace) != null;
+                            return InShow;
+                        });
+                }
+                catch (Exception)
+                {
+                }
+                if (Found && ReplaceOption == ReplaceOption.Step) break;
+            }
+            return Found;
         }
 
         /// <summary>
@@ -1273,11 +1294,18 @@ namespace Office2007Class
         }
 
         /// <summary>
-        /// 英文拼写检查: nothing in the program asks for it (OfficeContainer forwards it), so nothing is checked: false.
+        /// 英文拼写检查: true when Word finds no spelling error.
         /// </summary>
         public bool SpellCheck(string Content)
         {
-            return false;
+            try
+            {
+                return WordApplication.CheckSpelling(Content);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
         #endregion
     }

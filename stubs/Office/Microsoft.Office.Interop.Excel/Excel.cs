@@ -408,6 +408,21 @@ namespace Microsoft.Office.Interop.Excel
             Value2 = null;
         }
 
+        /// <summary>Replaces What by Replacement in every cell of the block; true when something was replaced.</summary>
+        public bool Replace(string What, string Replacement)
+        {
+            bool Found = false;
+            foreach (Range Cell in this)
+            {
+                if (What.Length > 0 && Cell.Text.Contains(What))
+                {
+                    Sheet.Set(Cell.Row, Cell.Column, Cell.Text.Replace(What, Replacement));
+                    Found = true;
+                }
+            }
+            return Found;
+        }
+
         public IEnumerator GetEnumerator()
         {
             for (int r = Row; r <= Row2; r++)

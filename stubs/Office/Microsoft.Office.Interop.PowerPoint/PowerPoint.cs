@@ -86,6 +86,11 @@ namespace Microsoft.Office.Interop.PowerPoint
             Windows = new DocumentWindows(this);
         }
 
+        public string Name
+        {
+            get { return FullName.Substring(FullName.LastIndexOfAny(new char[] { '\\', '/' }) + 1); }
+        }
+
         public MsoTriState ReadOnly
         {
             get { return Doc.ReadOnly ? MsoTriState.msoTrue : MsoTriState.msoFalse; }
@@ -114,6 +119,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             Doc.CloseWindow();
             Owner.Remove(this);
+        }
+
+        /// <summary>Prints the slide's text on the default printer.</summary>
+        public void PrintOut()
+        {
+            Doc.Print(Name);
         }
 
         internal void Activate()
@@ -325,6 +336,14 @@ namespace Microsoft.Office.Interop.PowerPoint
                 }
                 else To = From + value.Length;
             }
+        }
+
+        /// <summary>Replaces every FindWhat by ReplaceWhat; returns null when nothing was found.</summary>
+        public TextRange Replace(string FindWhat, string ReplaceWhat)
+        {
+            int Count = Doc.ReplaceAll(Start - 1, Start - 1 + Length, FindWhat, ReplaceWhat, false);
+            if (Mark == null) To += Count * (ReplaceWhat.Length - FindWhat.Length);
+            return Count > 0 ? this : null;
         }
     }
 

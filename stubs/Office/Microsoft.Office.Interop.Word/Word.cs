@@ -5,16 +5,21 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.Word
 {
     public enum WdSelectionType { wdSelectionIP = 1, wdSelectionNormal = 2 }
 
+    public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
+
     public class Application
     {
         public Documents Documents;
         public bool Visible;
+        private static HashSet<string> Words;
 
         public Application()
         {
@@ -34,6 +39,19 @@ namespace Microsoft.Office.Interop.Word
         public void Quit(bool SaveChanges = false)
         {
             while (Documents.Count > 0) Documents.Active.Close(SaveChanges);
+        }
+
+        /// <summary>True when every word of Text is in the system word list (/usr/share/dict/words).</summary>
+        public bool CheckSpelling(string Text)
+        {
+            if (Words == null)
+            {
+                if (!File.Exists("/usr/share/dict/words")) throw new NotSupportedException("No word list: install one, e.g. apt-get install wamerican.");
+                Words = new HashSet<string>(File.ReadAllLines("/usr/share/dict/words"), StringComparer.OrdinalIgnoreCase);
+            }
+            foreach (Match Word in Regex.Matches(Text, "[A-Za-z]+('[A-Za-z]+)?"))
+                if (!Words.Contains(Word.Value)) return false;
+            return true;
         }
     }
 
@@ -191,6 +209,11 @@ namespace Microsoft.Office.Interop.Word
             get { return Doc.ToXml(Start, End); }
         }
 
+        public Find Find
+        {
+            get { return new Find(this); }
+        }
+
         /// <summary>Replaces the range by the content of a file; the range then covers what was inserted.</summary>
         public void InsertFile(string FileName)
         {
@@ -243,6 +266,19 @@ namespace Microsoft.Office.Interop.Word
         public void SetRange(int Start, int End)
         {
             Document.Doc.Select(Start, End);
+        }
+
+        public void Copy()
+        {
+            Clipboard.SetText(Text);
+        }
+
+        public void Paste()
+        {
+            string Pasted = Clipboard.GetText();
+            Range Target = Range;
+            Target.Text = Pasted;
+            Document.Doc.Select(Target.End, Target.End);
         }
     }
 
@@ -299,6 +335,24 @@ namespace Microsoft.Office.Interop.Word
         {
             Doc.Marks.Remove(Mark);
             Doc.Saved = false;
+        }
+    }
+
+    public class Find
+    {
+        private Range Range;
+
+        internal Find(Range Range)
+        {
+            this.Range = Range;
+        }
+
+        /// <summary>Finds FindText in the range and replaces it as Replace says; true when it was found.</summary>
+        public bool Execute(string FindText, string ReplaceWith = null, WdReplace Replace = WdReplace.wdReplaceNone)
+        {
+            if (Replace == WdReplace.wdReplaceNone)
+                return Range.Text.IndexOf(FindText, StringComparison.Ordinal) >= 0;
+            return Range.Doc.ReplaceAll(Range.Start, Range.End, FindText, ReplaceWith ?? "", Replace == WdReplace.wdReplaceOne) > 0;
         }
     }
 }

@@ -3,6 +3,8 @@
 // PowerPoint stand-ins share: its file format, its text with named marks, and its editing window.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -210,6 +212,22 @@ namespace Microsoft.Office.Core
         {
             return Marks.Find(m => string.Equals(m.Name, Name, StringComparison.OrdinalIgnoreCase));
         }
+
+        /// <summary>Replaces every occurrence of Find between Start and End; returns how many were replaced.</summary>
+        public int ReplaceAll(int Start, int End, string Find, string With, bool Once)
+        {
+            int Count = 0;
+            int At = Find.Length == 0 ? -1 : Text.IndexOf(Find, Start, End - Start, StringComparison.Ordinal);
+            while (At >= 0 && At + Find.Length <= End)
+            {
+                Replace(At, Find.Length, With);
+                Count++;
+                End += With.Length - Find.Length;
+                if (Once || At + With.Length >= End) break;
+                At = Text.IndexOf(Find, At + With.Length, End - At - With.Length, StringComparison.Ordinal);
+            }
+            return Count;
+        }
         #endregion
 
         #region window and selection
@@ -273,6 +291,29 @@ namespace Microsoft.Office.Core
         {
             if (Box != null) Box.Dispose();
             Box = null;
+        }
+
+        /// <summary>Prints the text on the default printer, one page after another.</summary>
+        public void Print(string Title)
+        {
+            string[] Lines = Text.Replace("\r\n", "\n").Split('\n', '\r');
+            int Next = 0;
+            using (PrintDocument Printing = new PrintDocument())
+            using (Font Font = new Font(FontFamily.GenericMonospace, 10))
+            {
+                Printing.DocumentName = Title;
+                Printing.PrintPage += delegate(object sender, PrintPageEventArgs e)
+                {
+                    float Y = e.MarginBounds.Top;
+                    while (Next < Lines.Length && Y + Font.Height <= e.MarginBounds.Bottom)
+                    {
+                        e.Graphics.DrawString(Lines[Next++], Font, Brushes.Black, e.MarginBounds.Left, Y);
+                        Y += Font.Height;
+                    }
+                    e.HasMorePages = Next < Lines.Length;
+                };
+                Printing.Print();
+            }
         }
         #endregion
     }
