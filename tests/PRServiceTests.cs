@@ -355,6 +355,9 @@ namespace EnterpriseApplications.Tests
             PowerReuseUtilities.SystemConfigXMLPath = data + "/SystemConfig.xml";
             PowerReuseUtilities.ProjectListXmlPath = data + "/ProjectList.xml";
             PowerReuseUtilities.TemplatePath = data + "/Template";
+            // and the paths made from it when the class loaded (else a new field's file is copied from the user's own folder)
+            PowerReuseUtilities.ItemEditorXML07 = data + "/Template/EditorWordMLX.xml";
+            PowerReuseUtilities.PreviewXMLFile07 = data + "/Template/PreviewWordMLX.xml";
             PowerReuseUtilities.ContentLiberyXmlPath = common + "/ContentLibrary.xml";
             PowerReuseUtilities.ContentLibraryFolderPath = common + "/ContentLibraryData";
             PowerReuseUtilities.MyDocumentPath = docs;
