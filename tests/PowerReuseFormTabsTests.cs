@@ -165,6 +165,15 @@ namespace EnterpriseApplications.Tests
             Drive(() => cell.DataGridView.EndEdit(), f => DialogResult.OK);
         }
 
+        /// <summary>Types into a grid cell as the user does (a key starts the edit, then Enter).</summary>
+        private void Type(DataGridViewCell cell, string text)
+        {
+            cell.DataGridView.CurrentCell = cell;
+            cell.DataGridView.BeginEdit(true);
+            cell.DataGridView.EditingControl.Text = text;
+            Drive(() => cell.DataGridView.EndEdit(), f => DialogResult.OK);
+        }
+
         private DataGridViewX Grid { get { return (DataGridViewX)Pane.SelectedPanel.Controls[0]; } }
 
         private static ItemDataInfo Field(DataGridViewRow row)
@@ -380,6 +389,33 @@ namespace EnterpriseApplications.Tests
             Assert.DoesNotContain("Company", Fields.GetItemDataList().Select(i => i.DataName));
             Assert.False(File.Exists(file));
             Assert.Equal(1, Fields.GetItemDataList().Count);
+        }
+
+        [Fact]
+        public void FieldIsTypedIntoTheBlankRow()
+        {
+            Data();
+            DataGridViewX grid = Grid;
+            Edit(grid.Rows[0].Cells[1], "Acme");
+            ShowDocument(0).Select(0, 0);
+            Press(grid.Rows[0].Cells[1], MouseButtons.Left);
+            Click("PR_InsetToDoc");
+
+            // a click on the blank row makes no field, and the value typed next goes into the document
+            Press(grid.Rows[1].Cells[1], MouseButtons.Left);
+            Assert.Equal(1, Fields.GetItemDataList().Count);
+            Edit(grid.Rows[0].Cells[1], "Globex");
+            Assert.StartsWith("Globex", ShowDocument(0).Text);
+
+            // a name and a value typed into the blank row; the value typed next still goes into the document
+            Type(grid.Rows[1].Cells[0], "City");
+            Edit(grid.Rows[1].Cells[1], "Berlin");
+            Type(grid.Rows[2].Cells[1], "Solo");
+            Edit(grid.Rows[0].Cells[1], "Initech");
+            Assert.StartsWith("Initech", ShowDocument(0).Text);
+            Assert.Equal(new[] { "City", Strings.MsgBoxStr._CL_NewFieldTxt + "2" }, Fields.GetItemDataList().Skip(1).Select(i => i.DataName));
+            Assert.Contains("Berlin", File.ReadAllText(Field(grid.Rows[1]).DataPath));
+            Assert.Contains("Solo", File.ReadAllText(Field(grid.Rows[2]).DataPath));
         }
 
         [Fact]

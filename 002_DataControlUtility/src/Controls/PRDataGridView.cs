@@ -35,6 +35,50 @@ namespace DataControlUtility.Controls
         }
 
         /// <summary>
+        /// A row is added when the user types into the blank row, as on Windows (where the typed cell is dirty when
+        /// UserAddedRow is raised). Mono raises it as soon as the current cell enters the blank row (and UserDeletedRow
+        /// when it leaves it again, which then finds no field there): that one is dropped. Mono still reads the blank
+        /// row as empty while the value typed into it is stored (the window skips that change); it then appends the
+        /// next blank row and moves to it, so the row is added as the current cell leaves it, and the typed value is
+        /// stored again (over the name the new field got).
+        /// </summary>
+        private DataGridViewCellValidatingEventArgs TypedIntoBlankRow;
+
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (IsCurrentCellDirty)
+            {
+                base.OnUserAddedRow(e);
+            }
+        }
+
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            base.OnCellValidating(e);
+            TypedIntoBlankRow = !e.Cancel && Rows[e.RowIndex].IsNewRow && !string.IsNullOrEmpty(e.FormattedValue as string) ? e : null;
+        }
+
+        protected override void OnRowLeave(DataGridViewCellEventArgs e)
+        {
+            if (TypedIntoBlankRow != null && TypedIntoBlankRow.RowIndex == e.RowIndex && !Rows[e.RowIndex].IsNewRow)
+            {
+                DataGridViewCell Typed = Rows[e.RowIndex].Cells[TypedIntoBlankRow.ColumnIndex];
+                object Value = Typed.Value;
+                base.OnUserAddedRow(new DataGridViewRowEventArgs(Rows[NewRowIndex]));
+                if (Equals(Typed.Value, Value))
+                {
+                    OnCellValueChanged(new DataGridViewCellEventArgs(Typed.ColumnIndex, e.RowIndex));
+                }
+                else
+                {
+                    Typed.Value = Value;
+                }
+            }
+            TypedIntoBlankRow = null;
+            base.OnRowLeave(e);
+        }
+
+        /// <summary>
         /// Only the last cell of the first added row is cleaned, and only when the row has two or
         /// more cells and holds a string. The cleaned value is written back before base handlers
         /// run.
