@@ -288,13 +288,16 @@ namespace EnterpriseApplications.Tests
             Answer(search =>
             {
                 search.Controls.Find("TxtKeyWord", true)[0].Text = "Northwind";
-                ((Button)search.Controls.Find("BtnFind", true)[0]).PerformClick();
+                Button find = (Button)search.Controls.Find("BtnFind", true)[0];
+                find.PerformClick();
                 DataGridView grid = (DataGridView)search.Controls.Find("DGVSearchResult", true)[0];
                 Timer poll = new Timer { Interval = 100 };
-                int ticks = 0;
+                int ticks = 0, finds = 1;
                 poll.Tick += (s, e) =>
                 {
-                    if (grid.Rows.Count == 0 && ++ticks < 100) return;
+                    if ((grid.Rows.Count == 0 || !find.Enabled) && ++ticks < 100) return;
+                    // Find again: the search starts over
+                    if (finds++ == 1) { find.PerformClick(); return; }
                     poll.Dispose();
                     found.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value as string));
                     // Go to: the hit opens in the field editor, and its change reaches the main window

@@ -133,8 +133,9 @@ namespace FieldManager
                 // reset the range.
                 if (e.ItemCount > 0) this.SearchProgressBar.Maximum = e.ItemCount;
                 this.SearchProgressBar.Minimum = 0;
-                // Value only grows here, and nothing in this method resets it.
-                if (e.AddValue > 0) this.SearchProgressBar.Value += e.AddValue;
+                // A search starts the bar from 0 (its start marker brings the item count); each hit adds one.
+                if (e.ItemCount > 0) this.SearchProgressBar.Value = 0;
+                else if (e.AddValue > 0) this.SearchProgressBar.Value += e.AddValue;
                 SearchProgressBar.Visible = e.IsVisible;
                 // This runs after the bar is hidden. With no rows, the user is told the keyword
                 // found nothing.
