@@ -157,12 +157,13 @@ namespace EnterpriseApplications.Tests
             return Get<TreeView>(Form, "LibraryTreeView");
         }
 
-        /// <summary>Selects the node at the path of names below the root, with the tree focused.</summary>
+        /// <summary>Selects the node at the path of names below the root with a click (the press gives the tree the focus).</summary>
         private static PRTreenode Select(LibraryForm Form, params string[] Names)
         {
             TreeNode Node = Tree(Form).Nodes[0];
             foreach (string Name in Names) Node = Node.Nodes.Cast<TreeNode>().Single(n => n.Text == Name);
-            Tree(Form).Focus();
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Tree(Form), new object[] { new MouseEventArgs(MouseButtons.Left, 1, Node.Bounds.X + 1, Node.Bounds.Y + 1, 0) });
             Tree(Form).SelectedNode = Node;
             return (PRTreenode)Node;
         }

@@ -67,11 +67,12 @@ namespace EnterpriseApplications.Tests
         {
             TreeNode node = Tree.Nodes[0];
             foreach (string text in path) node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
-            // as a click does, the tree takes the focus first (a label edit open in the list ends and takes it
-            // back once), then the node is selected
+            // a click: the press on the node gives the tree the focus (a label edit open in the list ends and takes
+            // it back once), then the node is selected
             for (int i = 0; i < 5 && !Tree.Focused; i++)
             {
-                Tree.Focus();
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 1, node.Bounds.Y + 1, 0) });
                 Application.DoEvents();
             }
             Tree.SelectedNode = node;

@@ -130,6 +130,9 @@ namespace ContentLibrary
         /// </summary>
         private void LibraryTreeView_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press gives the tree the focus, as on Windows (Mono gives none once a dialog has closed): Open,
+            // Rename, Delete, Cut, Copy and Paste act on the control that has it.
+            LibraryTreeView.Focus();
             HideNodeTooltip();
             var SelNode = LibraryTreeView.SelectedNode;
             if (SelNode != null)

@@ -17,6 +17,8 @@ namespace ContentLibrary
     {
         private void CL_ListView_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press gives the list the focus, as on Windows (see LibraryTreeView_MouseDown).
+            CL_ListView.Focus();
 
 
             // The tree's selected node decides what may be created or pasted here, independent of

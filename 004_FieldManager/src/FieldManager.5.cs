@@ -338,6 +338,9 @@ namespace FieldManager
 
         private void FieldTreeView_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press gives the tree the focus, as on Windows (Mono gives none once a dialog has closed): Open,
+            // Rename, Delete, Cut, Copy and Paste act on the control that has it.
+            FieldTreeView.Focus();
             // Any open tooltip is hidden on every click, before the menu state changes.
             this.HideNodeTooltip();
             TreeNode MenuNode = new TreeNode();

@@ -82,6 +82,8 @@ namespace FieldManager
         /// </summary>
         private void FM_ListView_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press gives the list the focus, as on Windows (see FieldTreeView_MouseDown).
+            FM_ListView.Focus();
             ListViewEx LView = sender as ListViewEx;
             // The tree selection, not the clicked item, decides whether a folder or field can be
             // created here, because new entries go into the folder shown in the list.
