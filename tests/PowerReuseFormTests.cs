@@ -278,6 +278,7 @@ namespace EnterpriseApplications.Tests
             Drive(() => Click("PR_ExportProject"), f => f is DataControlUtility.PM_Export ? Type(f, "PRM_PathText", whole, "PME_OK") : Yes(f));
             Assert.Equal(new[] { Tabs.SelectedTab.Text }, Directory.GetFiles(current).Select(Path.GetFileName));
             Assert.Equal(2, Directory.GetFiles(all).Length);
+            Assert.Contains(Seen, s => s.EndsWith(Strings.MsgBoxStr.FilesHaveExportedMsg));
             Assert.True(File.Exists(whole + "/" + Path.GetFileName(project.ProjectPath) + project.LSProjectDocumentRefInfo[1].FileName.Replace('\\', '/')));
         }
 
