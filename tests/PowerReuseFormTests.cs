@@ -363,6 +363,9 @@ namespace EnterpriseApplications.Tests
             Assert.StartsWith("TipoftheDayForm", Seen[0]);
             Assert.StartsWith("GenericAbout", Seen[1]);
             Assert.Contains(Strings.ConstVariablesStr.ProductName, Seen[1]);
+            // it shows the running program's file version (here the test host's): the program's is 1.0
+            System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(PowerReuseForm).Assembly.Location);
+            Assert.Equal("1.0", version.FileMajorPart + "." + version.FileMinorPart);
         }
 
         [Fact]

@@ -357,6 +357,9 @@ namespace EnterpriseApplications.Tests
             string user = null;
             Answering(() => Item("MN_Help_About").PerformClick(), top => { user = Find<Control>(top, "lbUsername").Text; top.Close(); });
             Assert.Contains(Strings.UIStr.NonActUserTxt, user);
+            // it shows the running program's file version (here the test host's): the explorer's is 1.0
+            System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(Project_Manager.ProjectExplorer).Assembly.Location);
+            Assert.Equal("1.0", version.FileMajorPart + "." + version.FileMinorPart);
         }
 
         [Fact]
