@@ -171,6 +171,8 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(new[] { "changed " + Field1 + "=42" }, told);
             Assert.Equal("42", Stored()[Folder1][Field1]);
             Assert.Contains("42", File.ReadAllText(((ItemDataInfo)field.Tag).DataPath));
+            // the preview shows the new value
+            Assert.Equal("42", Control.FromHandle(new IntPtr(Get<OfficeContainer.OfficeContainer>("FieldOfficeC").OfficeHnd)).Text);
         }
 
         [Fact]

@@ -180,6 +180,8 @@ namespace FieldManager
             {
                 string Xml;
                 if (!TransferXML(Value, out Xml)) return false;
+                // A preview holding the file open would show it unchanged: it lets it go first.
+                FMPROfficeC.CloseFile(Item.DataPath, false);
                 File.WriteAllText(Item.DataPath, Xml);
                 Item.Summary = Value;
                 Item.LastModifyTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
