@@ -378,12 +378,16 @@ namespace EnterpriseApplications.Tests
             {
                 File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=" + Strings.ConstVariablesStr.ProductVersion);
                 Drive(() => Click("PR_Update"), f => DialogResult.OK);
+                // the same version written with more parts is no newer one
+                File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=" + Strings.ConstVariablesStr.ProductVersion + ".0");
+                Drive(() => Click("PR_Update"), f => DialogResult.No);
                 File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=99.0");
                 Drive(() => Click("PR_Update"), f => DialogResult.No);
             }
             finally { Upgrade.UpdateServer.Folder = saved; }
-            // one notice that this version is the latest, then one question whether to download the newer one
-            Assert.Equal(2, Seen.Count);
+            // two notices that this version is the latest, then one question whether to download the newer one
+            Assert.Equal(3, Seen.Count);
+            Assert.EndsWith(Strings.MsgBoxStr.CurVerIsLatesMsg, Seen[1]);
         }
     }
 }

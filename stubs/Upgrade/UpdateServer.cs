@@ -23,7 +23,13 @@ namespace Upgrade
             if (Latest == null || !Latest.ContainsKey("version") || !Version.TryParse(Latest["version"], out Offered)
                 || !Version.TryParse(InstalledVersion, out Installed))
                 return -1;
-            return Offered > Installed ? 1 : 0;
+            return Full(Offered) > Full(Installed) ? 1 : 0;
+        }
+
+        /// <summary>The version with its missing parts as 0, so that "1.0.0" and "1.0" are equal.</summary>
+        private static Version Full(Version Value)
+        {
+            return new Version(Value.Major, Value.Minor, Math.Max(Value.Build, 0), Math.Max(Value.Revision, 0));
         }
 
         /// <summary>Where the package and the readme of the latest version are (file URLs); 1 when the server has them.</summary>
