@@ -67,11 +67,12 @@ namespace EnterpriseApplications.Tests
         {
             TreeNode node = Tree.Nodes[0];
             foreach (string text in path) node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
-            // as a click does, the tree takes the focus first (a label edit open in the list ends and takes it
-            // back once), then the node is selected
+            // a click: the press on the node gives the tree the focus (a label edit open in the list ends and takes
+            // it back once), then the node is selected
             for (int i = 0; i < 5 && !Tree.Focused; i++)
             {
-                Tree.Focus();
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 1, node.Bounds.Y + 1, 0) });
                 Application.DoEvents();
             }
             Tree.SelectedNode = node;
@@ -170,6 +171,8 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(new[] { "changed " + Field1 + "=42" }, told);
             Assert.Equal("42", Stored()[Folder1][Field1]);
             Assert.Contains("42", File.ReadAllText(((ItemDataInfo)field.Tag).DataPath));
+            // the preview shows the new value
+            Assert.Equal("42", Control.FromHandle(new IntPtr(Get<OfficeContainer.OfficeContainer>("FieldOfficeC").OfficeHnd)).Text);
         }
 
         [Fact]
@@ -288,13 +291,16 @@ namespace EnterpriseApplications.Tests
             Answer(search =>
             {
                 search.Controls.Find("TxtKeyWord", true)[0].Text = "Northwind";
-                ((Button)search.Controls.Find("BtnFind", true)[0]).PerformClick();
+                Button find = (Button)search.Controls.Find("BtnFind", true)[0];
+                find.PerformClick();
                 DataGridView grid = (DataGridView)search.Controls.Find("DGVSearchResult", true)[0];
                 Timer poll = new Timer { Interval = 100 };
-                int ticks = 0;
+                int ticks = 0, finds = 1;
                 poll.Tick += (s, e) =>
                 {
-                    if (grid.Rows.Count == 0 && ++ticks < 100) return;
+                    if ((grid.Rows.Count == 0 || !find.Enabled) && ++ticks < 100) return;
+                    // Find again: the search starts over
+                    if (finds++ == 1) { find.PerformClick(); return; }
                     poll.Dispose();
                     found.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value as string));
                     // Go to: the hit opens in the field editor, and its change reaches the main window

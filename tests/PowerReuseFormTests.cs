@@ -291,6 +291,7 @@ namespace EnterpriseApplications.Tests
             Drive(() => Click("PR_ExportProject"), f => f is DataControlUtility.PM_Export ? Type(f, "PRM_PathText", whole, "PME_OK") : Yes(f));
             Assert.Equal(new[] { Tabs.SelectedTab.Text }, Directory.GetFiles(current).Select(Path.GetFileName));
             Assert.Equal(2, Directory.GetFiles(all).Length);
+            Assert.Contains(Seen, s => s.EndsWith(Strings.MsgBoxStr.FilesHaveExportedMsg));
             Assert.True(File.Exists(whole + "/" + Path.GetFileName(project.ProjectPath) + project.LSProjectDocumentRefInfo[1].FileName.Replace('\\', '/')));
         }
 
@@ -384,6 +385,9 @@ namespace EnterpriseApplications.Tests
             Assert.StartsWith("TipoftheDayForm", Seen[0]);
             Assert.StartsWith("GenericAbout", Seen[1]);
             Assert.Contains(Strings.ConstVariablesStr.ProductName, Seen[1]);
+            // it shows the running program's file version (here the test host's): the program's is 1.0
+            System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(PowerReuseForm).Assembly.Location);
+            Assert.Equal("1.0", version.FileMajorPart + "." + version.FileMinorPart);
         }
 
         [Fact]
@@ -396,12 +400,16 @@ namespace EnterpriseApplications.Tests
             {
                 File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=" + Strings.ConstVariablesStr.ProductVersion);
                 Drive(() => Click("PR_Update"), f => DialogResult.OK);
+                // the same version written with more parts is no newer one
+                File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=" + Strings.ConstVariablesStr.ProductVersion + ".0");
+                Drive(() => Click("PR_Update"), f => DialogResult.No);
                 File.WriteAllText(Path.Combine(server, Strings.ConstVariablesStr.ProductName + ".update"), "version=99.0");
                 Drive(() => Click("PR_Update"), f => DialogResult.No);
             }
             finally { Upgrade.UpdateServer.Folder = saved; }
-            // a notice that this version is the latest, then the question whether to download the newer one
-            Assert.Equal(new[] { "MessageBoxForm: " + Strings.MsgBoxStr.CurVerIsLatesMsg, "MessageBoxForm: " + Strings.MsgBoxStr.UpdatesAvailableMsg }, Seen);
+            // two notices that this version is the latest, then the question whether to download the newer one
+            string latest = "MessageBoxForm: " + Strings.MsgBoxStr.CurVerIsLatesMsg;
+            Assert.Equal(new[] { latest, latest, "MessageBoxForm: " + Strings.MsgBoxStr.UpdatesAvailableMsg }, Seen);
         }
     }
 }
