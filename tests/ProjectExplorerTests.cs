@@ -217,6 +217,7 @@ namespace EnterpriseApplications.Tests
             Item("MN_Rename").PerformClick();
             object items = typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(List);
             ((TextBox)items.GetType().GetField("edit_text_box", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(items)).Text = "Sums.xlsx";
+            sheet.Selected = false; // the edit ends on a click on an empty part of the list, which has cleared the selection
             Answering(() => items.GetType().GetMethod("EndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items, new object[] { sheet }));
             Assert.Empty(messages);
             Assert.True(File.Exists(project.ProjectPath + "/Documents/Sums.xlsx"));

@@ -156,10 +156,10 @@ namespace Project_Manager
             ListViewEx LV = sender as ListViewEx;
             if (LV.SelectedItems != null)
             {
-                if (LV.SelectedItems.Count > 0)  //当存在文档项时，才可以操作。
+                if (LV.Items.Count > 0)  //当存在文档项时，才可以操作。
                 {
                     TreeNode PNode;
-                    ListViewItem Item = LV.SelectedItems[0];
+                    ListViewItem Item = LV.Items[e.Item];
                     String PID = Item.Tag as String;
                     PNode = GetNodeByProID(PID);
                     if (PNode != null)
@@ -274,7 +274,7 @@ namespace Project_Manager
                         }
                     }
                 }
-                SetStataBarText(LV.SelectedItems[0]);
+                SetStataBarText(LV.Items[e.Item]);
             }
             LV.Refresh();
         }
