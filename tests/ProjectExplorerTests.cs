@@ -113,6 +113,13 @@ namespace EnterpriseApplications.Tests
             Answering(() => Item("PM_ImportFile").PerformClick(), top => ChooseFile(top, outside));
             Assert.Contains("Letter.docx", List.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.True(File.Exists(project.ProjectPath + "/Documents/Letter.docx"));
+
+            // the project's own document is refused, not copied onto itself
+            string own = project.ProjectPath + "/Documents/" + project.LSProjectDocumentRefInfo[0].DocumentName;
+            long size = new FileInfo(own).Length;
+            Answering(() => Item("PM_ImportFile").PerformClick(), top => { if (top is PRApplicationlib.ActionForm) ServiceSetup.Choose(top, "rbOverwrite"); else ChooseFile(top, own); });
+            Assert.Equal(Strings.MsgBoxStr.CanNotImportSelfFile, messages.Single());
+            Assert.Equal(size, new FileInfo(own).Length);
         }
 
         [Fact]

@@ -3038,7 +3038,7 @@ namespace PRApplicationlib
                                 string destFile = ProPath + ProjectDocumentFolder + "\\" + Path.GetFileName(sourceFile);
                                 // The source already sits at its target path but is not yet
                                 // referenced, so it is only registered and not copied.
-                                if (File.Exists(destFile) && destFile == sourceFile && IsFileExitsInProject(ProPath,lsImportFile,sourceFile) == false )
+                                if (File.Exists(destFile) && destFile.Replace('/', '\\') == sourceFile.Replace('/', '\\') && IsFileExitsInProject(ProPath,lsImportFile,sourceFile) == false )
                                 {
                                     LSCopyResult.Add(destFile);
                                      
@@ -3489,7 +3489,7 @@ namespace PRApplicationlib
             {
                 foreach (DataStruct.DocumentRefInfo tmpFile in LSProjectFiles)
                 {
-                    if (PowerReuseUtilities.CompareStr(StrProjectPath + tmpFile.FileName, InputFile))
+                    if (PowerReuseUtilities.CompareStr((StrProjectPath + tmpFile.FileName).Replace('/', '\\'), InputFile.Replace('/', '\\')))
                     {
                         IsExists = true;
                         break;

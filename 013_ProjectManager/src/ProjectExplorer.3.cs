@@ -144,9 +144,9 @@ namespace Project_Manager
                         ValueNode = treeView1.SelectedNode.Nodes[j];
                         string DocName = ValueNode.Tag as string;
                         // The match compares the full chosen path against node Name plus the
-                        // document name held in the Tag, so the node Name must be the project
-                        // folder path ending in a separator for this to match.
-                        if (Filenames[i] == treeView1.SelectedNode.Name + DocName)
+                        // document's file name held in the Tag (which starts with a separator),
+                        // both written with one separator.
+                        if (Filenames[i].Replace('/', '\\') == (treeView1.SelectedNode.Name + DocName).Replace('/', '\\'))
                         {
                             NoExit = true;
                         }
