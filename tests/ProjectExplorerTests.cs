@@ -177,7 +177,7 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DeleteDocumentRemovesTheFile()
         {
-            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 1, 1, 0);
+            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 1, 1, 0), other = ServiceSetup.NewProject("Other", 0, 0, 1);
             string file = project.ProjectPath + project.LSProjectDocumentRefInfo[0].FileName;
             Open();
             Select(Node(project.ProjectID));
@@ -187,6 +187,12 @@ namespace EnterpriseApplications.Tests
             Assert.False(File.Exists(file));
             Assert.Single(List.Items);
             Assert.Single(Node(project.ProjectID).Nodes);
+
+            // while the list shows another project
+            Select(Node(other.ProjectID));
+            Select(Node(project.ProjectID).Nodes[0]);
+            Answering(() => Item("MN_Delete").PerformClick());
+            Assert.Empty(Node(project.ProjectID).Nodes);
         }
 
         [Fact]

@@ -125,7 +125,7 @@ namespace Project_Manager
 									// view to refresh.
 									if(SelProjNode!=ProNode.Parent)
 									{
-										treeView1.Nodes[0].Nodes.Remove(ProNode);
+										ProNode.Parent.Nodes.Remove(ProNode);
 									}
 								}
 							}
