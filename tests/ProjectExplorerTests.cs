@@ -273,6 +273,10 @@ namespace EnterpriseApplications.Tests
             Assert.NotEqual(project.ProjectID, copy.ProjectID);
             Assert.True(File.Exists(copy.ProjectPath + "/" + copy.ProjectName + ".use"));
             Assert.Single(ServiceSetup.Documents(copy.ProjectID));
+
+            Select(Tree.Nodes[0]);
+            Answering(() => Item("MN_Paste").PerformClick());
+            Assert.NotEqual(copy.ProjectName, Tree.SelectedNode.Text);
         }
 
         [Fact]
