@@ -251,6 +251,9 @@ namespace EnterpriseApplications.Tests
 
             Select(Node(from.ProjectID));
             Select(Node(from.ProjectID).Nodes[1]);
+            Item("MN_Rename").PerformClick();
+            FinishTreeEdit(Node(from.ProjectID).Nodes[1], "Renamed");
+            Select(Node(from.ProjectID).Nodes.Cast<TreeNode>().Single(n => n.Name == "Renamed.xlsx"));
             Item("MN_Cut").PerformClick();
             Select(Node(to.ProjectID));
             Answering(() => Item("MN_Paste").PerformClick());
@@ -258,6 +261,7 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(3, List.Items.Count);
             Assert.Single(ServiceSetup.Documents(from.ProjectID));
             Assert.False(File.Exists(from.ProjectPath + from.LSProjectDocumentRefInfo[1].FileName));
+            Assert.Single(Node(from.ProjectID).Nodes);
         }
 
         [Fact]

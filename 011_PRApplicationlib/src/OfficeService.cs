@@ -754,7 +754,7 @@ namespace PRApplicationlib
                                     // relative directory of the old file is kept.
                                     tmpUpdateDocRef.DocumentCode = FileName;
                                     tmpUpdateDocRef.DocumentName = FileName;
-                                    tmpUpdateDocRef.FileName = Path.GetDirectoryName(DocRef.FileName) + "\\" + tmpUpdateDocRef.DocumentName;
+                                    tmpUpdateDocRef.FileName = Path.GetDirectoryName(DocRef.FileName).Replace('/', '\\') + "\\" + tmpUpdateDocRef.DocumentName;
                                     tmpUpdateDocRef.Embed = DocRef.Embed;
                                     tmpUpdateDocRef.LastModifyTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                     tmpUpdateDocRef.Office = DocRef.Office;
