@@ -423,11 +423,16 @@ namespace EnterpriseApplications.Tests
         public void TheSplitterHidesAndShowsTheTree()
         {
             Open();
-            Control splitter = Field<Control>("expandableSplitter1");
-            RaiseOn(splitter, "OnClick", EventArgs.Empty);
-            Assert.False(Field<Control>("panelExLeft").Visible);
-            RaiseOn(splitter, "OnClick", EventArgs.Empty);
-            Assert.True(Field<Control>("panelExLeft").Visible);
+            Control splitter = Field<Control>("expandableSplitter1"), panel = Field<Control>("panelExLeft");
+            int width = panel.Width;
+            for (int i = 0; i < 2; i++)
+            {
+                Click(splitter);
+                Assert.False(panel.Visible);
+                Click(splitter);
+                Assert.True(panel.Visible);
+                Assert.Equal(width, panel.Width);
+            }
         }
 
         #region the window
@@ -473,6 +478,17 @@ namespace EnterpriseApplications.Tests
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
             Application.DoEvents();
+        }
+
+        /// <summary>A left click that does not move, as the window system hands it to the control's window procedure.</summary>
+        private static void Click(Control control)
+        {
+            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+            {
+                object[] m = { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((20 << 16) | 2)) };
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, m);
+                Application.DoEvents();
+            }
         }
 
         /// <summary>Types the new label into the tree's edit box and presses Enter.</summary>

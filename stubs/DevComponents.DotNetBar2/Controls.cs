@@ -100,9 +100,11 @@ namespace DevComponents.DotNetBar
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            bool click = e.Button == MouseButtons.Left && Math.Abs(e.X - _pressed.X) <= 2 && Math.Abs(e.Y - _pressed.Y) <= 2;
+            // A click is the expand/collapse button, not a drag of length 0: without the capture Splitter leaves the panel's size.
+            if (click) Capture = false;
             base.OnMouseUp(e);
-            if (e.Button != MouseButtons.Left || Math.Abs(e.X - _pressed.X) > 2 || Math.Abs(e.Y - _pressed.Y) > 2) return;
-            ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs());
+            if (click) ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs());
         }
     }
 
