@@ -164,12 +164,13 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DeleteProjectRemovesItsFolder()
         {
-            ReturnProjectResult project = ServiceSetup.NewProject("Doomed", 1, 0, 0);
+            ReturnProjectResult project = ServiceSetup.NewProject("龥Doomed", 1, 0, 0); // sorts last in the tree: no project follows it into the selection
             Open();
             Select(Node(project.ProjectID));
             Answering(() => Item("MN_Delete").PerformClick());
             Assert.Equal(Strings.MsgBoxStr.AskForDeleteProMsg, messages.Single());
             Assert.Null(Node(project.ProjectID));
+            Assert.Empty(List.Items);
             Assert.False(Directory.Exists(project.ProjectPath));
             Assert.DoesNotContain(project.ProjectID, ServiceSetup.ProjectIDs());
         }

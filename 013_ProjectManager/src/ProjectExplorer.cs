@@ -521,6 +521,7 @@ namespace Project_Manager
                     if (DeleteProject(CurProID, true))
                     {
                         // The node is removed only after the store reports the project deleted.
+                        listViewEx1.Items.Clear(); // a selection change that follows fills it again (Mono makes none after the last node)
                         treeView1.SelectedNode.Remove();
                     }
                     else
