@@ -113,6 +113,13 @@ namespace EnterpriseApplications.Tests
             Answering(() => Item("PM_ImportFile").PerformClick(), top => ChooseFile(top, outside));
             Assert.Contains("Letter.docx", List.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.True(File.Exists(project.ProjectPath + "/Documents/Letter.docx"));
+
+            // the project's own document is refused, not copied onto itself
+            string own = project.ProjectPath + "/Documents/" + project.LSProjectDocumentRefInfo[0].DocumentName;
+            long size = new FileInfo(own).Length;
+            Answering(() => Item("PM_ImportFile").PerformClick(), top => { if (top is PRApplicationlib.ActionForm) ServiceSetup.Choose(top, "rbOverwrite"); else ChooseFile(top, own); });
+            Assert.Equal(Strings.MsgBoxStr.CanNotImportSelfFile, messages.Single());
+            Assert.Equal(size, new FileInfo(own).Length);
         }
 
         [Fact]
@@ -157,12 +164,13 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DeleteProjectRemovesItsFolder()
         {
-            ReturnProjectResult project = ServiceSetup.NewProject("Doomed", 1, 0, 0);
+            ReturnProjectResult project = ServiceSetup.NewProject("龥Doomed", 1, 0, 0); // sorts last in the tree: no project follows it into the selection
             Open();
             Select(Node(project.ProjectID));
             Answering(() => Item("MN_Delete").PerformClick());
             Assert.Equal(Strings.MsgBoxStr.AskForDeleteProMsg, messages.Single());
             Assert.Null(Node(project.ProjectID));
+            Assert.Empty(List.Items);
             Assert.False(Directory.Exists(project.ProjectPath));
             Assert.DoesNotContain(project.ProjectID, ServiceSetup.ProjectIDs());
         }
@@ -170,7 +178,7 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DeleteDocumentRemovesTheFile()
         {
-            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 1, 1, 0);
+            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 1, 1, 0), other = ServiceSetup.NewProject("Other", 0, 0, 1);
             string file = project.ProjectPath + project.LSProjectDocumentRefInfo[0].FileName;
             Open();
             Select(Node(project.ProjectID));
@@ -180,6 +188,12 @@ namespace EnterpriseApplications.Tests
             Assert.False(File.Exists(file));
             Assert.Single(List.Items);
             Assert.Single(Node(project.ProjectID).Nodes);
+
+            // while the list shows another project
+            Select(Node(other.ProjectID));
+            Select(Node(project.ProjectID).Nodes[0]);
+            Answering(() => Item("MN_Delete").PerformClick());
+            Assert.Empty(Node(project.ProjectID).Nodes);
         }
 
         [Fact]
@@ -217,6 +231,7 @@ namespace EnterpriseApplications.Tests
             Item("MN_Rename").PerformClick();
             object items = typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(List);
             ((TextBox)items.GetType().GetField("edit_text_box", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(items)).Text = "Sums.xlsx";
+            sheet.Selected = false; // the edit ends on a click on an empty part of the list, which has cleared the selection
             Answering(() => items.GetType().GetMethod("EndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items, new object[] { sheet }));
             Assert.Empty(messages);
             Assert.True(File.Exists(project.ProjectPath + "/Documents/Sums.xlsx"));
@@ -237,6 +252,9 @@ namespace EnterpriseApplications.Tests
 
             Select(Node(from.ProjectID));
             Select(Node(from.ProjectID).Nodes[1]);
+            Item("MN_Rename").PerformClick();
+            FinishTreeEdit(Node(from.ProjectID).Nodes[1], "Renamed");
+            Select(Node(from.ProjectID).Nodes.Cast<TreeNode>().Single(n => n.Name == "Renamed.xlsx"));
             Item("MN_Cut").PerformClick();
             Select(Node(to.ProjectID));
             Answering(() => Item("MN_Paste").PerformClick());
@@ -244,6 +262,7 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(3, List.Items.Count);
             Assert.Single(ServiceSetup.Documents(from.ProjectID));
             Assert.False(File.Exists(from.ProjectPath + from.LSProjectDocumentRefInfo[1].FileName));
+            Assert.Single(Node(from.ProjectID).Nodes);
         }
 
         [Fact]
@@ -259,6 +278,10 @@ namespace EnterpriseApplications.Tests
             Assert.NotEqual(project.ProjectID, copy.ProjectID);
             Assert.True(File.Exists(copy.ProjectPath + "/" + copy.ProjectName + ".use"));
             Assert.Single(ServiceSetup.Documents(copy.ProjectID));
+
+            Select(Tree.Nodes[0]);
+            Answering(() => Item("MN_Paste").PerformClick());
+            Assert.NotEqual(copy.ProjectName, Tree.SelectedNode.Text);
         }
 
         [Fact]
@@ -410,11 +433,16 @@ namespace EnterpriseApplications.Tests
         public void TheSplitterHidesAndShowsTheTree()
         {
             Open();
-            Control splitter = Field<Control>("expandableSplitter1");
-            RaiseOn(splitter, "OnClick", EventArgs.Empty);
-            Assert.False(Field<Control>("panelExLeft").Visible);
-            RaiseOn(splitter, "OnClick", EventArgs.Empty);
-            Assert.True(Field<Control>("panelExLeft").Visible);
+            Control splitter = Field<Control>("expandableSplitter1"), panel = Field<Control>("panelExLeft");
+            int width = panel.Width;
+            for (int i = 0; i < 2; i++)
+            {
+                Click(splitter);
+                Assert.False(panel.Visible);
+                Click(splitter);
+                Assert.True(panel.Visible);
+                Assert.Equal(width, panel.Width);
+            }
         }
 
         #region the window
@@ -460,6 +488,17 @@ namespace EnterpriseApplications.Tests
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
             Application.DoEvents();
+        }
+
+        /// <summary>A left click that does not move, as the window system hands it to the control's window procedure.</summary>
+        private static void Click(Control control)
+        {
+            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+            {
+                object[] m = { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((20 << 16) | 2)) };
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, m);
+                Application.DoEvents();
+            }
         }
 
         /// <summary>Types the new label into the tree's edit box and presses Enter.</summary>

@@ -754,7 +754,7 @@ namespace PRApplicationlib
                                     // relative directory of the old file is kept.
                                     tmpUpdateDocRef.DocumentCode = FileName;
                                     tmpUpdateDocRef.DocumentName = FileName;
-                                    tmpUpdateDocRef.FileName = Path.GetDirectoryName(DocRef.FileName) + "\\" + tmpUpdateDocRef.DocumentName;
+                                    tmpUpdateDocRef.FileName = Path.GetDirectoryName(DocRef.FileName).Replace('/', '\\') + "\\" + tmpUpdateDocRef.DocumentName;
                                     tmpUpdateDocRef.Embed = DocRef.Embed;
                                     tmpUpdateDocRef.LastModifyTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                     tmpUpdateDocRef.Office = DocRef.Office;
@@ -3038,7 +3038,7 @@ namespace PRApplicationlib
                                 string destFile = ProPath + ProjectDocumentFolder + "\\" + Path.GetFileName(sourceFile);
                                 // The source already sits at its target path but is not yet
                                 // referenced, so it is only registered and not copied.
-                                if (File.Exists(destFile) && destFile == sourceFile && IsFileExitsInProject(ProPath,lsImportFile,sourceFile) == false )
+                                if (File.Exists(destFile) && destFile.Replace('/', '\\') == sourceFile.Replace('/', '\\') && IsFileExitsInProject(ProPath,lsImportFile,sourceFile) == false )
                                 {
                                     LSCopyResult.Add(destFile);
                                      
@@ -3489,7 +3489,7 @@ namespace PRApplicationlib
             {
                 foreach (DataStruct.DocumentRefInfo tmpFile in LSProjectFiles)
                 {
-                    if (PowerReuseUtilities.CompareStr(StrProjectPath + tmpFile.FileName, InputFile))
+                    if (PowerReuseUtilities.CompareStr((StrProjectPath + tmpFile.FileName).Replace('/', '\\'), InputFile.Replace('/', '\\')))
                     {
                         IsExists = true;
                         break;
