@@ -189,7 +189,7 @@ namespace EnterpriseApplications.Tests
             }
             finally
             {
-                AppDomain.Unload(Domain);
+                // The domain is not unloaded: Mono's unload of a domain that touched Windows Forms can wait forever.
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Old);
             }
         }
