@@ -67,12 +67,14 @@ namespace EnterpriseApplications.Tests
         }
 
         /// <summary>Once a second: the top modal dialog, when it is the one seen for Patience (or for a second once the
-        /// test has failed), is noted and closed; one that stays open is then disposed.</summary>
+        /// test has failed), is noted and closed with the modal dialogs under it (a test that answers those would
+        /// show it again); one that stays open is then disposed.</summary>
         private static void Look(object state)
         {
-            Form top;
-            try { top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible); }
+            List<Form> modal;
+            try { modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList(); }
             catch (InvalidOperationException) { return; }
+            Form top = modal.LastOrDefault();
             if (top == null || top != Waiting)
             {
                 Waiting = top;
@@ -87,8 +89,11 @@ namespace EnterpriseApplications.Tests
             top.BeginInvoke(new Action(() =>
             {
                 Fail("A dialog was left unanswered: " + Describe(top));
-                if (again) top.Dispose();
-                else top.DialogResult = DialogResult.Cancel;
+                foreach (Form dialog in Enumerable.Reverse(modal))
+                {
+                    if (again) dialog.Dispose();
+                    else dialog.DialogResult = DialogResult.Cancel;
+                }
             }));
         }
 

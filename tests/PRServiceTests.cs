@@ -143,13 +143,18 @@ namespace EnterpriseApplications.Tests
             Started = true;
             DialogGuardAttribute.Start();
             // What the programs write outside this folder (their temporary work folders, the file dialog's recent
-            // files and settings) is put back as it was when the tests end.
+            // files) is put back as it was when the tests end.
             string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             string[] outside = { Path.GetTempPath() + "PRBackup", Path.GetTempPath() + Strings.ConstVariablesStr.DefaultProName,
-                home + "/.recently-used", home + "/.mono/mwf_config" };
+                home + "/.recently-used" };
             List<string> absent = outside.Where(p => !File.Exists(p) && !Directory.Exists(p)).ToList();
             Dictionary<string, byte[]> kept = outside.Where(File.Exists).ToDictionary(p => p, File.ReadAllBytes);
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            // Mono's settings of Windows Forms (the file dialog's last folder and files) are kept in this folder: the
+            // file dialogs start from Mono's defaults, not from a folder an earlier run left there
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig+MWFConfigInstance")
+                .GetField("full_file_name", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Root + "/mwf_config");
+            // (the runner unloads the tests' application domain before the process exits)
+            AppDomain.CurrentDomain.DomainUnload += (s, e) =>
             {
                 Directory.Delete(Root, true);
                 foreach (string path in absent)
