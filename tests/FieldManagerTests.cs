@@ -222,6 +222,7 @@ namespace EnterpriseApplications.Tests
             Select(Folder1, Field1);
             Answer(box => Reply(box, DialogResult.Yes), () => Handle("btnDelete_Click"));
             Assert.Empty(Stored()[Folder1]);
+            Assert.Empty(List.Items);
             Select(Folder1);
             Answer(box => Reply(box, DialogResult.OK), () => Handle("btnDelete_Click"));
             Assert.Empty(Tree.Nodes[0].Nodes);

@@ -178,7 +178,7 @@ namespace EnterpriseApplications.Tests
         [Fact]
         public void DeleteDocumentRemovesTheFile()
         {
-            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 1, 1, 0), other = ServiceSetup.NewProject("Other", 0, 0, 1);
+            ReturnProjectResult project = ServiceSetup.NewProject("Shrink", 2, 1, 0), other = ServiceSetup.NewProject("Other", 0, 0, 1);
             string file = project.ProjectPath + project.LSProjectDocumentRefInfo[0].FileName;
             Open();
             Select(Node(project.ProjectID));
@@ -186,6 +186,21 @@ namespace EnterpriseApplications.Tests
             Answering(() => Item("MN_Delete").PerformClick());
             Assert.Equal(Strings.MsgBoxStr.AskForDeleteFileMsg, messages.Single());
             Assert.False(File.Exists(file));
+            Assert.Equal(2, List.Items.Count);
+            Assert.Equal(2, Node(project.ProjectID).Nodes.Count);
+
+            // from the list: a right-click on the selected document opens its menu (no rename), whose Delete acts on it
+            Select(Node(project.ProjectID));
+            ListViewItem sheet = List.Items.Cast<ListViewItem>().Single(i => i.Text.EndsWith(".xlsx"));
+            Control items = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(List);
+            // (the list reads the pointer's place, not the message's point)
+            Cursor.Position = List.PointToScreen(new System.Drawing.Point(sheet.Bounds.X + 2, sheet.Bounds.Y + 2));
+            Mouse(items, 0x201, 1, sheet.Bounds.X + 2, sheet.Bounds.Y + 2); // WM_LBUTTONDOWN
+            Mouse(items, 0x202, 0, sheet.Bounds.X + 2, sheet.Bounds.Y + 2);
+            Mouse(items, 0x204, 2, sheet.Bounds.X + 2, sheet.Bounds.Y + 2); // WM_RBUTTONDOWN
+            Mouse(items, 0x205, 0, sheet.Bounds.X + 2, sheet.Bounds.Y + 2);
+            Answering(() => Field<ButtonItem>("LVMenuItem1").SubItems.Cast<ButtonItem>().Single(i => Equals(i.Tag, DocRightMenu.Remove)).PerformClick());
+            Assert.False(File.Exists(project.ProjectPath + "/Documents/" + sheet.Text));
             Assert.Single(List.Items);
             Assert.Single(Node(project.ProjectID).Nodes);
 
@@ -443,6 +458,12 @@ namespace EnterpriseApplications.Tests
                 Assert.True(panel.Visible);
                 Assert.Equal(width, panel.Width);
             }
+            // a drag resizes the tree and leaves it shown
+            Mouse(splitter, 0x201, 1, 2, 20); // WM_LBUTTONDOWN
+            Mouse(splitter, 0x200, 1, 102, 20); // WM_MOUSEMOVE
+            Mouse(splitter, 0x202, 0, 102, 20);
+            Assert.True(panel.Visible);
+            Assert.Equal(width + 100, panel.Width);
         }
 
         #region the window
@@ -490,15 +511,19 @@ namespace EnterpriseApplications.Tests
             Application.DoEvents();
         }
 
-        /// <summary>A left click that does not move, as the window system hands it to the control's window procedure.</summary>
+        /// <summary>A left click that does not move.</summary>
         private static void Click(Control control)
         {
-            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
-            {
-                object[] m = { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((20 << 16) | 2)) };
-                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, m);
-                Application.DoEvents();
-            }
+            Mouse(control, 0x201, 1, 2, 20); // WM_LBUTTONDOWN
+            Mouse(control, 0x202, 0, 2, 20); // WM_LBUTTONUP
+        }
+
+        /// <summary>A mouse message with the buttons held and the point, as the window system hands it to the control's window procedure.</summary>
+        private static void Mouse(Control control, int message, int buttons, int x, int y)
+        {
+            object[] m = { Message.Create(control.Handle, message, (IntPtr)buttons, (IntPtr)((y << 16) | x)) };
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, m);
+            Application.DoEvents();
         }
 
         /// <summary>Types the new label into the tree's edit box and presses Enter.</summary>

@@ -419,8 +419,8 @@ namespace FieldManager
                                 {
                                     FieldTreeView.Nodes.Remove(DelNode);
                                 }
-                                ListViewItem FocusedListViewItem = FM_ListView.FocusedItem;
-                                if (FocusedListViewItem != null) FM_ListView.Items.Remove(FocusedListViewItem);
+                                ListViewItem DeletedListViewItem = FM_ListView.FindItemWithTreeNode(DelNode);
+                                if (DeletedListViewItem != null) FM_ListView.Items.Remove(DeletedListViewItem);
                                 //preview
                                 this.ShowPreView(ShowPreVariety.PRE_IntervalObjFileOrItem, null);
                                 bret = true;

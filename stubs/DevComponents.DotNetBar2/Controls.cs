@@ -92,15 +92,27 @@ namespace DevComponents.DotNetBar
 
         private Point _pressed;
 
+        /// A press and release of the left button that do not move.
+        private bool IsClick(MouseEventArgs e)
+        {
+            return e.Button == MouseButtons.Left && Math.Abs(e.X - _pressed.X) <= 2 && Math.Abs(e.Y - _pressed.Y) <= 2;
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             _pressed = e.Location;
             base.OnMouseDown(e);
         }
 
+        /// A release after a drag resizes only: Windows Forms raises Click for it too.
+        protected override void OnClick(EventArgs e)
+        {
+            if (!(e is MouseEventArgs m) || IsClick(m)) base.OnClick(e);
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            bool click = e.Button == MouseButtons.Left && Math.Abs(e.X - _pressed.X) <= 2 && Math.Abs(e.Y - _pressed.Y) <= 2;
+            bool click = IsClick(e);
             // A click is the expand/collapse button, not a drag of length 0: without the capture Splitter leaves the panel's size.
             if (click) Capture = false;
             base.OnMouseUp(e);

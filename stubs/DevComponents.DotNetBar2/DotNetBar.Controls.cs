@@ -1,5 +1,5 @@
 // Stand-in for DevComponents DotNetBar's DevComponents.DotNetBar.Controls namespace: CheckBoxX
-// (radio style and CheckedChanging), DataGridViewX, GroupPanel, ListViewEx, ProgressBarX and
+// (radio style and CheckedChanging), DataGridViewX, GroupPanel, ListViewEx (a right-click begins no rename), ProgressBarX and
 // TextBoxX, each on its Windows Forms base; the style properties only hold their values.
 using System;
 using System.Drawing;
@@ -65,7 +65,18 @@ namespace DevComponents.DotNetBar.Controls
         public bool DrawTitleBox { get; set; }
     }
 
-    public class ListViewEx : ListView { }
+    public class ListViewEx : ListView
+    {
+        /// A right-click on a selected item opens no rename, as on Windows: Mono's ListView begins one on a press of any
+        /// button, once this event has been raised, so LabelEdit is off until the press has been handled.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            bool right = e.Button == MouseButtons.Right && LabelEdit;
+            if (right) LabelEdit = false;
+            base.OnMouseDown(e);
+            if (right) BeginInvoke(new Action(() => LabelEdit = true));
+        }
+    }
 
     public class ProgressBarX : ProgressBar
     {
