@@ -275,6 +275,7 @@ namespace ContentLibrary
                     if (myResult == DialogResult.OK)
                     {
                         getAns1 = true;
+                        IsNeededUpgrade = true;
                     }
                     else if (myResult == DialogResult.Cancel)
                     {
