@@ -151,13 +151,14 @@ namespace ContentLibrary
             {
                 p.LastFormWindowState = WindowState;
                 p.LastFormLocation = Location;
+                p.LastFormSize = this.Size;
             }
             else if (tempParam != null)
             {
                 p.LastFormWindowState = tempParam.LastFormWindowState;
                 p.LastFormLocation = tempParam.LastFormLocation;
+                p.LastFormSize = tempParam.LastFormSize;
             }
-            p.LastFormSize = this.Size;
 
             p.LastLeftPaneSize = panelEx1.Size;
             p.LastListViewSize = new Size(splitContainer1.Panel1.Width, splitContainer1.Panel1.Height);
@@ -542,9 +543,12 @@ namespace ContentLibrary
                         frm.OldDataName = oldName ;
                         frm.DataIDList = items;
 
-                        // The tree's current selection is passed as the parent node; the list
-                        // shows the children of the selected folder.
+                        // The selected folder, or the folder containing the selected item, is
+                        // passed as the parent node.
                         TreeNode parentNode = LibraryTreeView.SelectedNode;
+                        PRTreenode selTreeNode = parentNode as PRTreenode;
+                        if (selTreeNode != null && selTreeNode.NodeType == PRNodeType.Item)
+                            parentNode = parentNode.Parent;
                         frm.ParentNode = parentNode;
                         frm.CL_EditingNode = NodeS;
                         frm.LibPROfficeC = this.LibPROfficeC;
@@ -620,6 +624,9 @@ namespace ContentLibrary
                         frm.DataIDList = items;
 
                         TreeNode parentNode =LibraryTreeView.SelectedNode;
+                        PRTreenode selTreeNode = parentNode as PRTreenode;
+                        if (selTreeNode != null && selTreeNode.NodeType == PRNodeType.Item)
+                            parentNode = parentNode.Parent;
 
                         frm.ParentNode = parentNode;
                         frm.CL_EditingNode = NodeS;
