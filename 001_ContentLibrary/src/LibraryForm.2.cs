@@ -348,12 +348,14 @@ namespace ContentLibrary
                     }
                 }
             }
-            // This runs after the original has been removed. Its Nodes collection is still
-            // readable, and each child goes to the helper with the new node as parent. If the
-            // insert failed, NewPRTreeNode is null.
-            if (PROriginalNode.Nodes.Count > 0)
+            // This runs only after the insert and the removal succeeded. The children are copied
+            // out first, since each move changes PROriginalNode.Nodes, and each goes to the helper
+            // with the new node as parent.
+            if (Result && NewPRTreeNode != null && PROriginalNode.Nodes.Count > 0)
             {
-                foreach (PRTreenode item in PROriginalNode.Nodes)
+                TreeNode[] ChildNodes = new TreeNode[PROriginalNode.Nodes.Count];
+                PROriginalNode.Nodes.CopyTo(ChildNodes, 0);
+                foreach (PRTreenode item in ChildNodes)
                 {
                     PRTreenode PRNode = (PRTreenode)item;
                     ContentLibraryUtility.PasteCutCategory(ref PRNode, ref NewPRTreeNode);
@@ -551,9 +553,8 @@ namespace ContentLibrary
             ShareDataOperatorParam Sdop = new ShareDataOperatorParam();
             if (PROldTreeNode != null)
             {
-                // The top node is never renamed. Note that this compares against TopNode, the
-                // first visible node, which after scrolling need not be the root.
-                if (!OldTreeNode.Equals(this.LibraryTreeView.TopNode))
+                // The top node is never renamed. This compares against the root node.
+                if (!OldTreeNode.Equals(this.LibraryTreeView.Nodes[0]))
                 {
                     if (e.Label != null)
                     {
@@ -671,8 +672,9 @@ namespace ContentLibrary
                     }
                 }
             }
-            // Shortcut keys are turned back on after every edit ends, whichever branch was taken.
-            ISCManager.EnableShortCutKey();
+            // Shortcut keys are turned back on once the edit ends, unless a branch reopened it.
+            if (!e.Node.IsEditing)
+                ISCManager.EnableShortCutKey();
         }
 
         private void CL_ListView_ColumnClick(object o, System.Windows.Forms.ColumnClickEventArgs e)
