@@ -432,9 +432,9 @@ namespace ContentLibrary
                         case TreeNodeOperate.TypeCopyNode: //复制
 
                             ThisBtn.SubItems[PRMenuItems.Paste.Name].Enabled = BtnPaste.Enabled; //同步粘贴
-                            // In the copy case this also hides the btnItmPasteShortcut control
-                            // itself, not just the menu entry.
-                            ThisBtn.SubItems[PRMenuItems.Paste_Shortcut.Name].Visible = btnItmPasteShortcut.Visible = false;
+                            // In the copy case the menu entry follows the visibility of the
+                            // btnItmPasteShortcut control.
+                            ThisBtn.SubItems[PRMenuItems.Paste_Shortcut.Name].Visible = btnItmPasteShortcut.Visible; //同步粘贴副本
                             break;
 
                         case TreeNodeOperate.TypeCutNode: //剪切
