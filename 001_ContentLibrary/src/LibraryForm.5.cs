@@ -91,8 +91,8 @@ namespace ContentLibrary
             ItemDataInfo treenodetag = RenameNode.Tag as ItemDataInfo;
             ItemDataInfo CheckItem = new ItemDataInfo();
             CheckItem.DataName= NewLabel;
-            CheckItem.DataID = treenodetag.DataID;
-            CheckItem.DataPath = treenodetag.DataPath;
+            if (treenodetag != null) CheckItem.DataID = treenodetag.DataID;
+            if (treenodetag != null) CheckItem.DataPath = treenodetag.DataPath;
             sParam.CurrentItemDataInfo = CheckItem;
             if (treenodetag != null)
             {
@@ -220,8 +220,8 @@ namespace ContentLibrary
             ItemDataInfo treenodetag = RenameNode.Tag as ItemDataInfo;
             ItemDataInfo CheckItem = new ItemDataInfo();
             CheckItem.DataName = NewLabel;
-            CheckItem.DataID = treenodetag.DataID;
-            CheckItem.DataPath = treenodetag.DataPath;
+            if (treenodetag != null) CheckItem.DataID = treenodetag.DataID;
+            if (treenodetag != null) CheckItem.DataPath = treenodetag.DataPath;
             sParam.CurrentItemDataInfo = CheckItem;
             if (treenodetag != null)
             {
@@ -358,6 +358,7 @@ namespace ContentLibrary
         {
             ListViewEx lv = sender as ListViewEx;
             ShareDataOperatorParam sParam = new ShareDataOperatorParam();
+            bool editReopened = false;
             if (e.Item >= 0)
             {
                 ListViewItem item = lv.Items[e.Item];
@@ -430,6 +431,7 @@ namespace ContentLibrary
                                             PRMessageBox.Show(e.Label + Strings.MsgBoxStr._CL_Warning_RenameRepeatName, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             // Editing restarts on the row so the user can enter
                                             // another name.
+                                            editReopened = true;
                                             lv.Items[e.Item].BeginEdit();
                                         }
 
@@ -445,6 +447,7 @@ namespace ContentLibrary
                                     e.CancelEdit = true;
                                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                                     PRMessageBox.Show(Strings.MsgBoxStr._CL_Error_ForbidCharacters, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    editReopened = true;
                                     lv.Items[e.Item].BeginEdit();
                                 }
 
@@ -454,6 +457,7 @@ namespace ContentLibrary
                                 e.CancelEdit = true;
                                 WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                                 PRMessageBox.Show(Strings.MsgBoxStr._CL_Error_FolderNameTooLong, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                editReopened = true;
                                 lv.Items[e.Item].BeginEdit();
                             }
                         }
@@ -474,6 +478,7 @@ namespace ContentLibrary
                                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
                                     PRMessageBox.Show(Strings.MsgBoxStr._CL_Warning_ItemNameNull, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
+                                editReopened = true;
                                 lv.Items[e.Item].BeginEdit();
                             }
                             
@@ -481,9 +486,10 @@ namespace ContentLibrary
                     }
                 }
             }
-            // This runs on every exit from the handler, including a cancelled edit, so shortcut
-            // keys are always restored after a label edit.
-            ISCManager.EnableShortCutKey();
+            // This runs on every exit from the handler that does not reopen the editor, including a
+            // cancelled edit, so shortcut keys are restored after a label edit.
+            if (!editReopened)
+                ISCManager.EnableShortCutKey();
         }
 
         private void SetToolBarIcon()
@@ -566,6 +572,7 @@ namespace ContentLibrary
             // The drag image is released before any message box can appear, so it does not remain
             // painted over the tree.
             WinAPI.ImageList_DragLeave(((Control)(LibraryTreeView)).Handle);
+            timer2.Enabled = false;
             Point TargetPoint = ((Control)(LibraryTreeView)).PointToClient(new Point(e.X, e.Y));
             TreeNode TargetNode = ((TreeView)(LibraryTreeView)).GetNodeAt(TargetPoint);
             PRTreenode TargetPRTreeNode = TargetNode as PRTreenode;
