@@ -120,7 +120,7 @@ namespace ContentLibrary
                         ItemEditor ItemEditorForm = new ItemEditor();
                         ItemEditorForm.IsNewItem = true;
                         ItemEditorForm.CL_EditingNode = CurrentTreeNode as PRTreenode;
-                        ItemEditorForm.RootNode = LibraryTreeView.TopNode;
+                        ItemEditorForm.RootNode = LibraryTreeView.Nodes[0];
                         ItemEditorForm.CL_ListView = this.CL_ListView;
                         ItemEditorForm.LibPROfficeC = this.LibPROfficeC;
                         WinAPI.SetForegroundWindow(this.Handle.ToInt32());
@@ -518,11 +518,12 @@ namespace ContentLibrary
                 TreeNode DelNode = LibraryTreeView.SelectedNode;
                 if (DelNode != null)
                 {
+                    bool ClearsSource = ContentLibraryUtility.IsChildNode(DelNode, OriginalNode);
                     if (DeleteNodeItem(DelNode))
                     {
                         // A deleted node must not remain the pending cut or copy source, or a
                         // later paste would act on a node that has already been removed.
-                        if (DelNode == OriginalNode)
+                        if (ClearsSource)
                         {
                             OriginalNode = null;
                             // Only the tree path refreshes the toolbar here, and only when the
@@ -542,9 +543,10 @@ namespace ContentLibrary
                 TreeNode DelNode = ListItem.Tag as TreeNode;
                 if (DelNode != null)
                 {
+                    bool ClearsSource = ContentLibraryUtility.IsChildNode(DelNode, OriginalNode);
                     if (DeleteNodeItem(DelNode))
                     {
-                        if (DelNode == OriginalNode)
+                        if (ClearsSource)
                         {
                             OriginalNode = null;
                         }
@@ -563,11 +565,11 @@ namespace ContentLibrary
         private void BtnConSearch_Click(object sender, EventArgs e)
         {
             ContentSearchForm cSearchForm = new ContentSearchForm();
-            // Search opens only when the tree has at least one node, since it starts from TopNode.
+            // Search opens only when the tree has at least one node, since it starts from the root node.
             if (this.LibraryTreeView != null && this.LibraryTreeView.Nodes.Count > 0)
             {
 
-                cSearchForm.RootNode = this.LibraryTreeView.TopNode;
+                cSearchForm.RootNode = this.LibraryTreeView.Nodes[0];
                 cSearchForm.LibPROfficeC = this.LibPROfficeC;
                 cSearchForm.CL_ListView = this.CL_ListView;
                 WinAPI.SetForegroundWindow(this.Handle.ToInt32());
