@@ -77,6 +77,7 @@ namespace DataControlUtility.Controls
                 // notifications.
                 if (value != _Visible)
                 {
+                    _ColumnMenuItem.Checked = value;
                     // Handlers run before _Visible is updated, so a handler that reads Visible
                     // still sees the old value and gets the new one only from the argument.
                     if (_OnColumnVisibleChange != null)
