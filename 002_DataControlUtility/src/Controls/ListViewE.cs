@@ -187,7 +187,7 @@ namespace DataControlUtility.Controls
         private struct NMHDR
         {
             public IntPtr hwndFrom;
-            public int idFrom;
+            public IntPtr idFrom;
             public int code;
         }
         #endregion
