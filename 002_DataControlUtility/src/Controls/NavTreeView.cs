@@ -206,6 +206,8 @@ namespace DataControlUtility.Controls
             {
                 SelectedNode = SelectedNodeBeforeDrag;
             }
+            SelectedNodeBeforeDrag = null;
+            DraggingNode = null;
          }
 
         #endregion
