@@ -344,9 +344,9 @@ namespace DataControlUtility
                                         }
                                         if (_EventStop.WaitOne(0, true))
                                         {
-                                            // Unlike the other stop paths, this one resets
+                                            // Like the other stop paths, this one sets
                                             // _EventStopped and skips WorkingFinished.
-                                            _EventStopped.Reset();
+                                            _EventStopped.Set();
                                             return;
                                         }
                                     }
@@ -397,6 +397,7 @@ namespace DataControlUtility
                                         if (_IsRestore)
                                         {
                                             // Cache
+                                            lsTemFile.Clear();
                                             var Fs = GetFolderAllFiles(project.ProjectPath);
                                             if ((Fs != null) && (Fs.Count > 0))
                                                 try
@@ -419,7 +420,9 @@ namespace DataControlUtility
                                                 }
                                                 catch
                                                 {
+                                                    _IsRestore = false;
                                                 }
+                                            if (_IsRestore)
                                             try
                                             {
                                                 // When the project already lives at the destination,
@@ -510,10 +513,13 @@ namespace DataControlUtility
                                                 }
                                             }
                                         }
-                                        // Recorded at the destination path even when the user
-                                        // declined to overwrite.
-                                        project.ProjectPath = strDesFile + "\\" + project.ProjectName;
-                                        LSSetED.Add(project);
+                                        // Recorded at the destination path only when the project
+                                        // was restored there.
+                                        if (_IsRestore)
+                                        {
+                                            project.ProjectPath = strDesFile + "\\" + project.ProjectName;
+                                            LSSetED.Add(project);
+                                        }
                                     }
                                     // Registers all handled projects with the service once, after
                                     // the loop.
