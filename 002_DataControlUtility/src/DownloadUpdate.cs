@@ -292,9 +292,10 @@ namespace DataControlUtility
                 binaryWriter.Close();
                 fileStream.Close();
             }
-            catch
+            catch (Exception ex)
             {
-                //ignore
+                download_ErrorCallback(ex.Message);
+                return;
             }
             if (finishFileCount < lsDowndFiles.Count)
             {
