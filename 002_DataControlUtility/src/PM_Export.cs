@@ -155,7 +155,16 @@ namespace DataControlUtility
                 {
                     // A missing target folder is created before the conflict check, so it remains
                     // even if the dialog stays open.
-                    Directory.CreateDirectory(PRM_PathText.Text.Trim());
+                    try
+                    {
+                        Directory.CreateDirectory(PRM_PathText.Text.Trim());
+                    }
+                    catch
+                    {
+                        PRMessageBox.Show(Strings.MsgBoxStr.MsgNotNetWorkFlder, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        this.DialogResult = DialogResult.None;
+                        return;
+                    }
                 }
                 // Stores the chosen folder so the next dialog opened in export mode starts there.
                 CommonUtilityClass.SendPathAction(PathType.CurrentPath, PRM_PathText.Text.Trim());
