@@ -26,8 +26,8 @@ namespace DataStruct
         /// </summary>
         public void AddCategoryParam()
         {
-            // A default struct has _IsEmpty false, so IsEmpty reads true only after this runs and
-            // before a non-null NewRow is set.
+            // IsEmpty reads true until a non-null NewRow is set, whether or not this runs on a
+            // default struct.
             _IsEmpty = true;
             _NewRow = null;
             _IsUIDealOnly = false;
@@ -40,7 +40,7 @@ namespace DataStruct
         {
             get
             {
-                return _IsEmpty;
+                return _IsEmpty || _NewRow == null;
             }
         }
 
