@@ -109,7 +109,7 @@ namespace DataStruct
 		/// <summary>
 		/// 4
 		/// </summary>
-		SP4						= 2,
+		SP4						= 5,
 	}
 	/// <summary>
 	/// Field order and widths follow the Win32 OSVERSIONINFOEX layout; reordering or changing a
