@@ -94,14 +94,6 @@ namespace DataStruct
             fSecurity.AddAccessRule(new FileSystemAccessRule(account, rights, controlType));
             //Set the access control
             File.SetAccessControl(fileName, fSecurity);
-
-            try
-            {
-                File.SetAccessControl(@"d:\a.txt", fSecurity);
-            }
-            catch
-            {
-            }
         }
     }
 }
