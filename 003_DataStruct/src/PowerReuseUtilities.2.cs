@@ -196,7 +196,7 @@ namespace DataStruct
             try
             {
                 string TempFileName = FilePath.Substring(FilePath.LastIndexOf("\\") + 1);
-                StreamWriter sw = File.CreateText(TempFileName);
+                StreamWriter sw = File.CreateText(FilePath);
                 sw.Write(Content);
                 sw.Close();
 
