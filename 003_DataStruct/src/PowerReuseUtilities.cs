@@ -6,6 +6,7 @@ using System.Net;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
+using System.Security.Principal;
 using System.Text;
 using DataStruct.Strings;
 using DevComponents.DotNetBar;
@@ -433,7 +434,7 @@ namespace DataStruct
 
                 //解决Item是制度属性的问题
                 DirectorySecurity sec = DirectoryInfo.GetAccessControl();
-                sec.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                sec.AddAccessRule(new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, AccessControlType.Allow));
                 DirectoryInfo.SetAccessControl(sec);
 
                 ret_val = true;
@@ -894,7 +895,6 @@ namespace DataStruct
                 //如果FolderID < 676
                 if (FolderID <= 676)
                 {
-                    FolderID = 1;
                     ASCIIEncoding ascii = new ASCIIEncoding();
                     int CharCode1 = FolderID / 26;
                     int CharCode2 = FolderID % 26;
