@@ -656,7 +656,7 @@ namespace DataStruct
         /// <returns></returns>
         public static bool CheckVista64()
         {
-            string strFilePath1 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\ (x86)";
+            string strFilePath1 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
             // Parent of the system folder plus SysWOW64. For example, C:\Windows\System32 gives
             // C:\Windows\SysWOW64.
             string strFilePath2 = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)) + "\\SysWOW64";
