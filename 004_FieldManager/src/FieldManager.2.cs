@@ -255,7 +255,7 @@ namespace FieldManager
             if (EditedPRTreeNode != null)   //如果这个节点为一个PRTreeNode
             {
                 //判断是否为根节点
-                if (!e.Node.Equals(FieldTreeView.TopNode))  
+                if (!e.Node.Equals(FieldTreeView.Nodes[0]))  
                 {
                     // A null label means the user left the editor without changing the text, so
                     // nothing is validated or saved.
@@ -305,7 +305,7 @@ namespace FieldManager
                                         {
                                             List<TreeNode> LIstNode = new List<TreeNode>();
                                             LIstNode = ContentLibraryUtility.GetRefNodes(
-                                                FieldTreeView.TopNode, e.Node);//取得所有需要修改的类别节点
+                                                FieldTreeView.Nodes[0], e.Node);//取得所有需要修改的类别节点
 
                                             string NewNodeText = e.Label;//重新得到修改的文本
 
@@ -419,9 +419,10 @@ namespace FieldManager
                     e.CancelEdit = true;
                 }
             }
-            // Shortcut keys are re-enabled on every exit path, including the root rollback and the
-            // null label case.
-            ISCManager.EnableShortCutKey();
+            // Shortcut keys are re-enabled on every exit path that does not reopen the editor,
+            // including the root rollback and the null label case.
+            if (!e.Node.IsEditing)
+                ISCManager.EnableShortCutKey();
         }
 
         #region 字段管理器  
@@ -498,7 +499,7 @@ namespace FieldManager
                             MyFieldEditor.InItemData
                                 = SelectPRNode.Tag as ItemDataInfo;//点击打开编辑的数据项信息
                             MyFieldEditor.RootNode
-                                = FieldTreeView.TopNode;   //判断Node类型的根类型
+                                = FieldTreeView.Nodes[0];   //判断Node类型的根类型
 
                             WinAPI.SetForegroundWindow((int)this.Handle);
                             MyFieldEditor.ShowDialog();
@@ -585,7 +586,7 @@ namespace FieldManager
                             MyFieldEditor.InItemData
                                 = (SelectPRNode.Tag as ItemDataInfo);      //点击打开编辑的数据项信息
                             MyFieldEditor.RootNode
-                                = FieldTreeView.TopNode;     //判断Node类型的根类型
+                                = FieldTreeView.Nodes[0];     //判断Node类型的根类型
 
                             WinAPI.SetForegroundWindow((int)this.Handle);
                             MyFieldEditor.ShowDialog();
