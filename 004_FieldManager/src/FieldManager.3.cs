@@ -213,7 +213,7 @@ namespace FieldManager
                                 this.FM_ListView.LabelEdit = true;
                                 // Label editing is turned on and started right away so the new
                                 // folder's generated name can be renamed in place.
-                                tmpnode.BeginEdit();
+                                if (tmpnode != null) tmpnode.BeginEdit();
                             }
                         }
                     }
@@ -451,11 +451,12 @@ namespace FieldManager
                 TreeNode delNode = FieldTreeView.SelectedNode;
                 if (delNode != null)
                 {
+                    bool ClearsSource = ContentLibraryUtility.IsChildNode(delNode, this.OriginalNode);
                     if (this.DeleteNodeItem(delNode))
                     {
-                        // If the deleted node was marked for cut or copy, the mark is dropped so
-                        // that OriginalNode never refers to a removed node.
-                        if (delNode == this.OriginalNode)
+                        // If the deleted node was or held the node marked for cut or copy, the
+                        // mark is dropped so that OriginalNode never refers to a removed node.
+                        if (ClearsSource)
                         {
                             this.OriginalNode = null;
                             // After a tree deletion the toolbar is rebuilt from whichever node the
@@ -472,9 +473,10 @@ namespace FieldManager
                 TreeNode delNode = FocusedListViewItem.Tag as TreeNode;
                 if (delNode != null)
                 {
+                    bool ClearsSource = ContentLibraryUtility.IsChildNode(delNode, this.OriginalNode);
                     if (this.DeleteNodeItem(delNode))
                     {
-                        if (delNode == this.OriginalNode)
+                        if (ClearsSource)
                         {
                             this.OriginalNode = null;
                         }
