@@ -540,7 +540,7 @@ namespace FieldManager
                     }
                     else  
                     {
-                        if (Mode == ApplyMode.OneAccept)                //如果是同意操作，不需要更改源资源名称
+                        if (Mode == ApplyMode.OneAccept || Mode == ApplyMode.AllAccept)                //如果是同意操作，不需要更改源资源名称
                         {
                             //有服务支持返回此节点的复制节点并返回
                             Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
@@ -717,13 +717,15 @@ namespace FieldManager
 
             #region 遍历子目录
             //遍历子目录粘贴处理
-            if (PROriginalNode.Nodes.Count > 0)
+            if (IsResult && PRTreeNode != null && PROriginalNode.Nodes.Count > 0)
             {
-                foreach (PRTreenode node in PROriginalNode.Nodes)
+                TreeNode[] ChildNodes = new TreeNode[PROriginalNode.Nodes.Count];
+                PROriginalNode.Nodes.CopyTo(ChildNodes, 0);
+                foreach (PRTreenode node in ChildNodes)
                 {
                     PRTreenode newNode = node as PRTreenode;
                     // Each child is moved by ContentLibraryUtility.PasteCutCategory under the new
-                    // folder node. For an item source that node is null.
+                    // folder node, once the folder was moved.
                     ContentLibraryUtility.PasteCutCategory(ref newNode, ref PRTreeNode);
 
                 }
