@@ -30,7 +30,7 @@ namespace FieldManager
                 // The direct cast needs the selected node to be a PRTreenode or null. A null
                 // selection falls through to the null check below.
                 PRTreenode PRNode = (PRTreenode)SelectNode;
-                ItemDataInfo itemDIn = SelectNode.Tag as ItemDataInfo;
+                ItemDataInfo itemDIn = SelectNode != null ? SelectNode.Tag as ItemDataInfo : null;
                 if (PRNode != null)
                 {
                     // Only Databases nodes open the properties dialog. Field nodes and every other
