@@ -174,6 +174,7 @@ namespace FieldManager
         {
 
             WinAPI.ImageList_DragLeave(FieldTreeView.Handle);
+            timer2.Enabled = false;
             Point p = FieldTreeView.PointToClient(new Point(e.X, e.Y));
             TreeNode DestinationNode = FieldTreeView.GetNodeAt(p);
             PRTreenode DestinationPRTreeNode = DestinationNode as PRTreenode;
