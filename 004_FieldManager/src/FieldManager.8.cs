@@ -22,13 +22,14 @@ namespace FieldManager
         /// <summary>
         /// Commits an in-place rename from the list view. Every check works on the trimmed label,
         /// and a failed check cancels the edit, shows a message and reopens the editor so the user
-        /// can retry. Shortcut keys are switched back on at the end on every path, including a null
-        /// label when the user escapes the edit.
+        /// can retry. Shortcut keys are switched back on at the end on every path that does not
+        /// reopen the editor, including a null label when the user escapes the edit.
         /// </summary>
         void FM_ListView_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
             ListViewEx LView = sender as ListViewEx;
             ShareDataOperatorParam SDOP = new ShareDataOperatorParam();
+            bool editReopened = false;
             if (e.Item >= 0)
             {
                 ListViewItem LVItem = LView.Items[e.Item];
@@ -107,6 +108,7 @@ namespace FieldManager
                                             PRMessageBox.Show(e.Label + DataStruct.Strings.MsgBoxStr._CL_Warning_RenameRepeatName, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                             // Reopens the editor on the same item; BeforeLabelEdit
                                             // then switches shortcut keys off again.
+                                            editReopened = true;
                                             LView.Items[e.Item].BeginEdit();
                                         }
                                     }
@@ -125,6 +127,7 @@ namespace FieldManager
                                     WinAPI.SetForegroundWindow((int)Handle);
 
                                     PRMessageBox.Show(DataStruct.Strings.MsgBoxStr._CL_Error_ForbidCharacters, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    editReopened = true;
                                     LView.Items[e.Item].BeginEdit();
                                 }
                             }
@@ -134,6 +137,7 @@ namespace FieldManager
                                 WinAPI.SetForegroundWindow((int)Handle);
 
                                 PRMessageBox.Show(DataStruct.Strings.MsgBoxStr._CL_Error_FolderNameTooLong, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                editReopened = true;
                                 LView.Items[e.Item].BeginEdit();
                             }
                         }
@@ -155,13 +159,15 @@ namespace FieldManager
                                     PRMessageBox.Show(DataStruct.Strings.MsgBoxStr._FM_Warning_FieldNameNull, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 }
 
+                                editReopened = true;
                                 LView.Items[e.Item].BeginEdit();
                             }
                         }
                     }
                 }
             }
-            ISCManager.EnableShortCutKey();
+            if (!editReopened)
+                ISCManager.EnableShortCutKey();
         }
 
 
