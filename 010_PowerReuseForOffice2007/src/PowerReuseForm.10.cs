@@ -211,6 +211,7 @@ namespace PowerReuseForOffice2007
                     {
                         TempButton = DD_CreateButtonItem(Node);
                         PanePanel = DD_CreatePanePanel(Node, -1, TempButton);
+                        DGV = null;
                     }
                     else
                     {
@@ -272,6 +273,7 @@ namespace PowerReuseForOffice2007
                                 case PRNodeType.CategoryNode:
                                     TempButton = DD_CreateButtonItem(Node);
                                     PanePanel = DD_CreatePanePanel(Node, -1, TempButton);
+                                    DGV = null;
                                     break;
                                 // Only SingleLineNode fields get a row; other node types change
                                 // neither the panel nor the grid but still register the current
