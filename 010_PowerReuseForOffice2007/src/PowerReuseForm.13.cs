@@ -499,6 +499,13 @@ namespace PowerReuseForOffice2007
                     }
                     catch
                     {
+                        DD_ResetDGVRow(CurrentDGV, RowIndex);
+                        WinAPI.SetForegroundWindow(this.Handle.ToInt32());
+                        PRMessageBox.Show(MsgBoxStr._CL_Error_EditFailed,
+                            MsgBoxStr.InformationTitleMsg,
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Information);
+                        return Dealt = false;
 
                     }
                     NewItemInfo.Summary = NewValue;
