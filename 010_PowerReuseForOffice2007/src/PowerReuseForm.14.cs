@@ -46,7 +46,7 @@ namespace PowerReuseForOffice2007
 
                     if (PRNavigationPane.Items.Count > 0)
                     {
-                        if (PRNavigationPane.SelectedPanel != null)
+                        if (PRNavigationPane.SelectedPanel != null && PRNavigationPane.SelectedPanel.Controls.Count > 0)
                         {
                             // Once a panel is selected, the buttons are set from its grid and the
                             // blanket disable at the end is skipped; with no project, no panel
@@ -226,7 +226,7 @@ namespace PowerReuseForOffice2007
 
                     if (PRNavigationPane.Items.Count > 0)
                     {
-                        if (PRNavigationPane.SelectedPanel != null)
+                        if (PRNavigationPane.SelectedPanel != null && PRNavigationPane.SelectedPanel.Controls.Count > 0)
                         {
                             flag = false;
                             DataGridView DaView = PRNavigationPane.SelectedPanel.Controls[0] as DataGridView;
@@ -292,7 +292,7 @@ namespace PowerReuseForOffice2007
                     // a non-project document are skipped.
                     RefTag = TabTemp.Tag as string;
                     
-                    if (RefTag == null || RefTag.Contains(Strings.MsgBoxStr.NonProjectDoc)==false)
+                    if (TabTemp.Tag != null && (RefTag == null || RefTag.Contains(Strings.MsgBoxStr.NonProjectDoc)==false))
                     {
                         // 获得项目编号
                         RefProjectCode = TabTemp.Tag.ToString();
@@ -680,9 +680,9 @@ namespace PowerReuseForOffice2007
                         tabTemp = OfficeTab.Tabs[j];
 
                         Tag = tabTemp.Tag as string;
-                        // Tag is dereferenced without a null check, so a tab with no string Tag
-                        // throws here; the single-file overload guards against that.
-                        if (Tag.Contains(Strings.MsgBoxStr.NonProjectDoc))
+                        // A tab with no string Tag is treated as a project tab, as in the
+                        // single-file overload.
+                        if (Tag != null && Tag.Contains(Strings.MsgBoxStr.NonProjectDoc))
                         {
                             // Non-project tabs are named by full path; a match activates that tab
                             // through Item_Click.
