@@ -271,14 +271,14 @@ namespace PowerReuseForOffice2007
 
             currentPowerReuseFormState.IsLastExpanded = this.PRPanel.Visible;
             // A minimized window has no useful bounds. In that case the bounds saved earlier are
-            // carried over, which needs the earlier load to have returned a value.
+            // carried over when the earlier load returned a value; otherwise they stay empty.
             if (this.WindowState != FormWindowState.Minimized)
             {
                 currentPowerReuseFormState.LastFormLocation = this.Location;
                 currentPowerReuseFormState.LastFormWindowState = this.WindowState;
                 currentPowerReuseFormState.LastFormSize = this.Size;
             }
-            else
+            else if (previousPowerReuseFormState != null)
             {
                 currentPowerReuseFormState.LastFormLocation = previousPowerReuseFormState.LastFormLocation;
                 currentPowerReuseFormState.LastFormWindowState = previousPowerReuseFormState.LastFormWindowState;
