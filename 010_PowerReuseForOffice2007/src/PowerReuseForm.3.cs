@@ -661,8 +661,11 @@ namespace PowerReuseForOffice2007
 
                 this.FieldManagerForm.ProjectID = this.OpenProID;
 
-                // Handlers are added each time the dialog is shown; with a reused form this adds
-                // duplicates, so one event then runs the handler several times.
+                // Handlers are removed before being added, so a reused form keeps one subscription
+                // per handler.
+                FieldManagerForm.FMChangeEvent -= new FieldManager.FieldManager.FieldManageChange(DD_FieldEditfrm_FieldEditedEvent);
+                FieldManagerForm.DeleteFieldEvent -= new FieldManager.FieldManager.FieldManageOperator(DD_FieldManagerForm_DeleteFieldEvent);
+                FieldManagerForm.DeleteFolderEvent -= new FieldManager.FieldManager.FieldManageOperator(FieldManagerForm_DeleteFolderEvent);
                 FieldManagerForm.FMChangeEvent += new FieldManager.FieldManager.FieldManageChange(DD_FieldEditfrm_FieldEditedEvent);
                 FieldManagerForm.DeleteFieldEvent += new FieldManager.FieldManager.FieldManageOperator(DD_FieldManagerForm_DeleteFieldEvent);
                 FieldManagerForm.DeleteFolderEvent += new FieldManager.FieldManager.FieldManageOperator(FieldManagerForm_DeleteFolderEvent);
