@@ -336,6 +336,7 @@ namespace PowerReuseForOffice2007
                     }
 
                     PreViewItem = null;
+                    this.OfficeTab.SelectedTabChanged -= this.OfficeTab_SelectedTabChanged;
                     this.OfficeTab.SelectedTabChanged += new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.OfficeTab_SelectedTabChanged);
                 }
                 // The preview flag is cleared even when there was no preview tab to remove.
@@ -487,15 +488,16 @@ namespace PowerReuseForOffice2007
                     {                        
                         int count = OfficeTab.Tabs.Count;
                         string TabTagString;
-                        // Each pass looks at whichever tab is selected at that moment. Only
+                        // Each pass looks at one tab, from the last to the first. Only
                         // changed non-project documents are closed and removed here, after asking
                         // whether to save.
                         for (int i = count; i > 0; i--)
                         {
-                            TabTagString = OfficeTab.SelectedTab.Tag as string;
+                            DevComponents.DotNetBar.TabItem aTab = OfficeTab.Tabs[i - 1];
+                            TabTagString = aTab.Tag as string;
                             if (TabTagString != null && TabTagString.Contains(DataStruct.Strings.MsgBoxStr.NonProjectDoc))
                             {
-                                if (OfficeC.IsFileChanged(OfficeTab.SelectedTab.Name))
+                                if (OfficeC.IsFileChanged(aTab.Name))
                                 {
                                     bool save = false;
                                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
@@ -506,8 +508,8 @@ namespace PowerReuseForOffice2007
                                         save = true;
                                     }
 
-                                    OfficeC.CloseFile(OfficeTab.SelectedTab.Name, save);
-                                    OfficeTab.Tabs.Remove(OfficeTab.SelectedTab);
+                                    OfficeC.CloseFile(aTab.Name, save);
+                                    OfficeTab.Tabs.Remove(aTab);
                                 }
                             }
                         }
