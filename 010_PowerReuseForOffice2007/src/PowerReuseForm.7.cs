@@ -130,7 +130,7 @@ namespace PowerReuseForOffice2007
                         frmItmEditor.ActID = ActionID.PR_ContentLibrary;
                         frmItmEditor.IsNewItem = true;
                         frmItmEditor.CL_EditingNode = (PRTreenode)LibrarytreeView.SelectedNode;
-                        frmItmEditor.RootNode = LibrarytreeView.TopNode;
+                        frmItmEditor.RootNode = LibrarytreeView.Nodes[0];
                         WinAPI.SetForegroundWindow(Handle.ToInt32());
 
                         frmItmEditor.ShowDialogWith(Username, Organization, ProductID);
@@ -140,9 +140,9 @@ namespace PowerReuseForOffice2007
                         if (frmItmEditor.DialogResult == DialogResult.OK)
                         {
                             PRTreenode dragNode = frmItmEditor.ResultNode;
-                            itmDataInfo = dragNode.Tag as ItemDataInfo;
                             if (dragNode != null)
                             {
+                                itmDataInfo = dragNode.Tag as ItemDataInfo;
                                 dragNode.NodeType = PRNodeType.Item;
                                 dragNode.ImageIndex = 1;
                                 LibrarytreeView.SelectedNode.Nodes.Add(dragNode);
@@ -305,7 +305,7 @@ namespace PowerReuseForOffice2007
             }
             // Shortcut keys are turned off while a label is being edited, so typed keys do not
             // trigger toolbar actions. AfterLabelEdit turns them back on.
-            ISCManager.DisableShortCutKey();
+            if (!e.CancelEdit) ISCManager.DisableShortCutKey();
         }
 
         private void LibrarytreeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -315,8 +315,8 @@ namespace PowerReuseForOffice2007
             ShareDataOperatorParam shareDataParam = new ShareDataOperatorParam();
             if (selPRNode != null)
             {
-                // The top node can never be renamed here, whatever the label is.
-                if (!e.Node.Equals(LibrarytreeView.TopNode))
+                // The root node can never be renamed here, whatever the label is.
+                if (!e.Node.Equals(LibrarytreeView.Nodes[0]))
                 {
                     // A null label means the user left the editor without changing the text, so
                     // nothing is sent.
@@ -346,7 +346,7 @@ namespace PowerReuseForOffice2007
                                         // editor.
                                         if (!ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), selPRNode.Text, PRNodeType.Category, ((PRTreenode)selPRNode).Parent))//本机不存在文件夹
                                         {
-                                            List<TreeNode> RefNodes = ContentLibraryUtility.GetRefNodes(LibrarytreeView.TopNode, e.Node);
+                                            List<TreeNode> RefNodes = ContentLibraryUtility.GetRefNodes(LibrarytreeView.Nodes[0], e.Node);
 
                                             string strName = e.Label.TrimStart().TrimEnd();
                                             if (strName.Contains("\t"))
@@ -434,9 +434,10 @@ namespace PowerReuseForOffice2007
                     e.CancelEdit = true;
                 }
             }
-            // Runs on every path through this handler, so shortcuts are restored whether the
-            // rename succeeded, failed or was rejected.
-            ISCManager.EnableShortCutKey();
+            // Runs on every path through this handler that does not reopen the editor, so
+            // shortcuts are restored whether the rename succeeded, failed or was rejected.
+            if (!e.Node.IsEditing)
+                ISCManager.EnableShortCutKey();
         }
         #endregion
 
@@ -579,12 +580,13 @@ namespace PowerReuseForOffice2007
                     TreeNode delNode = LibrarytreeView.SelectedNode;
                     if (delNode != null)
                     {
+                        bool ClearsSource = ContentLibraryUtility.IsChildNode(delNode, OriginalNode);
                         if (DeleteTreeNode(delNode))//删除及提示成功
                         {
-                            // If the deleted node was the cut or copy source, the stored source is
-                            // cleared and the toolbar refreshed, so paste cannot act on a removed
-                            // node.
-                            if (delNode == OriginalNode)
+                            // If the deleted node was or held the cut or copy source, the stored
+                            // source is cleared and the toolbar refreshed, so paste cannot act on a
+                            // removed node.
+                            if (ClearsSource)
                             {
                                 OriginalNode = null;
                                 MenuToolbarControl((PRTreenode)(LibrarytreeView.SelectedNode));
