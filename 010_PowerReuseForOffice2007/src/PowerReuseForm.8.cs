@@ -461,12 +461,14 @@ namespace PowerReuseForOffice2007
                     }
                 }
             }
-            // Runs after both branches, once PROriginalNode may already have been removed from the
-            // tree; the loop walks the removed node's own children, and ptn stays null unless the
-            // ARCHIVE branch produced a new node.
-            if (PROriginalNode.Nodes.Count > 0)
+            // Runs once the category was created at the target and the original deleted: the
+            // removed node's children are linked under the new node (a copy of the list, since
+            // each move removes the child).
+            if (Done && ptn != null && PROriginalNode.Nodes.Count > 0)
             {
-                foreach (DataStruct.PRTreenode p in PROriginalNode.Nodes)
+                TreeNode[] ChildNodes = new TreeNode[PROriginalNode.Nodes.Count];
+                PROriginalNode.Nodes.CopyTo(ChildNodes, 0);
+                foreach (DataStruct.PRTreenode p in ChildNodes)
                 {
                     DataStruct.PRTreenode u = p;
                     DataControlUtility.ContentLibraryUtility.PasteCutCategory(ref u, ref ptn);
