@@ -353,7 +353,7 @@ namespace PowerReuseForOffice2007
                             return;
                         }
                         // The file is renamed in the viewer first and then in the project record.
-                        // If the record update fails, the renamed file is not reverted.
+                        // If the record update fails, the renamed file is reverted.
                         if (OfficeCRename(strOldName, strNewName))
                         {
                             if (RenamePrjDoc(OpenProID, DocOldName, DocNewName))
@@ -374,6 +374,20 @@ namespace PowerReuseForOffice2007
                             }
                             else
                             {
+                                if (DataStruct.PowerReuseUtilities.GetDocType(strNewName) == DataStruct.DocType.PowerPoint)
+                                {
+                                    // The service may already have deleted the old file; the copy
+                                    // then goes back in its place.
+                                    if (System.IO.File.Exists(strOldName))
+                                        System.IO.File.Delete(strNewName);
+                                    else
+                                        System.IO.File.Move(strNewName, strOldName);
+                                    OfficeTab_SelectedTabChanged(OfficeTab, null);
+                                }
+                                else
+                                {
+                                    OfficeC.ReName(strNewName, strOldName);
+                                }
                                 if (ShowErrorMsg(ErrorMsg))
                                 {
                                     WinAPI.SetForegroundWindow(this.Handle.ToInt32());
@@ -410,6 +424,8 @@ namespace PowerReuseForOffice2007
                     }
                     catch
                     {
+                        OfficeTab_SelectedTabChanged(OfficeTab, null);
+                        return false;
                     }
                     return true;
                 }
