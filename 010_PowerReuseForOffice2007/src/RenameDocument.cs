@@ -51,6 +51,10 @@ namespace PowerReuseForOffice2007
 				{
 					components.Dispose();
 				}
+				if(MyToolTip != null)
+				{
+					MyToolTip.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -163,14 +167,13 @@ namespace PowerReuseForOffice2007
 		}
 
 		/// <summary>
-		/// 气泡提示关闭时释放提示组件
+		/// 气泡提示关闭；提示组件在窗体释放时释放
 		/// </summary>
 		private void MyToolTip_BalloonClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			BalloonTip BT = sender as BalloonTip;
-			// Disposes the shared tooltip on its first close; later ShowBalloon calls then use a
-			// disposed component.
-			BT.Dispose();
+			// The shared tooltip is kept for later hints; it is released when the form is
+			// disposed.
 		}
 
 		/// <summary>
