@@ -244,6 +244,7 @@ namespace PRApplicationlib
             }
             // The out path is assigned only after the copy succeeds.
             ItemXmlFilePath_Rel = NewFolderPath_Rel + NewFolderPath_Rel + PowerReuseUtilities.ItemFilePostfix;
+            IsCreated = true;
 
             return IsCreated;
         }
@@ -279,6 +280,10 @@ namespace PRApplicationlib
                     IsOrginalFolderCreated = true;//Indicate the Origin xml is Deleted successfully!     
                     Directory.CreateDirectory(CL_ContentLibraryCategory);
                     PowerReuseUtilities.DecreaseFileRight(CL_ContentLibraryCategory);
+                }
+                else
+                {
+                    IsOrginalFolderCreated = true;
                 }
             }
             catch (Exception ex)
@@ -317,15 +322,16 @@ namespace PRApplicationlib
         public bool CL_UpdateXMLFile(ItemDataInfo Item, string XMLContent)
         {
             bool IsUpdated = false;
-            string ItemFolderPath = CL_ContentLibraryCategory + "\\" + Item.DataID;
-            string ItemFilePath = ItemFolderPath + "\\" + Item.DataID + PowerReuseUtilities.ItemFilePostfix;
+            object TranItemFilePath = Item.DataPath;
+            OfficeServiceHelper.TranPathRelativeToAbsolute(ref TranItemFilePath, CL_ContentLibraryCategory);
+            string ItemFilePath = TranItemFilePath.ToString();
             FileStream fs = null;
             StreamWriter sw = null;
             try
             {
-                // FileMode.Open requires the file to exist. A missing file raises
+                // FileMode.Truncate requires the file to exist. A missing file raises
                 // FileNotFoundException, an IOException, and the result is false.
-                fs = new FileStream(ItemFilePath, FileMode.Open, FileAccess.Write);
+                fs = new FileStream(ItemFilePath, FileMode.Truncate, FileAccess.Write);
                 sw = new StreamWriter(fs);
                 sw.Write(XMLContent);
 
@@ -1780,7 +1786,7 @@ namespace PRApplicationlib
                         if (CL_PRXML.UpdateSpineItem(Category.CategoryID, null, ref Node))
                         {
                             Action.Result = Node;
-                            IsReplaced = false;
+                            IsReplaced = true;
                         }
                     }
                 }
@@ -1802,14 +1808,13 @@ namespace PRApplicationlib
                     Category.CategoryName = NewName;
                     Category.CreatedTime = System.DateTime.Now.ToShortDateString();
                     Category.LastModifyTime = Category.CreatedTime;
-                    IsReplaced = true;
-                    foreach (PRTreenode PNode in Nodes)
+                    // AddedCategory runs once, and every node is linked to that one category.
+                    if (CL_PRXML.AddedCategory(ref Category))
                     {
-                        PRTreenode Temp = PNode;
-                        // AddedCategory runs once per node with the same CategoryInfo. Every node
-                        // is linked to whatever ID the latest call left in Category.
-                        if (CL_PRXML.AddedCategory(ref Category))
+                        IsReplaced = true;
+                        foreach (PRTreenode PNode in Nodes)
                         {
+                            PRTreenode Temp = PNode;
                             if (!CL_PRXML.UpdateSpineItem(Category.CategoryID, null, ref Temp))
                             {
                                 IsReplaced = false;
@@ -1836,14 +1841,14 @@ namespace PRApplicationlib
                     Item.DataName = NewName;
                     Item.CreatedTime = System.DateTime.Now.ToShortDateString();
                     Item.LastModifyTime = Item.CreatedTime;
-                    IsReplaced = true;
-                    foreach (PRTreenode PNode in Nodes)
+                    // As with categories, AddedItem runs once, and every node is linked to that
+                    // one item.
+                    if (CL_PRXML.AddedItem(ref Item))
                     {
-                        PRTreenode Temp = PNode;
-                        // As with categories, AddedItem runs once per node with the same
-                        // ItemDataInfo.
-                        if (CL_PRXML.AddedItem(ref Item))
+                        IsReplaced = true;
+                        foreach (PRTreenode PNode in Nodes)
                         {
+                            PRTreenode Temp = PNode;
                             if (!CL_PRXML.UpdateSpineItem(Item.DataID, null, ref Temp))
                             {
                                 IsReplaced = false;
@@ -1874,7 +1879,7 @@ namespace PRApplicationlib
                         if (CL_PRXML.UpdateSpineItem(Item.DataID, null, ref Node))
                         {
                             Action.Result = Node;
-                            IsReplaced = false;
+                            IsReplaced = true;
                         }
                     }
                 }
