@@ -942,6 +942,10 @@ namespace PRApplicationlib
                                     IsApplyAll = AcsForm.ApplyToAll;
                                     uniqueName = AcsForm.ItemName;
                                 }
+                                else
+                                {
+                                    AcsType = ActionType.Skip;
+                                }
                             }
                             switch(AcsType)
                             {
@@ -1486,6 +1490,9 @@ namespace PRApplicationlib
                     catch (Exception ex)
                     {
                         ErMsg.Msg = ex.Message;
+                        ErMsg.IsShowMsg = true;
+                        Action.Message = ErMsg;
+                        return false;
                     } 
                     PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
                     DataStruct.ProjectInfo PrjInfo = new ProjectInfo();
@@ -3067,6 +3074,10 @@ namespace PRApplicationlib
                                             AcsType = AcsForm.DefaultAction;
                                         IsApplyAll = AcsForm.ApplyToAll;
                                         uniqueFile = AcsForm.ItemName;
+                                    }
+                                    else
+                                    {
+                                        AcsType = ActionType.Skip;
                                     }
                                     switch (AcsType)
                                     {
