@@ -210,7 +210,7 @@ namespace PRApplicationlib
             result = OSServicePackage.SP3;
             break;
           case "4":
-            result = OSServicePackage.SP1;
+            result = OSServicePackage.SP4;
             break;
           default:
             result = OSServicePackage.Unknown;
