@@ -1225,7 +1225,25 @@ namespace PRXMLClass
 
                             if (Summary != null)
                             {
-                                this.PNode1.InnerXml = "<![CDATA[" + Summary + "]]>";
+                                XmlNode TempCDataNode = null;
+
+                                foreach (XmlNode TempChild in this.PNode1.ChildNodes)
+                                {
+                                    if (TempChild.NodeType == XmlNodeType.CDATA)
+                                    {
+                                        TempCDataNode = TempChild;
+                                        break;
+                                    }
+                                }
+
+                                if (TempCDataNode != null)
+                                {
+                                    TempCDataNode.Value = Summary;
+                                }
+                                else
+                                {
+                                    this.PNode1.PrependChild(this.ContentXmlDoc.CreateCDataSection(Summary));
+                                }
                             }
 
                             this.ContentXmlDoc.Save(this._XmlPath);
