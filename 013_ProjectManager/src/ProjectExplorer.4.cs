@@ -132,12 +132,19 @@ namespace Project_Manager
         {
             MenuItem mtm = sender as MenuItem;
             // The check mark is flipped before it is tested, so Checked now gives the new state.
-            // Unchecking only narrows column 0 to 60 pixels; checking appends a new column named
-            // after the menu text.
+            // Unchecking removes the column whose text matches the menu text; checking appends a new
+            // column named after the menu text.
             mtm.Checked = !mtm.Checked;
             if (!mtm.Checked)
             {
-                this.listViewEx1.Columns[0].Width = 60;
+                foreach (ColumnHeader col in this.listViewEx1.Columns)
+                {
+                    if (col.Text == mtm.Text)
+                    {
+                        this.listViewEx1.Columns.Remove(col);
+                        break;
+                    }
+                }
             }
             if (mtm.Checked)
             {
