@@ -68,7 +68,8 @@ namespace Project_Manager
                 }
 
                 //添加临时菜单
-                TViewMenu0.Items.Add(this.TMenuItem0);
+                if (!TViewMenu0.Items.Contains(this.TMenuItem0))
+                    TViewMenu0.Items.Add(this.TMenuItem0);
                 this.SetPopMenuStyle(TViewMenu0);
             }
             else if (TNode.Level == 1)  //工程
@@ -235,13 +236,15 @@ namespace Project_Manager
             // this inside its own branch.
             if (TNode.Level == 2)
             {
-                this.TViewMenu2.Items.Add(this.TMenuItem2);
+                if (!TViewMenu2.Items.Contains(this.TMenuItem2))
+                    this.TViewMenu2.Items.Add(this.TMenuItem2);
                 this.SetPopMenuStyle(TViewMenu2);
             }
             else if (TNode.Level == 1)
             {
                 this.SetPopMenuStyle(TViewMenu1);
-                this.TViewMenu1.Items.Add(this.TMenuItem1);
+                if (!TViewMenu1.Items.Contains(this.TMenuItem1))
+                    this.TViewMenu1.Items.Add(this.TMenuItem1);
             }
 
         }
