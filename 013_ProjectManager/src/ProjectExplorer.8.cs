@@ -586,7 +586,9 @@ namespace Project_Manager
                     imageListDrag.ImageSize = new Size(lwidth, lheight);
                     var lbmp = new Bitmap(lwidth, lheight);
                     Graphics lgraphic = Graphics.FromImage(lbmp);
-                    lgraphic.DrawImage(Img16.Images[DragNode.ImageIndex], 0, 0);
+                    int lImageIndex = DragNode.ImageIndex >= 0 ? DragNode.ImageIndex : treeView1.ImageIndex;
+                    if (lImageIndex >= 0)
+                        lgraphic.DrawImage(Img16.Images[lImageIndex], 0, 0);
                     lgraphic.DrawString(DragNode.Text, treeView1.Font, new SolidBrush(treeView1.ForeColor),
                                         treeView1.Indent,
                                         1);
@@ -651,6 +653,7 @@ namespace Project_Manager
         private void treeView1_DragDrop(object sender, DragEventArgs e)
         {
             WinAPI.ImageList_DragLeave(treeView1.Handle);
+            timer.Enabled = false;
             DropProjNode = treeView1.GetNodeAt(treeView1.PointToClient(new Point(e.X, e.Y)));
             if (DragNode != DropProjNode)
             {
