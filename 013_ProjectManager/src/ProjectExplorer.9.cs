@@ -57,9 +57,9 @@ namespace Project_Manager
                     ProjNode.ExpandAll();
                     PM_ProjectCommandParameter cpm = new PM_ProjectCommandParameter();
                     cpm.ProjcetID = TragetProID;
-                    // Expands the node selected in the tree, not ProjNode, so the list view shows
-                    // whichever project is selected after the move.
-                    ExpandProjectNode(cpm, treeView1.SelectedNode);
+                    // Expands the target project node, so the list view shows the target project
+                    // after the move.
+                    ExpandProjectNode(cpm, ProjNode);
                     // Clearing DragNode and stopping the timer ends the drag here; a stale
                     // DragNode would let a later drop repeat the move.
                     DragNode = null;
@@ -454,13 +454,13 @@ namespace Project_Manager
                 {
                     ProjectInfo proInfo = DropNode.Tag as ProjectInfo;
                     // DragNode must still have a parent whose Tag is a ProjectInfo; its name and
-                    // proInfo's name are used in the tooltip before proInfo is checked for null.
+                    // proInfo's name are used in the tooltip once proInfo is known to be non-null.
                     ProjectInfo DocProInfo = DragNode.Parent.Tag as ProjectInfo;
-                    string msg = string.Format(MsgBoxStr.MoveFileConfirmation, DocProInfo.ProjectName, proInfo.ProjectName);
-                    ShowToolTips(Cursor.Position, msg, 3000);
                     {
                         if (proInfo != null)
                         {
+                            string msg = string.Format(MsgBoxStr.MoveFileConfirmation, DocProInfo.ProjectName, proInfo.ProjectName);
+                            ShowToolTips(Cursor.Position, msg, 3000);
                             TProId = proInfo.ProjectID;
                             List<string> LSDocuments = new List<string>();
                             LSDocuments.Add(DragNode.Name);
@@ -535,9 +535,8 @@ namespace Project_Manager
         private TreeNode GetNodeByProID(string ProjectID)
         {
             TreeNode TNode=null;
-            // The root node must exist: indexing Nodes[0] on an empty tree throws before the null
-            // check runs.
-            if (treeView1.Nodes[0] != null)
+            // An empty tree (after a failed load) has no root and no project.
+            if (treeView1.Nodes.Count > 0)
             {
                 if (treeView1.Nodes[0].Nodes.Count > 0)
                 {
@@ -609,7 +608,7 @@ namespace Project_Manager
             // picks, and the unpacked path is then imported.
             OpenFileDialog openFileDialog = new OpenFileDialog();
             
-            openFileDialog.Filter = "PowerReuse File (*.use)|*.use";
+            openFileDialog.Filter = "PowerReuse File (*.use;*.usz)|*.use;*.usz";
             openFileDialog.Multiselect = false;
             openFileDialog.RestoreDirectory = true;
             WinAPI.SetForegroundWindow(this.Handle.ToInt32());
@@ -618,8 +617,7 @@ namespace Project_Manager
                 string path = openFileDialog.FileName;
                 if (path != null)
                 {
-                    // The package branch only runs for a ".usz" extension, but the filter lets the
-                    // dialog show only "*.use" files.
+                    // The package branch only runs for a ".usz" extension.
                     if (PowerReuseUtilities.CompareStr(System.IO.Path.GetExtension(path), ".usz"))
                     {
                         PM_Export Export = new PM_Export();
