@@ -383,8 +383,11 @@ namespace Project_Manager
                 // text. Other commands add fields after it, joined with Separate ("#").
                 string msgTrans = ((int)ActionID.Restore).ToString();
                 PowerReuseUtilities.SendMsgToApplication(hwnd, msgTrans);
-                treeView1.SelectedNode = treeView1.Nodes[0];
-                treeView1.Nodes[0].Expand();
+                if (treeView1.Nodes.Count > 0)
+                {
+                    treeView1.SelectedNode = treeView1.Nodes[0];
+                    treeView1.Nodes[0].Expand();
+                }
             }
             else
             {
@@ -430,10 +433,13 @@ namespace Project_Manager
                 }
 
                 treeView1.Focus();
-                // Nodes[0] is the root. This assumes the tree has at least one node here; after a
-                // failed load during form load it may have none.
-                treeView1.SelectedNode = treeView1.Nodes[0];
-                MenuToolBarItemSeting(SelectedType.TreeNode);
+                // Nodes[0] is the root. After a failed load during form load the tree may have
+                // none, and then the selection is left unset.
+                if (treeView1.Nodes.Count > 0)
+                {
+                    treeView1.SelectedNode = treeView1.Nodes[0];
+                    MenuToolBarItemSeting(SelectedType.TreeNode);
+                }
             }
         }
         /// <summary>
@@ -772,6 +778,10 @@ namespace Project_Manager
                         {
                             SelNode = SelProjNode;
                         }
+                    }
+                    if (SelNode.Level == 2)
+                    {
+                        SelNode = SelNode.Parent;
                     }
                     New_Files f = new New_Files(_OfficeVersion);
 
