@@ -639,7 +639,7 @@ namespace PowerReuseForOffice2007
                     PRNavigationPane.Enabled = true;
                     if (PRNavigationPane.Items.Count > 0)
                     {
-                        if (PRNavigationPane.SelectedPanel != null)
+                        if (PRNavigationPane.SelectedPanel != null && PRNavigationPane.SelectedPanel.Controls.Count > 0)
                         {
                             // From here the commands are set from the grid. Only when no panel is
                             // selected does the fallback below disable them all.
