@@ -166,20 +166,21 @@ namespace FieldManager
             ContentLibraryUtility.LoadLibaryFormSetting(ActionID.FIELDMANAGER_LOAD, out resFormSetting);
 
             FormSetting.IsLastExpanded = panelEx1.Visible;
-            // A minimized window reports a location that is no use for restoring, so in that state
-            // the previously stored location and window state are kept. If nothing was stored
-            // before, both stay at their defaults.
+            // A minimized window reports bounds that are no use for restoring, so in that state
+            // the previously stored location, window state and size are kept. If nothing was
+            // stored before, they stay at their defaults.
             if (WindowState != FormWindowState.Minimized)
             {
                 FormSetting.LastFormLocation = Location;
                 FormSetting.LastFormWindowState = WindowState;
+                FormSetting.LastFormSize = Size;
             }
             else if (resFormSetting != null)
             {
                 FormSetting.LastFormLocation = resFormSetting.LastFormLocation;
                 FormSetting.LastFormWindowState = resFormSetting.LastFormWindowState;
+                FormSetting.LastFormSize = resFormSetting.LastFormSize;
             }
-            FormSetting.LastFormSize = Size;
             FormSetting.LastLeftPaneSize = panelEx1.Size;
             FormSetting.LastListViewSize = new Size(this.splitContainer1.Panel1.Width, this.splitContainer1.Panel1.Height);
             FormSetting.LastListViewState = FM_ListView.View;
