@@ -504,9 +504,9 @@ namespace PowerReuseForOffice2007
                     {
                         case TreeNodeOperate.Copy:
                             Item.SubItems[Strings.PRMenuItems.Paste.Name].Enabled = this.PR_TPaste.Enabled;
-                            // The chained assignment also hides the PR_PasteShortcut toolbar item,
-                            // not just the menu entry.
-                            Item.SubItems[Strings.PRMenuItems.Paste_Shortcut.Name].Visible = this.PR_PasteShortcut.Visible = false;
+                            // The menu entry follows the visibility of the PR_PasteShortcut
+                            // toolbar item.
+                            Item.SubItems[Strings.PRMenuItems.Paste_Shortcut.Name].Visible = this.PR_PasteShortcut.Visible;
                             break;
                         case TreeNodeOperate.Cut:
                             Item.SubItems[Strings.PRMenuItems.Paste.Name].Enabled = this.PR_TPaste.Enabled;
