@@ -214,11 +214,7 @@ namespace DataStruct
             bool retVal = false;
             try
             {
-                string PathChar = "\\";
-                int StIndex = FilePath.LastIndexOf(PathChar);
-                string fileName = FilePath.Substring(StIndex + 1);
-
-                StreamWriter sw = File.CreateText(fileName);
+                StreamWriter sw = File.CreateText(FilePath);
                 sw.Write(Content);
                 sw.Close();
                 retVal = true;
