@@ -323,6 +323,15 @@ namespace EnterpriseApplications.Tests
                 Assert.Empty(Children(Tree(Form).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Notes")));
                 Assert.DoesNotContain(Index().GetItemDataList(), i => i.DataName == "Memo");
                 Assert.False(Directory.Exists(Path.Combine(Library, "ContentLibraryData", "Memo")));
+
+                // a folder deleted with a copied item in it leaves nothing to paste
+                Select(Form, "Letters", "Greeting");
+                Click(Form, "btnItmCopy");
+                Select(Form, "Letters");
+                AnswerMessage(DialogResult.Yes);
+                Click(Form, "btnItmDelete");
+                Select(Form, "Notes");
+                Assert.False(Get<ButtonItem>(Form, "btnItmPaste").Enabled);
             });
         }
 

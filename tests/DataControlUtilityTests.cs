@@ -106,6 +106,19 @@ namespace EnterpriseApplications.Tests
             Assert.Equal(destination, shown);
             Assert.Equal(Strings.MsgBoxStr.ProFolderExistsMsg.Replace("{[n]}", "Report"), refused);
             Assert.Equal(DialogResult.Cancel, result);
+
+            // A folder that cannot be made (below a file) is refused with a message, and the dialog stays open.
+            File.WriteAllText(destination + "/file", "");
+            PM_Export below = new PM_Export(false, "/projects/Report");
+            refused = null;
+            result = Drive(below, top =>
+            {
+                if (top != below) { refused = MessageText(top); top.DialogResult = DialogResult.OK; }
+                else if (refused == null) { Find<TextBox>(below, "PRM_PathText").Text = destination + "/file/sub"; Find<Button>(below, "PME_OK").PerformClick(); }
+                else below.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(Strings.MsgBoxStr.MsgNotNetWorkFlder, refused);
+            Assert.Equal(DialogResult.Cancel, result);
         }
 
         [Fact]

@@ -213,6 +213,12 @@ namespace EnterpriseApplications.Tests
             Assert.NotNull(shown);
             Assert.Equal(Field1, field.Text);
             Assert.Equal(new[] { Field1, "Second" }, Stored()[Folder1].Keys.OrderBy(k => k != Field1));
+            // the editor opens again for another name, and Ctrl+X/C/V stay the editor's until it ends
+            Assert.True(field.IsEditing);
+            Assert.Empty(Get<DevComponents.DotNetBar.ButtonItem>("btItmCut").Shortcuts);
+            field.EndEdit(false);
+            Application.DoEvents();
+            Assert.NotEmpty(Get<DevComponents.DotNetBar.ButtonItem>("btItmCut").Shortcuts);
         }
 
         [Fact]

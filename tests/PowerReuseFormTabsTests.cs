@@ -243,6 +243,9 @@ namespace EnterpriseApplications.Tests
         public void LibraryFolderIsCreatedRenamedAndDeleted()
         {
             Library(null);
+            // the root's label cannot be edited, and the refused edit leaves Ctrl+X/C/V on
+            Tree.Nodes[0].BeginEdit();
+            Assert.NotEmpty(Field<ButtonItem>("PR_Copy").Shortcuts);
             Click("btnItmNewFolder");
             TreeNode folder = Tree.SelectedNode;
             Assert.Equal(Tree.Nodes[0], folder.Parent);

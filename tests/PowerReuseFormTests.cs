@@ -271,6 +271,24 @@ namespace EnterpriseApplications.Tests
         }
 
         [Fact]
+        public void ExitAsksToSaveEachChangedOutsideFile()
+        {
+            ReturnProjectResult project = OpenNewProject(1, 0);
+            string folder = ServiceSetup.NewFolder("exit");
+            foreach (string name in new[] { "/First.docx", "/Second.docx" })
+            {
+                File.Copy(project.ProjectPath + project.LSProjectDocumentRefInfo[0].FileName, folder + name);
+                Drive(() => Click("PR_OpenFile"), f => FileOr(f, folder + name));
+            }
+            // the first is changed, the unchanged second is the selected tab
+            Tabs.SelectedTab = Tabs.Tabs[1];
+            Control.FromHandle(new IntPtr(Field<OfficeContainer.OfficeContainer>("OfficeC").OfficeHnd)).Text = "typed";
+            Tabs.SelectedTab = Tabs.Tabs[2];
+            Drive(() => Click("PR_Exit"), f => Text(f) == Strings.MsgBoxStr.AskForSaveFileMsg ? DialogResult.No : Yes(f));
+            Assert.Contains("MessageBoxForm: " + Strings.MsgBoxStr.AskForSaveFileMsg, Seen);
+        }
+
+        [Fact]
         public void ImportedFileBecomesAProjectDocument()
         {
             ReturnProjectResult project = OpenNewProject(1, 0);
