@@ -365,7 +365,7 @@ namespace ContentLibrary
             this.LibPROfficeC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LibPROfficeC.Name = "LibPROfficeC";
             //
-            // imageList1: 0 folder, 1 item, 2 library, 3 folder cut, 4 item cut (LibraryForm3.cs)
+            // imageList1: 0 folder, 1 item, 2 library, 3 folder cut, 4 item cut (LibraryForm.CutCopyPaste.cs)
             //
             this.imageList1.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.imageList1.ImageSize = new System.Drawing.Size(16, 16);

@@ -89,7 +89,7 @@ namespace DataStruct
 		// DataControlUtility's NodeSuperTooltipProvider's spellings; no tree here builds a project node.
 		PRNT_Category = CategoryNode,
 		PRNT_Project = 2,
-		// FieldManager's spellings (FieldManager.5.cs's Field case is its folder case: pointed at Folder).
+		// FieldManager's spellings (FieldManager.TreeTooltipAndMenu.cs's Field case is its folder case: pointed at Folder).
 		DeviceNode = CategoryNode,
 		First_Level = CategoryNode,
 		PRTreenode = CategoryNode,

@@ -245,7 +245,7 @@ namespace FieldManager
             this.btItmConSearch.Click += new System.EventHandler(this.btnConSearch_Click);
             this.btItemTools.Name = "btItemTools";
             this.btItemTools.Text = "&Tools";
-            // its three commands have empty handlers (FieldManager.5.cs), so the menu is not shown
+            // its three commands have empty handlers (FieldManager.TreeTooltipAndMenu.cs), so the menu is not shown
             this.btItemTools.Visible = false;
             this.btItemTools.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.btItembackup, this.btItemRestore, this.btItemPR });
             this.btItemTools.Click += new System.EventHandler(this.btItemTools_Click);
