@@ -5,7 +5,6 @@ using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
-using Office_str = System.String;
 using Diag = System.Diagnostics;
 using System.CodeDom;
 using Microsoft.CSharp;
@@ -28,11 +27,11 @@ public struct WordValue
 	/// Window handle kept as a 32-bit int rather than IntPtr.
 	/// </summary>
 	public int Hnd;
-	public Office_str FileName;
+	public string FileName;
 	public bool IsLoaded;
 	public int BookMarkID;
     public bool InProject;
-	public  WordValue(Microsoft.Office.Interop.Word.Document DC, int WHND,Office_str File,bool IsLoad,int BMID,bool Project)
+	public  WordValue(Microsoft.Office.Interop.Word.Document DC, int WHND,string File,bool IsLoad,int BMID,bool Project)
 	{
 		Document = DC;
 		Hnd=WHND;
@@ -57,11 +56,11 @@ public struct WordValue
 		/// </summary>
 		public Microsoft.Office.Interop.Excel.Workbook Document;
 		public int Hnd;
-		public Office_str FileName;
+		public string FileName;
 		public bool IsLoaded;
 		public int NameID;
         public bool InProject;
-		public  ExcelValue(Microsoft.Office.Interop.Excel.Workbook WB, int WHND,Office_str File,bool IsLoad,int NID,bool Project)
+		public  ExcelValue(Microsoft.Office.Interop.Excel.Workbook WB, int WHND,string File,bool IsLoad,int NID,bool Project)
 		{
 			Document = WB;
 			Hnd=WHND;
@@ -82,11 +81,11 @@ public struct WordValue
 
         public Microsoft.Office.Interop.PowerPoint.Presentation Document;
         public int Hnd;
-        public Office_str FileName;
+        public string FileName;
         public bool IsLoaded;
         public int FrameID;
         public bool InProject;
-        public PPTValue(Microsoft.Office.Interop.PowerPoint.Presentation PT, int WHND, Office_str File, bool IsLoad, int ID,bool Project)
+        public PPTValue(Microsoft.Office.Interop.PowerPoint.Presentation PT, int WHND, string File, bool IsLoad, int ID,bool Project)
         {
             Document = PT;
             Hnd = WHND;
