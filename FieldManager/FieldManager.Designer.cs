@@ -78,8 +78,8 @@ namespace FieldManager
         private DevComponents.DotNetBar.ContextMenuBar LViewBlankMenu;
         private DevComponents.DotNetBar.ContextMenuBar LViewItemMenu;
         private FieldManageChange fieldManageChange;
-        private FieldManageOperator primaryOperator;
-        private FieldManageOperator secondaryOperator;
+        private FieldManageOperator deleteFieldOperator;
+        private FieldManageOperator deleteFolderOperator;
 
         #region Windows Form Designer generated code
 

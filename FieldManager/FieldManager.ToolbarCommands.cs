@@ -352,7 +352,7 @@ namespace FieldManager
                             if (Acs.ActionState == State.Succeed)
                             {
                                 // The folder node is removed from the tree before the event is
-                                // raised, so DelNode is already detached when c receives it.
+                                // raised, so DelNode is already detached when its handlers get it.
                                 // (Node.Remove: Mono's Nodes.Remove takes out only a node of that very collection.)
                                 DelNode.Remove();
                                 // The focused list entry is removed alongside the node, on the
@@ -362,12 +362,12 @@ namespace FieldManager
                                 if (selectResult == DialogResult.Yes)
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Category, null, null, DelNode, true);
-                                    secondaryOperator?.Invoke(e);
+                                    deleteFolderOperator?.Invoke(e);
                                 }
                                 else
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Category, null, null, DelNode, false);
-                                    secondaryOperator?.Invoke(e);
+                                    deleteFolderOperator?.Invoke(e);
                                 }
                                 bret = true;
                             }
@@ -402,12 +402,12 @@ namespace FieldManager
                                 if (selectResult == DialogResult.Yes)
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Item, dataInfo, null, DelNode.Parent, true);
-                                    primaryOperator?.Invoke(e);
+                                    deleteFieldOperator?.Invoke(e);
                                 }
                                 else
                                 {
                                     FM_OperateEventArgs e = new FM_OperateEventArgs(PRNodeType.Item, dataInfo, null, DelNode.Parent, false);
-                                    primaryOperator?.Invoke(e);
+                                    deleteFieldOperator?.Invoke(e);
                                 }
                                 // A node without a parent sits at the top level and must be
                                 // removed from the TreeView's own collection.

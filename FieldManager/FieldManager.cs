@@ -23,14 +23,14 @@ namespace FieldManager
 
         public event FieldManageOperator DeleteFieldEvent
         {
-            add { primaryOperator += value; }
-            remove { primaryOperator -= value; }
+            add { deleteFieldOperator += value; }
+            remove { deleteFieldOperator -= value; }
         }
 
         public event FieldManageOperator DeleteFolderEvent
         {
-            add { secondaryOperator += value; }
-            remove { secondaryOperator -= value; }
+            add { deleteFolderOperator += value; }
+            remove { deleteFolderOperator -= value; }
         }
 
         private ButtonItem ButtonView
