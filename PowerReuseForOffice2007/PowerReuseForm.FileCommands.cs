@@ -438,10 +438,10 @@ namespace PowerReuseForOffice2007
         /// </summary>
         void OpenProThread(string ProjectID)
         {
-            d = new OpenProjectByID(() => OpenProject(ProjectID));
+            openProjectByIdHandler = new OpenProjectByID(() => OpenProject(ProjectID));
             try
             {
-                this.BeginInvoke(d);
+                this.BeginInvoke(openProjectByIdHandler);
 
             }
             catch

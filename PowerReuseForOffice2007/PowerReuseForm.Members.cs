@@ -40,7 +40,6 @@ namespace PowerReuseForOffice2007
 
         private DataStruct.ShareMemory SMData = new DataStruct.ShareMemory();
         private string Separate = DataStruct.Strings.ConstVariablesStr.SplitChart.ToString();
-        private OpenProjectByID d;
         private AskRegistry f;
 
         private ContentLibrary.LibraryForm LibraryForm;

@@ -443,7 +443,7 @@ namespace Project_Manager
         /// </summary>
         private void BeginDeal(TreeNode DropNode)
         {
-            b = delegate
+            DealMessage = delegate
             {
                 // Under the drop-effect action type, the queued work does nothing.
                 if (AppType == ActionType.DropEffect) return;
@@ -525,7 +525,7 @@ namespace Project_Manager
                 }
                 Mouse.Instance.RestoreCursor();
             };
-            this.BeginInvoke(b);
+            this.BeginInvoke(DealMessage);
         }
 
         /// <summary>

@@ -6,11 +6,6 @@ namespace Project_Manager
     public partial class ProjectExplorer : System.Windows.Forms.Form
     {
         /// <summary>
-        /// The work BeginDeal queues on the UI thread.
-        /// </summary>
-        private MessageHandle b;
-
-        /// <summary>
         /// A click gives the tree or the list the focus, as Windows does: the commands act on the control that has it.
         /// Mono gives none to a window that no window manager activates again after a dialog has closed.
         /// </summary>
