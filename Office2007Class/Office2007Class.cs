@@ -317,7 +317,7 @@ namespace Office2007Class
                     Word.Document Doc = WordApplication.Documents.Open(FileName, !Save);
                     try
                     {
-                        return OnWord(Doc) && (!Save || Doc.Saved || Save2(Doc.Save));
+                        return OnWord(Doc) && (!Save || Doc.Saved || SaveAndSucceed(Doc.Save));
                     }
                     finally
                     {
@@ -330,7 +330,7 @@ namespace Office2007Class
                     Excel.Workbook Book = ExcelApplication.Workbooks.Open(FileName, !Save);
                     try
                     {
-                        return OnExcel(Book) && (!Save || Book.Saved || Save2(Book.Save));
+                        return OnExcel(Book) && (!Save || Book.Saved || SaveAndSucceed(Book.Save));
                     }
                     finally
                     {
@@ -343,7 +343,7 @@ namespace Office2007Class
                     PowerPoint.Presentation Show = PPTApplication.Presentations.Open(FileName, Save ? MsoTriState.msoFalse : MsoTriState.msoTrue, MsoTriState.msoFalse, MsoTriState.msoFalse);
                     try
                     {
-                        return OnPPT(Show) && (!Save || Show.Saved == MsoTriState.msoTrue || Save2(Show.Save));
+                        return OnPPT(Show) && (!Save || Show.Saved == MsoTriState.msoTrue || SaveAndSucceed(Show.Save));
                     }
                     finally
                     {
@@ -353,7 +353,7 @@ namespace Office2007Class
             }
         }
 
-        private static bool Save2(Action Save)
+        private static bool SaveAndSucceed(Action Save)
         {
             Save();
             return true;
@@ -835,7 +835,7 @@ namespace Office2007Class
                 string NewName = NewFile[i];
                 try
                 {
-                    Result &= WorkOn(OldFile[i], false, d => Save2(() => d.SaveAs(NewName)), b => Save2(() => b.SaveAs(NewName)), p => Save2(() => p.SaveAs(NewName)));
+                    Result &= WorkOn(OldFile[i], false, d => SaveAndSucceed(() => d.SaveAs(NewName)), b => SaveAndSucceed(() => b.SaveAs(NewName)), p => SaveAndSucceed(() => p.SaveAs(NewName)));
                 }
                 catch (Exception)
                 {
@@ -1088,7 +1088,7 @@ namespace Office2007Class
                         {
                             Excel.Range Cell = Mark.RefersToRange;
                             bool InSelection = false;
-                            foreach (Excel.Range Selected2 in Cells) InSelection |= Selected2.Row == Cell.Row && Selected2.Column == Cell.Column;
+                            foreach (Excel.Range SelectedCell in Cells) InSelection |= SelectedCell.Row == Cell.Row && SelectedCell.Column == Cell.Column;
                             if (!IsMark(Mark.Name, null) || !InSelection) continue;
                             Cell.ClearContents();
                             Mark.Delete();

@@ -51,11 +51,11 @@ namespace Upgrade
 
         private static Dictionary<string, string> Read(string Product)
         {
-            string File_ = Path.Combine(Folder, Product + ".update");
-            if (!File.Exists(File_))
+            string UpdateFile = Path.Combine(Folder, Product + ".update");
+            if (!File.Exists(UpdateFile))
                 return null;
             Dictionary<string, string> Values = new Dictionary<string, string>();
-            foreach (string Line in File.ReadAllLines(File_))
+            foreach (string Line in File.ReadAllLines(UpdateFile))
             {
                 int At = Line.IndexOf('=');
                 if (At > 0)
