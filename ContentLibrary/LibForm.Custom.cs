@@ -257,7 +257,7 @@ namespace ContentLibrary
                 // commands are disabled, since there is no folder to add to yet.
                 if (p.LastSelectedNodeID != null && p.LastSelectedNodeID != "")
                 {
-                    TreeNode node = new TreeNode();
+                    TreeNode node;
 
                     if (ContentLibraryUtility.GetFolderNodeByID(p.LastSelectedNodeID, LibraryTreeView.TopNode, out node))
                     {
@@ -298,25 +298,25 @@ namespace ContentLibrary
                     // details subitem
                     ButtonItem item = PRMenuItems.Details;
                     item.Click += new EventHandler(LVMenuItem_Click);
-                    item.Checked = (CL_ListView.View == View.Details) ? true : false;
+                    item.Checked = CL_ListView.View == View.Details;
                     item.Tag = ViewType.Details;
                     _ButtonView.SubItems.Add(item);
                     // large icon sub item
                     item = PRMenuItems.LargeIcon;
                     item.Click += new EventHandler(LVMenuItem_Click);
-                    item.Checked = (CL_ListView.View == View.LargeIcon) ? true : false;
+                    item.Checked = CL_ListView.View == View.LargeIcon;
                     item.Tag = ViewType.LargeIcon;
                     _ButtonView.SubItems.Add(item);
                     // small icon sub item
                     item = PRMenuItems.SmallIcon;
                     item.Click += new EventHandler(LVMenuItem_Click);
-                    item.Checked = (CL_ListView.View == View.SmallIcon) ? true : false;
+                    item.Checked = CL_ListView.View == View.SmallIcon;
                     item.Tag = ViewType.SmallIcon;
                     _ButtonView.SubItems.Add(item);
                     // list sub item
                     item = PRMenuItems.List;
                     item.Click += new EventHandler(LVMenuItem_Click);
-                    item.Checked = (CL_ListView.View == View.List) ? true : false;
+                    item.Checked = CL_ListView.View == View.List;
                     item.Tag = ViewType.List;
                     _ButtonView.SubItems.Add(item);
             }
@@ -355,7 +355,7 @@ namespace ContentLibrary
                         // The returned root is forced to be a folder so that selecting it lists
                         // its children and it never goes through the item-file check.
                         proot.NodeType = PRNodeType.Folder;
-                        LibraryTreeView.Nodes.Add(proot as TreeNode);
+                        LibraryTreeView.Nodes.Add(proot);
                         LibraryTreeView.Nodes[0].ImageIndex = 0;
                         LibraryTreeView.Nodes[0].Expand();
                         // The sorter is set after the root is added, so one Sort call orders the
@@ -420,8 +420,7 @@ namespace ContentLibrary
                                 { 
                                     if (propertyNode.NodeType == PRNodeType.Folder)
                                     {
-                                        CategoryInfo info = new CategoryInfo();
-                                        info = propertyNode.Tag as CategoryInfo;
+                                        CategoryInfo info = propertyNode.Tag as CategoryInfo;
 
                                         string name = info.CategoryName;
                                         string create = info.CreatedTime;
@@ -429,13 +428,12 @@ namespace ContentLibrary
                                         string[] str = new string[4] { name, create, modify, "" };
                                         ListViewItem tempitem = new ListViewItem(str);
                                         tempitem.ImageIndex = 0;
-                                        tempitem.Tag = propertyNode as PRTreenode;
+                                        tempitem.Tag = propertyNode;
                                         CL_ListView.AddItem(tempitem);
                                     }
                                     else if (propertyNode.NodeType == PRNodeType.Item)
                                     {
-                                        ItemDataInfo info = new ItemDataInfo();
-                                        info = propertyNode.Tag as ItemDataInfo;
+                                        ItemDataInfo info = propertyNode.Tag as ItemDataInfo;
 
                                         string name = info.DataName;
                                         string create = info.CreatedTime;
@@ -444,7 +442,7 @@ namespace ContentLibrary
                                         string[] str = new string[4] { name, create, modify,summary};
                                         ListViewItem tempitem = new ListViewItem(str);
                                         tempitem.ImageIndex = 1;
-                                        tempitem.Tag = propertyNode as PRTreenode;
+                                        tempitem.Tag = propertyNode;
                                         CL_ListView.AddItem(tempitem);
                                     }
                                 }
@@ -566,8 +564,7 @@ namespace ContentLibrary
                             // row's name and time columns are refreshed from its data. The summary
                             // column is not updated here.
                             NodeS = frm.ResultNode;
-                            ItemDataInfo IInfo = new ItemDataInfo();
-                            IInfo = NodeS.Tag as ItemDataInfo;
+                            ItemDataInfo IInfo = NodeS.Tag as ItemDataInfo;
 
                             Item.SubItems[0].Text = IInfo.DataName;
                             Item.SubItems[1].Text = IInfo.CreatedTime; 
@@ -580,7 +577,7 @@ namespace ContentLibrary
                     {
                         // Opening a folder row moves the tree selection, and AfterSelect refills
                         // the list with that folder's children.
-                        LibraryTreeView.SelectedNode = NodeS as TreeNode;
+                        LibraryTreeView.SelectedNode = NodeS;
                         LibraryTreeView.EndUpdate();
                         CL_ListView.Refresh();
                         // 调整菜单
@@ -596,7 +593,7 @@ namespace ContentLibrary
         /// </summary>
         private void CL_ListView_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar != 13) return;
+            if (e.KeyChar != ConstVariablesStr.EnterR) return;
             ListViewItem Item = CL_ListView.FocusedItem;
             if (Item != null)
             {
@@ -642,8 +639,7 @@ namespace ContentLibrary
                         if (frm.DialogResult == DialogResult.OK)
                         {
                             NodeS = frm.ResultNode;
-                            ItemDataInfo IInfo = new ItemDataInfo();
-                            IInfo = NodeS.Tag as ItemDataInfo;
+                            ItemDataInfo IInfo = NodeS.Tag as ItemDataInfo;
 
                             Item.SubItems[0].Text = IInfo.DataName;
                             Item.SubItems[1].Text = IInfo.CreatedTime;
@@ -654,7 +650,7 @@ namespace ContentLibrary
                     }
                     else if (NodeS.NodeType == PRNodeType.Folder)
                     {
-                        LibraryTreeView.SelectedNode = NodeS as TreeNode;
+                        LibraryTreeView.SelectedNode = NodeS;
                         LibraryTreeView.EndUpdate();
                         CL_ListView.Refresh();
                         // 调整菜单

@@ -167,7 +167,7 @@ namespace ContentLibrary
                                 {
                                     foreach (PRTreenode item in PROriginalNode.Nodes)
                                     {
-                                        PRTreenode ItemNode = (PRTreenode)item;
+                                        PRTreenode ItemNode = item;
                                         //对子结点递归复制
                                         if (ItemNode.NodeType == PRNodeType.Category)
                                         {
@@ -200,8 +200,8 @@ namespace ContentLibrary
                                                     // The child goes under the new copy, not under the
                                                     // original, so the original subtree is left as it
                                                     // was.
-                                                    NewTreeNode.Nodes.Add((PRTreenode)NewChildNode);
-                                                    ListViewItem NewItem = new ListViewItem();
+                                                    NewTreeNode.Nodes.Add(NewChildNode);
+                                                    ListViewItem NewItem;
                                                     ContentLibraryUtility.CreateListViewItem(NewChildNode, out NewItem);
                                                     this.CL_ListView.AddItem(NewItem);
                                                 }
@@ -320,10 +320,7 @@ namespace ContentLibrary
                     {
                         PRTargetNode.Nodes.Add(NewTreeNode);
 
-                        // The new ItemDataInfo created here is replaced on the next line by the
-                        // original's Tag.
-                        ItemDataInfo UscipOriginalData = new ItemDataInfo();
-                        UscipOriginalData = PROriginalNode.Tag as ItemDataInfo;
+                        ItemDataInfo UscipOriginalData = PROriginalNode.Tag as ItemDataInfo;
 
                         //删除原结点
                         Sdop.OperateMode = ShareDataOperatorMode.ForDeleteTreeViewItem;
@@ -357,7 +354,7 @@ namespace ContentLibrary
                 PROriginalNode.Nodes.CopyTo(ChildNodes, 0);
                 foreach (PRTreenode item in ChildNodes)
                 {
-                    PRTreenode PRNode = (PRTreenode)item;
+                    PRTreenode PRNode = item;
                     ContentLibraryUtility.PasteCutCategory(ref PRNode, ref NewPRTreeNode);
                 }
             }
@@ -747,7 +744,7 @@ namespace ContentLibrary
                                 if (PReF.DialogResult == DialogResult.OK)
                                 {
                                     PRTreeNode = PReF.ResultNode;
-                                    ((PRTreenode)(LibraryTreeView.SelectedNode as PRTreenode)).Summary = PRTreeNode.Summary;
+                                    (LibraryTreeView.SelectedNode as PRTreenode).Summary = PRTreeNode.Summary;
                                     LibraryTreeView.SelectedNode = null;
                                     LibraryTreeView.SelectedNode = PRTreeNode;
                                 }

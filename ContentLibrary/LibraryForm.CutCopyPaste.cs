@@ -622,7 +622,7 @@ namespace ContentLibrary
                         // PRTargetNode. Callers pass the selected node as the target, so the two
                         // are the same there.
                         LibraryTreeView.SelectedNode.Nodes.Add(TempNode);
-                        ListViewItem Lv = new ListViewItem();
+                        ListViewItem Lv;
                         // The list view gets a matching item, so both views show the new entry
                         // without a reload.
                         ContentLibraryUtility.CreateListViewItem(TempNode, out Lv);
@@ -676,7 +676,7 @@ namespace ContentLibrary
                     if (TempNode != null)
                     {
                         LibraryTreeView.SelectedNode.Nodes.Add(TempNode);
-                        ListViewItem Lv = new ListViewItem();
+                        ListViewItem Lv;
                         ContentLibraryUtility.CreateListViewItem(TempNode, out Lv);
                         CL_ListView.AddItem(Lv);
                         making = true;
@@ -740,7 +740,7 @@ namespace ContentLibrary
                         // This adds under PRTargetNode itself, while PasteCopyItem adds under the
                         // tree's current selection.
                         PRTargetNode.Nodes.Add(TempNode);
-                        ListViewItem Lv = new ListViewItem();
+                        ListViewItem Lv;
                         ContentLibraryUtility.CreateListViewItem(TempNode, out Lv);
                         CL_ListView.AddItem(Lv);
                         MAKING = true;

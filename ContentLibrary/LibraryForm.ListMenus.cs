@@ -195,25 +195,25 @@ namespace ContentLibrary
                 Btndetail.Click += new EventHandler(LVMenuItem_Click);
                 // Each layout entry starts checked only if it matches the list's current View, so
                 // exactly one shows as checked.
-                Btndetail.Checked = (this.CL_ListView.View == System.Windows.Forms.View.Details) ? true : false;
+                Btndetail.Checked = this.CL_ListView.View == System.Windows.Forms.View.Details;
                 Btndetail.Tag = ViewType.Detail;
                 this._ButtonView.SubItems.Add(Btndetail);
 
                 ButtonItem Btnlarge = Strings.PRMenuItems.LargeIcon;
                 Btnlarge.Click += new EventHandler(LVMenuItem_Click);
-                Btnlarge.Checked = (this.CL_ListView.View == System.Windows.Forms.View.LargeIcon) ? true : false;
+                Btnlarge.Checked = this.CL_ListView.View == System.Windows.Forms.View.LargeIcon;
                 Btnlarge.Tag = ViewType.LargeIcon;
                 this._ButtonView.SubItems.Add(Btnlarge);
 
                 ButtonItem Btnsmall = Strings.PRMenuItems.SmallIcon;
                 Btnsmall.Click += new EventHandler(LVMenuItem_Click);
-                Btnsmall.Checked = (this.CL_ListView.View == System.Windows.Forms.View.SmallIcon) ? true : false;
+                Btnsmall.Checked = this.CL_ListView.View == System.Windows.Forms.View.SmallIcon;
                 Btnsmall.Tag = ViewType.SmallIcon;
                 this._ButtonView.SubItems.Add(Btnsmall);
 
                 ButtonItem Btnlist = Strings.PRMenuItems.List;
                 Btnlist.Click += new EventHandler(LVMenuItem_Click);
-                Btnlist.Checked = (this.CL_ListView.View == System.Windows.Forms.View.List) ? true : false;
+                Btnlist.Checked = this.CL_ListView.View == System.Windows.Forms.View.List;
                 Btnlist.Tag = ViewType.List;
                 this._ButtonView.SubItems.Add(Btnlist);
             }

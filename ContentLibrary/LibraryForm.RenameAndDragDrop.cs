@@ -144,15 +144,15 @@ namespace ContentLibrary
                         // Every node in the tree that refers to the renamed data is relabelled,
                         // starting from the first root node. This keeps linked copies in step with
                         // the renamed item.
-                        TreeNode renameRoot = ((TreeView)LibraryTreeView).Nodes[0];
+                        TreeNode renameRoot = LibraryTreeView.Nodes[0];
                         DataControlUtility.ContentLibraryUtility.ReNameAllRefNode(rename, ref renameRoot);  
                         // The edit is cancelled because the node text has already been set by
                         // ReNameAllRefNode. Letting the edit commit would write back the raw,
                         // untrimmed label.
                         e.CancelEdit = true;
                         RenameNode.Tag = rename;
-                        ((ListView)CL_ListView).Items.Clear();
-                        ListViewItem lvi = new ListViewItem();
+                        CL_ListView.Items.Clear();
+                        ListViewItem lvi;
                         DataControlUtility.ContentLibraryUtility.CreateListViewItem(RenameNode, out lvi);
                         CL_ListView.AddItem(lvi);
                         Flag = true;
@@ -186,8 +186,8 @@ namespace ContentLibrary
                         RenameNode.Text = e.Label.TrimStart().TrimEnd();
                         e.CancelEdit = true;
                         RenameNode.Tag = rename;
-                        ((ListView)CL_ListView).Items.Clear();
-                        ListViewItem lvi = new ListViewItem();
+                        CL_ListView.Items.Clear();
+                        ListViewItem lvi;
                         DataControlUtility.ContentLibraryUtility.CreateListViewItem(RenameNode, out lvi);
                         CL_ListView.AddItem(lvi);
                         Flag = true;
@@ -263,11 +263,11 @@ namespace ContentLibrary
                         {
                             // All tree nodes that refer to the renamed data are relabelled,
                             // starting from the first root node.
-                            TreeNode renameRoot = ((TreeView)LibraryTreeView).Nodes[0];
+                            TreeNode renameRoot = LibraryTreeView.Nodes[0];
                             DataControlUtility.ContentLibraryUtility.ReNameAllRefNode(rename, ref renameRoot);
                             e.CancelEdit = true;
                             RenameNode.Tag = rename;
-                            ((ListView)CL_ListView).Items[e.Item].Text = NewLabel;
+                            CL_ListView.Items[e.Item].Text = NewLabel;
                             Flag = true;
                         }
                     }
@@ -295,7 +295,7 @@ namespace ContentLibrary
                     RenameNode.Text = e.Label.TrimStart().TrimEnd();
                     e.CancelEdit = true;
                     RenameNode.Tag = rename;
-                    ((ListView)CL_ListView).Items[e.Item].Text = NewLabel;
+                    CL_ListView.Items[e.Item].Text = NewLabel;
                     Flag = true;
                 }
             }
@@ -366,9 +366,6 @@ namespace ContentLibrary
 
                 if (ItemTag != null)
                 {
-                    // This local variable hides the field with the same name. It holds the row
-                    // text from before the edit.
-                    string OldTreeNodeText = ((ListView)CL_ListView).Items[e.Item].Text;
                     // A null label means the user cancelled the edit, so nothing is changed.
                     // Shortcut keys are still re-enabled at the end.
                     if (e.Label != null)
@@ -388,11 +385,11 @@ namespace ContentLibrary
                                         // The duplicate check compares the new name against the
                                         // siblings under the folder's parent and passes the
                                         // current name, so the folder itself can be skipped.
-                                        if (!ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), ((TreeNode)ItemTag).Text,PRNodeType.NodeType_Category, ((TreeNode)ItemTag).Parent))
+                                        if (!ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), ItemTag.Text,PRNodeType.NodeType_Category, ItemTag.Parent))
                                         {
                                             // This list is built from the top visible node but is
                                             // not used afterwards.
-                                            List<TreeNode> refNodes = ContentLibraryUtility.GetRefNodes(((TreeView)LibraryTreeView).TopNode, (TreeNode)ItemTag);
+                                            List<TreeNode> refNodes = ContentLibraryUtility.GetRefNodes(LibraryTreeView.TopNode, ItemTag);
                                             sParam.CurrentNode = ItemTag;
                                             sParam.NewNodeText = e.Label.TrimStart().TrimEnd();
                                             sParam.OperateMode = ShareDataOperatorMode.UpdateCategory;
@@ -413,9 +410,9 @@ namespace ContentLibrary
                                                 if (rename != null)
                                                 {
                                                     lv.Items[e.Item].Text = e.Label.TrimStart().TrimEnd();
-                                                    ((TreeNode)ItemTag).Text = e.Label.TrimStart().TrimEnd();
-                                                    ((TreeNode)ItemTag).Tag = rename;
-                                                    ((ListView)CL_ListView).Refresh();
+                                                    ItemTag.Text = e.Label.TrimStart().TrimEnd();
+                                                    ItemTag.Tag = rename;
+                                                    CL_ListView.Refresh();
                                                 }
                                             }
                                             else
@@ -438,8 +435,8 @@ namespace ContentLibrary
                                     }
                                     else
                                     {
-                                        RenameItemListViewItem(e, ItemTag, ((TreeView)LibraryTreeView).Nodes[0]);
-                                        ((ListView)CL_ListView).Refresh();
+                                        RenameItemListViewItem(e, ItemTag, LibraryTreeView.Nodes[0]);
+                                        CL_ListView.Refresh();
                                     }
                                 }
                                 else
@@ -571,10 +568,10 @@ namespace ContentLibrary
         {
             // The drag image is released before any message box can appear, so it does not remain
             // painted over the tree.
-            WinAPI.ImageList_DragLeave(((Control)(LibraryTreeView)).Handle);
+            WinAPI.ImageList_DragLeave(LibraryTreeView.Handle);
             timer2.Enabled = false;
-            Point TargetPoint = ((Control)(LibraryTreeView)).PointToClient(new Point(e.X, e.Y));
-            TreeNode TargetNode = ((TreeView)(LibraryTreeView)).GetNodeAt(TargetPoint);
+            Point TargetPoint = LibraryTreeView.PointToClient(new Point(e.X, e.Y));
+            TreeNode TargetNode = LibraryTreeView.GetNodeAt(TargetPoint);
             PRTreenode TargetPRTreeNode = TargetNode as PRTreenode;
             TreeNode NodeToMove = DragNode;
             PRTreenode MoveToPRTreeNode = NodeToMove as PRTreenode;
@@ -604,8 +601,8 @@ namespace ContentLibrary
                                     //CATEGORY DUPLICATE
                                     if (PasteCopyCategory(ref MoveToPRTreeNode, ref TargetPRTreeNode, ref mode, ref HasNameChanged))
                                     {
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = null;
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = TargetPRTreeNode;
+                                        LibraryTreeView.SelectedNode = null;
+                                        LibraryTreeView.SelectedNode = TargetPRTreeNode;
                                         TargetPRTreeNode.Expand();
                                     }
                                 }
@@ -614,8 +611,8 @@ namespace ContentLibrary
                                     //CATEGORY MOVE
                                     if (ContentLibraryUtility.PasteCutCategory(ref MoveToPRTreeNode, ref TargetPRTreeNode))
                                     {
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = null;
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = TargetPRTreeNode;
+                                        LibraryTreeView.SelectedNode = null;
+                                        LibraryTreeView.SelectedNode = TargetPRTreeNode;
                                         TargetPRTreeNode.Expand();
                                     }
                                 }
@@ -640,8 +637,8 @@ namespace ContentLibrary
                                     ApplyMode mode = ApplyMode.ApplyMode_CopyToNode;
                                     if (PasteCopyItem(MoveToPRTreeNode, TargetPRTreeNode, ref mode))
                                     {
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = null;
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = TargetPRTreeNode;
+                                        LibraryTreeView.SelectedNode = null;
+                                        LibraryTreeView.SelectedNode = TargetPRTreeNode;
                                         TargetPRTreeNode.Expand();
                                     }
                                 }
@@ -650,8 +647,8 @@ namespace ContentLibrary
                                     //Item MOVE
                                     if (PasteCutItem(MoveToPRTreeNode, TargetPRTreeNode))
                                     {
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = null;
-                                        ((TreeView)(LibraryTreeView)).SelectedNode = TargetPRTreeNode;
+                                        LibraryTreeView.SelectedNode = null;
+                                        LibraryTreeView.SelectedNode = TargetPRTreeNode;
                                         TargetPRTreeNode.Expand();
                                     }
                                 }
@@ -702,13 +699,13 @@ namespace ContentLibrary
         private void LibraryTreeView_DragOver(object sender, DragEventArgs e)
         {
             //1. Move the drag image
-            Point TargetPoint = ((Control)(this.LibraryTreeView)).PointToClient(new Point(e.X, e.Y));
+            Point TargetPoint = this.LibraryTreeView.PointToClient(new Point(e.X, e.Y));
             // The drag image is positioned relative to the tree control's offset inside its
             // parent.
-            WinAPI.ImageList_DragMove(TargetPoint.X - ((Control)(this.LibraryTreeView)).Left, TargetPoint.Y - ((Control)(this.LibraryTreeView)).Top);
+            WinAPI.ImageList_DragMove(TargetPoint.X - this.LibraryTreeView.Left, TargetPoint.Y - this.LibraryTreeView.Top);
 
             //2. Select the dragged-over node.
-            TreeNode OverNode = ((TreeView)LibraryTreeView).GetNodeAt(TargetPoint);
+            TreeNode OverNode = LibraryTreeView.GetNodeAt(TargetPoint);
             // The drop is refused if nothing is under the cursor, nothing is being dragged, or a
             // root node is being dragged. It is also refused over the dragged node's current
             // parent, because that would not move it, and over any item.
@@ -727,7 +724,7 @@ namespace ContentLibrary
                     // The drag image is hidden while the selection changes so the repaint does not
                     // leave traces of the image behind.
                     WinAPI.ImageList_DragShowNolock(false);
-                    ((TreeView)LibraryTreeView).SelectedNode = OverNode;
+                    LibraryTreeView.SelectedNode = OverNode;
                     WinAPI.ImageList_DragShowNolock(true);
                 }
                 // This walks up from the node under the cursor. If the dragged node is an
@@ -741,7 +738,7 @@ namespace ContentLibrary
 
         private void LibraryTreeView_DragLeave(object sender, EventArgs e)
         {
-            WinAPI.ImageList_DragLeave(((Control)(this.LibraryTreeView)).Handle);
+            WinAPI.ImageList_DragLeave(this.LibraryTreeView.Handle);
             // The auto-scroll timer is stopped when the drag leaves the tree.
             timer2.Enabled = false;
         }
@@ -764,7 +761,7 @@ namespace ContentLibrary
             // limits use the tree's size, so scrolling assumes the tree sits near the form's
             // origin.
             Point Pt = this.PointToClient(Control.MousePosition);
-            TreeNode ScrollNode = ((TreeView)LibraryTreeView).GetNodeAt(Pt.X, Pt.Y);
+            TreeNode ScrollNode = LibraryTreeView.GetNodeAt(Pt.X, Pt.Y);
             if (ScrollNode == null)
                 return;
 
@@ -778,18 +775,18 @@ namespace ContentLibrary
                     // does not smear it.
                     WinAPI.ImageList_DragShowNolock(false);
                     ScrollNode.EnsureVisible();
-                    ((Control)(LibraryTreeView)).Refresh();
+                    LibraryTreeView.Refresh();
                     WinAPI.ImageList_DragShowNolock(true);
                 }
             }
-            else if (Pt.Y > ((Control)(LibraryTreeView)).Size.Height - 30)
+            else if (Pt.Y > LibraryTreeView.Size.Height - 30)
             {
                 if (ScrollNode.NextVisibleNode != null)
                 {
                     ScrollNode = ScrollNode.NextVisibleNode;
                     WinAPI.ImageList_DragShowNolock(false);
                     ScrollNode.EnsureVisible();
-                    ((Control)(LibraryTreeView)).Refresh();
+                    LibraryTreeView.Refresh();
                     WinAPI.ImageList_DragShowNolock(true);
                 }
             }

@@ -90,7 +90,7 @@ namespace ContentLibrary
                         PRTemp.OSummary = ItemProvider;
                         String text = TempItemNode.Summary;
                         if (text != "" && text.Length > 100) text = text.Substring(0, 100) + "...";
-                        superTooltip1.SetSuperTooltip(ItemProvider, new SuperTooltipInfo(((TreeNode)PRTemp).Text, "", text,
+                        superTooltip1.SetSuperTooltip(ItemProvider, new SuperTooltipInfo(PRTemp.Text, "", text,
                                                                                          null, null, eTooltipColor.Lemon));
                         PRTemp = PRTemp.NextVisibleNode as PRTreenode;
                     }
@@ -98,7 +98,7 @@ namespace ContentLibrary
                     {
                         var CategoryProvider = new NodeSuperTooltipProvider(SelNode);
                         PRTemp.OSummary = CategoryProvider;
-                        superTooltip1.SetSuperTooltip(CategoryProvider, new SuperTooltipInfo(((TreeNode)PRTemp).Text, "", "",
+                        superTooltip1.SetSuperTooltip(CategoryProvider, new SuperTooltipInfo(PRTemp.Text, "", "",
                                                                                              null, null, eTooltipColor.Lemon));
                         PRTemp = PRTemp.NextVisibleNode as PRTreenode;
                     }

@@ -56,11 +56,10 @@ namespace ContentLibrary
                         {
                             if (Acs.Result != null)
                             {
-                                CategoryInfo CINF = new CategoryInfo();
                                 PRTreenode ResultnewNode = Acs.Result as PRTreenode;
                                 // A result whose Tag is not a CategoryInfo is ignored and nothing
                                 // is added to the tree. A null Result is already skipped above.
-                                CINF = ResultnewNode.Tag as CategoryInfo;
+                                CategoryInfo CINF = ResultnewNode.Tag as CategoryInfo;
                                 if (CINF != null)
                                 {
                                     ResultnewNode.NodeType = PRNodeType.Category;
@@ -345,7 +344,7 @@ namespace ContentLibrary
         {
             Acs = new ActionStruct();
             Acs.ActionID = ActionID.CONTENT_LIBRARY;
-            Acs.Message = ("File" as string);
+            Acs.Message = "File";
             Acs.ActionState = State.None;
             Acs.ParameterData = null;
             Acs.Result = null;
@@ -357,7 +356,7 @@ namespace ContentLibrary
         {
             Acs = new ActionStruct();
             Acs.ActionID = ActionID.CONTENT_LIBRARY;
-            Acs.Message = ("Edit" as string);
+            Acs.Message = "Edit";
             Acs.ActionState = State.None;
             Acs.ParameterData = null;
             Acs.Result = null;
@@ -369,7 +368,7 @@ namespace ContentLibrary
         {
             Acs = new ActionStruct();
             Acs.ActionID = ActionID.CONTENT_LIBRARY;
-            Acs.Message = ("View" as string);
+            Acs.Message = "View";
             Acs.ActionState = State.None;
             Acs.ParameterData = null;
             Acs.Result = null;
@@ -381,7 +380,7 @@ namespace ContentLibrary
         {
             Acs = new ActionStruct();
             Acs.ActionID = ActionID.CONTENT_LIBRARY;
-            Acs.Message = ("Help" as string);
+            Acs.Message = "Help";
             Acs.ActionState = State.None;
             Acs.ParameterData = null;
             Acs.Result = null;
@@ -395,7 +394,7 @@ namespace ContentLibrary
         {
             bool IsDeleteNode = false;
             PRTreenode PRDelNode = (PRTreenode)DelNode;
-            TreeNode RTreeNode = LibraryTreeView.Nodes[0] as TreeNode;
+            TreeNode RTreeNode = LibraryTreeView.Nodes[0];
             ShareDataOperatorParam shareData = new ShareDataOperatorParam();
             if (PRDelNode != null)
             {
@@ -411,8 +410,7 @@ namespace ContentLibrary
                         result = PRMessageBox.Show(Strings.MsgBoxStr._CL_DeleteFolder, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                         if (result == System.Windows.Forms.DialogResult.Yes)
                         {
-                            CategoryInfo DelCateInfo = new CategoryInfo();
-                            DelCateInfo = PRDelNode.Tag as CategoryInfo;
+                            CategoryInfo DelCateInfo = PRDelNode.Tag as CategoryInfo;
                             shareData.OperateMode = ShareDataOperatorMode.DeleteCategory;
                             shareData.CurrentCategory = DelCateInfo;
                             shareData.CurrentNode = PRDelNode;
@@ -468,8 +466,7 @@ namespace ContentLibrary
                         DialogResult RefResult = PRMessageBox.Show(Strings.MsgBoxStr._CL_DeleteItem, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                         if (RefResult == System.Windows.Forms.DialogResult.Yes)
                         {
-                            ItemDataInfo DelItemInfo = new ItemDataInfo();
-                            DelItemInfo = DelNode.Tag as ItemDataInfo;
+                            ItemDataInfo DelItemInfo = DelNode.Tag as ItemDataInfo;
                             shareData.OperateMode = ShareDataOperatorMode.DeleteItem;
                             shareData.CurrentItemDataInfo = DelItemInfo;
                             shareData.CurrentNode = PRDelNode;
