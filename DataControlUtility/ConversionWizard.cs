@@ -147,7 +147,7 @@ namespace DataControlUtility
                 param.Add(Object);
                 // The second parameter says whether documents are converted too. rdYes starts
                 // checked.
-                bool IsHaveDoc = (rdYes.Checked == true ? true : false);
+                bool IsHaveDoc = (rdYes.Checked == true);
                 param.Add(IsHaveDoc);
                 action.ParameterData = param;
                 action.ActionState = State.Request;
@@ -159,12 +159,12 @@ namespace DataControlUtility
                 {
                     ConvertResult = action.Result as ReturnProjectResult;
 
-                    NewProjID = ((ReturnProjectResult) ConvertResult).ProjectID;
+                    NewProjID = ConvertResult.ProjectID;
                                         
                     //重新定位激活文档
                     if (ActiveFile != null)
                     {
-                        List<DocumentRefInfo> lsRefInfo = ((ReturnProjectResult) ConvertResult).
+                        List<DocumentRefInfo> lsRefInfo = ConvertResult.
                                                               LSProjectDocumentRefInfo;
                         if (lsRefInfo != null && lsRefInfo.Count > 0)
                         {

@@ -59,7 +59,6 @@ namespace DataControlUtility
                 if (_DataRestoreParemeter.IsBakup)
                 {
                     Acs = new ActionStruct();
-                    Acs = new ActionStruct();
                     Acs.ActionID = ActionID.GetBackUpRestoreFileSystemDataByRestorePair;
                     Acs.ParameterData = _DataRestoreParemeter;
                     Acs.ActionState = State.Request;

@@ -65,7 +65,7 @@ namespace DataControlUtility
 
         private void BT_Browse_Click(object sender, EventArgs e)
         {
-            TextBox Box = sender == BT_Browse ? (TextBox)TxtLocation : TxtDestination;
+            TextBox Box = sender == BT_Browse ? TxtLocation : TxtDestination;
             FolderBrowserDialog Dlg = new FolderBrowserDialog();
             Dlg.SelectedPath = Box.Text;
             WinAPI.SetForegroundWindow(this.Handle.ToInt32());

@@ -661,7 +661,7 @@ namespace DataStruct
         {
             bool isExit = false;
             bool ret_val = false;
-            isExit = WinAPI.GetDriveType(Path.GetPathRoot(StrPath)) == 3 ? true : false;
+            isExit = WinAPI.GetDriveType(Path.GetPathRoot(StrPath)) == 3;
             if (isExit)
             {
                 try

@@ -257,7 +257,7 @@ namespace FieldManager
                 if (ItemInfo.OfficeIntVer.Substring(0, 2) == OI.ExternalVersion.Substring(0, 2))
                 {
                     DataGridViewRow row = new DataGridViewRow();
-                    object ItemData = ItemInfo as object;
+                    object ItemData = ItemInfo;
                     DataControlUtility.ContentLibraryUtility.GetAbsPath(ref ItemData, ActionID.FM_SEARCH);
                     ItemInfo = (ItemDataInfo)ItemData;
                     row.CreateCells(DataGridView);
@@ -299,7 +299,7 @@ namespace FieldManager
                     if (ExterOffVer < 11 && curOffVer < 11)
                     {
                         row = new DataGridViewRow();
-                        ItemData = ItemInfo as object;
+                        ItemData = ItemInfo;
                         // GetAbsPath can replace the boxed object. The cast back picks up whatever
                         // instance it leaves in ItemData, and that instance becomes the row Tag.
                         DataControlUtility.ContentLibraryUtility.GetAbsPath(ref ItemData, ActionID.FM_SEARCH);
@@ -316,7 +316,7 @@ namespace FieldManager
                         if (ItemInfo.OfficeIntVer.Substring(0, 2) == OI.ExternalVersion.Substring(0, 2))
                         {
                             row = new DataGridViewRow();
-                            ItemData = ItemInfo as object;
+                            ItemData = ItemInfo;
                             DataControlUtility.ContentLibraryUtility.GetAbsPath(ref ItemData, ActionID.FM_SEARCH);
                             ItemInfo = (ItemDataInfo)ItemData;
                             row.CreateCells(DataGridView);
@@ -469,7 +469,7 @@ namespace FieldManager
 
             // A new library object is built from the service's XML path and stored back on the
             // service as CL_PRXML. Search events from it therefore arrive at this form's handlers.
-            PRXML = ((PRApplicationlib.ContentLibraryService)PRApplicationlib.PRService.OfficeServiceTmp.DynamicService).CL_PRXML = new PRXMLClass.ContentLibraryClass(((PRApplicationlib.ContentLibraryService)PRApplicationlib.PRService.OfficeServiceTmp.DynamicService).XMLFilePath);
+            PRXML = PRApplicationlib.PRService.OfficeServiceTmp.DynamicService.CL_PRXML = new PRXMLClass.ContentLibraryClass(PRApplicationlib.PRService.OfficeServiceTmp.DynamicService.XMLFilePath);
             //注册事件响应函数
             PRXML.HitTagetEvent += new PRXMLClass.ContentLibraryClass.HitTaget(PRXML_HitTagetEvent);
             PRXML.SearchStartEvent += new PRXMLClass.ContentLibraryClass.SearchRunEndDlg(PRXML_SearchStartEvent);

@@ -190,7 +190,6 @@ namespace FieldManager
                         // A node cannot be dropped into its own subtree.
                         if (!ContentLibraryUtility.IsChildNode(SourceNode, DestinationNode))
                         {
-                            ShareDataOperatorParam PrtDop = new ShareDataOperatorParam();
                             switch (SourcePRTreeNode.NodeType)
                             {
                                 case PRNodeType.PRTreenode:
@@ -550,7 +549,7 @@ namespace FieldManager
                             RenameNode.Tag = tempItemDataInfo;
                             // The list view is rebuilt to show only the renamed node.
                             FM_ListView.Items.Clear();
-                            ListViewItem lvi = new ListViewItem();
+                            ListViewItem lvi;
                             ContentLibraryUtility.CreateListViewItem(RenameNode, out lvi);
                             FM_ListView.AddItem(lvi);
                             Flag = true;
@@ -580,7 +579,7 @@ namespace FieldManager
                         e.CancelEdit = true;
                         RenameNode.Tag = tempItemDataInfo;
                         FM_ListView.Items.Clear();
-                        ListViewItem lvi = new ListViewItem();
+                        ListViewItem lvi;
                         ContentLibraryUtility.CreateListViewItem(RenameNode, out lvi);
                         FM_ListView.AddItem(lvi);
                         Flag = true;
@@ -717,7 +716,7 @@ namespace FieldManager
                         e.CancelEdit = true;
                         RenameNode.Tag = tempItemDataInfo;
                         FM_ListView.Items.Clear();
-                        ListViewItem lvi = new ListViewItem();
+                        ListViewItem lvi;
                         ContentLibraryUtility.CreateListViewItem(RenameNode, out lvi);
                         FM_ListView.AddItem(lvi);
                         Flag = true;

@@ -280,7 +280,7 @@ namespace FieldManager
                 ItemDetails.Click += new EventHandler(this.LVMenuItem_Click);
                 // The initial check mark follows the list's current view so exactly one mode
                 // appears selected.
-                ItemDetails.Checked = FM_ListView.View == View.Details ? true : false;
+                ItemDetails.Checked = FM_ListView.View == View.Details;
                 // The Tag holds the ViewType that LVMenuItem_Click converts back into a list view
                 // mode.
                 ItemDetails.Tag = ViewType.Details;
@@ -289,19 +289,19 @@ namespace FieldManager
 
                 ButtonItem ItemLargeIcon = Strings.PRMenuItems.LargeIcon;
                 ItemLargeIcon.Click += new EventHandler(this.LVMenuItem_Click);
-                ItemLargeIcon.Checked = FM_ListView.View == View.LargeIcon ? true : false;
+                ItemLargeIcon.Checked = FM_ListView.View == View.LargeIcon;
                 ItemLargeIcon.Tag = ViewType.LargeIcon;
                 _ButtonView.SubItems.Add(ItemLargeIcon);
 
                 ButtonItem ItemSmallIcon = Strings.PRMenuItems.SmallIcon;
                 ItemSmallIcon.Click += new EventHandler(this.LVMenuItem_Click);
-                ItemSmallIcon.Checked = FM_ListView.View == View.SmallIcon ? true : false;
+                ItemSmallIcon.Checked = FM_ListView.View == View.SmallIcon;
                 ItemSmallIcon.Tag = ViewType.SmallIcon;
                 _ButtonView.SubItems.Add(ItemSmallIcon);
 
                 ButtonItem ItemList = Strings.PRMenuItems.List;
                 ItemList.Click += new EventHandler(this.LVMenuItem_Click);
-                ItemList.Checked = FM_ListView.View == View.List ? true : false;
+                ItemList.Checked = FM_ListView.View == View.List;
                 ItemList.Tag = ViewType.List;
                 _ButtonView.SubItems.Add(ItemList);
             }

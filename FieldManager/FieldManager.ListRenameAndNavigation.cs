@@ -36,8 +36,6 @@ namespace FieldManager
                 PRTreenode Node = LVItem.Tag as PRTreenode;
                 if (Node != null)
                 {
-                    // Read before any change, so this holds the text the item had before the edit.
-                    string OldNodeText = FM_ListView.Items[e.Item].Text;
                     if (e.Label != null)
                     {
                         // A label of only spaces trims to "" and falls to the empty-name branch
@@ -61,10 +59,6 @@ namespace FieldManager
                                         hasRepeatNode = ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), Node.Text, Node.NodeType, Node.Parent);
                                         if (!hasRepeatNode)
                                         {
-                                            // Gathers the tree nodes linked to this folder node;
-                                            // the result is not used further in this method.
-                                            List<System.Windows.Forms.TreeNode> nl = ContentLibraryUtility.GetRefNodes(this.FieldTreeView.TopNode, Node); //获得文件目录型TreeNode关联的Node   
-
                                             SDOP.CurrentNode = Node;
                                             SDOP.NewNodeText = e.Label.TrimStart().TrimEnd();
                                             SDOP.OperateMode = ShareDataOperatorMode.RenameNode;

@@ -303,10 +303,6 @@ namespace FieldManager
                                             PRNodeType.Folder, 
                                             EditedPRTreeNode.Parent) == false)   //判断重命名是否出现重名
                                         {
-                                            List<TreeNode> LIstNode = new List<TreeNode>();
-                                            LIstNode = ContentLibraryUtility.GetRefNodes(
-                                                FieldTreeView.Nodes[0], e.Node);//取得所有需要修改的类别节点
-
                                             string NewNodeText = e.Label;//重新得到修改的文本
 
                                             // Tabs are stripped before the text is sent, so a
@@ -510,9 +506,7 @@ namespace FieldManager
                             {
                                 SelectPRNode = MyFieldEditor.ResultNode;
 
-                                ItemDataInfo SelectedItemData =
-                                    new ItemDataInfo();
-                                SelectedItemData = SelectPRNode.Tag as ItemDataInfo;
+                                ItemDataInfo SelectedItemData = SelectPRNode.Tag as ItemDataInfo;
                                 // Subitem 0 is the name, 1 the created time and 2 the last
                                 // modified time; the list view must have at least three columns.
                                 Selecteditem.SubItems[0].Text
@@ -548,7 +542,7 @@ namespace FieldManager
             ListViewItem Selecteditem;
             PRTreenode SelectPRNode;
             // Key code 13 is Enter; it opens the focused item the same way a double click does.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == Strings.ConstVariablesStr.EnterR)
             {
                 // The focused item is used rather than a point under the mouse, so Enter acts on
                 // the keyboard selection.
@@ -597,8 +591,7 @@ namespace FieldManager
                             {
                                 SelectPRNode = MyFieldEditor.ResultNode;
 
-                                ItemDataInfo SelectedItemData = new ItemDataInfo();
-                                SelectedItemData = SelectPRNode.Tag as ItemDataInfo;
+                                ItemDataInfo SelectedItemData = SelectPRNode.Tag as ItemDataInfo;
                                 Selecteditem.SubItems[0].Text
                                     = SelectedItemData.DataName;
                                 Selecteditem.SubItems[1].Text

@@ -299,7 +299,7 @@ namespace FieldManager
             if (Mode == ApplyMode.OneAccept)                            //如果是同意操作，不需要更改源资源名称
             {
                 //有服务支持返回此节点的复制节点并返回
-                Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;
                 Param.ParentTreeNode = PRTargetNode;
                 Param.OperateMode = ShareDataOperatorMode.ItemCopy;
                 Acs = new ActionStruct { ActionID = ActionID.ShareDataOperator, ActionState = State.Start, ParameterData = Param };
@@ -314,7 +314,7 @@ namespace FieldManager
                         // list shows the contents of the currently selected folder.
                         PRTargetNode.Nodes.Add(ResultNode);
                         //根据节点创建一个ListViewItem
-                        ListViewItem lvItem = new ListViewItem();
+                        ListViewItem lvItem;
                         ContentLibraryUtility.CreateListViewItem(ResultNode, out lvItem);
                         FM_ListView.AddItem(lvItem);
 
@@ -328,7 +328,7 @@ namespace FieldManager
                 // object.
                 ItemDataInfo Info = new ItemDataInfo();
                 //复制一个
-                ItemDataInfo DataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                ItemDataInfo DataInfo = PROriginalNode.Tag as ItemDataInfo;
                 //对Info属性值赋值
                 Info.DataID = null;
                 Info.Author = DataInfo.Author;
@@ -360,10 +360,10 @@ namespace FieldManager
                     PRTreenode PRTreeNode = Acs.Result as PRTreenode;
                     if (PRTreeNode != null)
                     {
-                        PRTargetNode.Nodes.Add(PRTreeNode as PRTreenode);//粘贴子节点节点
+                        PRTargetNode.Nodes.Add(PRTreeNode);//粘贴子节点节点
                         //根据节点创建一个ListViewItem
-                        ListViewItem lvItem = new ListViewItem();
-                        ContentLibraryUtility.CreateListViewItem(PRTreeNode as TreeNode, out lvItem);
+                        ListViewItem lvItem;
+                        ContentLibraryUtility.CreateListViewItem(PRTreeNode, out lvItem);
                         FM_ListView.AddItem(lvItem);
 
                         IsResult = true;
@@ -391,7 +391,7 @@ namespace FieldManager
             if (PROriginalNode != null && PRTargetNode != null)
             {
                 //检查粘贴快捷方式是否与源节点相同
-                ItemDataInfo itemInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                ItemDataInfo itemInfo = PROriginalNode.Tag as ItemDataInfo;
                 // IsRepeatShortCut stops a second shortcut to the same item from being created
                 // under one target.
                 if (!ContentLibraryUtility.IsRepeatShortCut(PROriginalNode, PRTargetNode))
@@ -436,7 +436,7 @@ namespace FieldManager
 
             #region PasteCutItem
             ShareDataOperatorParam Param = new ShareDataOperatorParam();
-            Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+            Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;
             Param.ParentTreeNode = PRTargetNode;
             // The node's current summary travels with the moved item.
             Param.NewSummary = PROriginalNode.Summary;
@@ -455,7 +455,7 @@ namespace FieldManager
                     // A new parameter object is used for the delete, so no ParentTreeNode or
                     // summary left over from the copy request goes with it.
                     Param = new ShareDataOperatorParam();
-                    Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                    Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;
                     Param.CurrentNode = PROriginalNode;
                     Param.OperateMode = ShareDataOperatorMode.ItemDelete;
                     // The delete is requested as not permanent, so the source's data is not erased
@@ -508,7 +508,7 @@ namespace FieldManager
                 ShareDataOperatorParam Param = new ShareDataOperatorParam();
                 // For an item node the Tag is not a CategoryInfo, so Info is null. It is used only
                 // in the folder branch.
-                CategoryInfo Info = (PROriginalNode as TreeNode).Tag as CategoryInfo;   //复制一个
+                CategoryInfo Info = PROriginalNode.Tag as CategoryInfo;   //复制一个
 
                 TreeNode treeNode = null;
                 // PRTreeNode becomes the newly created copy of this folder. Children are pasted
@@ -543,7 +543,7 @@ namespace FieldManager
                         if (Mode == ApplyMode.OneAccept || Mode == ApplyMode.AllAccept)                //如果是同意操作，不需要更改源资源名称
                         {
                             //有服务支持返回此节点的复制节点并返回
-                            Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                            Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;
                             Param.ParentTreeNode = PRTargetNode;
                             Param.OperateMode = ShareDataOperatorMode.ItemCopy;
                             Acs = new ActionStruct { ActionID = ActionID.ShareDataOperator, ActionState = State.Start, ParameterData = Param };
@@ -561,7 +561,7 @@ namespace FieldManager
                         else if (Mode == ApplyMode.OneReject)                 //如果是拒绝操作，需要拷贝一个源节点，然后更改名字
                         {
                             //复制一个
-                            Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;   
+                            Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;   
                             Param.ParentTreeNode = PRTargetNode;
                             Param.OperateMode = ShareDataOperatorMode.RefuseItemCopy;
                             Acs = new ActionStruct { ActionID = ActionID.ShareDataOperator, ActionState = State.Start, ParameterData = Param };
@@ -622,7 +622,7 @@ namespace FieldManager
             ShareDataOperatorParam Param = new ShareDataOperatorParam();
             // Info is a CategoryInfo only for folder nodes. For item nodes it is null and goes
             // unused.
-            CategoryInfo Info = (PROriginalNode as TreeNode).Tag as CategoryInfo;
+            CategoryInfo Info = PROriginalNode.Tag as CategoryInfo;
 
             TreeNode treeNode = null;
             // The moved folder's new node becomes the parent for its children in the recursive
@@ -650,7 +650,7 @@ namespace FieldManager
 
                         Param = new ShareDataOperatorParam();
                         Param.CurrentNode = PROriginalNode;
-                        Param.CurrentCategory = (PROriginalNode as TreeNode).Tag as CategoryInfo;
+                        Param.CurrentCategory = PROriginalNode.Tag as CategoryInfo;
                         Param.IsDeletePermanently = false;
                         Param.OperateMode = ShareDataOperatorMode.CategoryDelete;
                         Acs = new ActionStruct { ActionID = ActionID.ShareDataOperator, ActionState = State.Start, ParameterData = Param };
@@ -671,7 +671,7 @@ namespace FieldManager
             }
             else//新节点是资源
             {
-                Param.CurrentItemDataInfo = (PROriginalNode as TreeNode).Tag as ItemDataInfo;   //复制一个
+                Param.CurrentItemDataInfo = PROriginalNode.Tag as ItemDataInfo;   //复制一个
                 Param.ParentTreeNode = PRTargetNode;
                 Param.OperateMode = ShareDataOperatorMode.ItemCopy;
                 Acs = new ActionStruct { ActionID = ActionID.ShareDataOperator, ActionState = State.Start, ParameterData = Param };
@@ -684,12 +684,11 @@ namespace FieldManager
                     if (treeNode != null)       //向目标TreeNode中添加节点
                     {
                         //向目标TreeNode中添加节点
-                        ((TreeNode)PRTargetNode).Nodes.Add(treeNode);
+                        PRTargetNode.Nodes.Add(treeNode);
 
-                        // The new object is replaced at once by the source's data info. The delete
-                        // therefore targets the source item's own record.
-                        ItemDataInfo Info2 = new ItemDataInfo();
-                        Info2 = (PROriginalNode as TreeNode).Tag as ItemDataInfo;
+                        // Info2 is the source's own data info, so the delete targets the source
+                        // item's own record.
+                        ItemDataInfo Info2 = PROriginalNode.Tag as ItemDataInfo;
 
                         // The parameter object from the copy is reused, so its ParentTreeNode is
                         // still set when the delete is sent.
@@ -723,7 +722,7 @@ namespace FieldManager
                 PROriginalNode.Nodes.CopyTo(ChildNodes, 0);
                 foreach (PRTreenode node in ChildNodes)
                 {
-                    PRTreenode newNode = node as PRTreenode;
+                    PRTreenode newNode = node;
                     // Each child is moved by ContentLibraryUtility.PasteCutCategory under the new
                     // folder node, once the folder was moved.
                     ContentLibraryUtility.PasteCutCategory(ref newNode, ref PRTreeNode);

@@ -34,7 +34,7 @@ namespace FieldManager
             {
                 TreeNode selectednode = FieldTreeView.SelectedNode;
                 PRTreenode tmpnode = (PRTreenode)selectednode;
-                ItemDataInfo CurrentSelectedItemData = (tmpnode as TreeNode).Tag as ItemDataInfo;
+                ItemDataInfo CurrentSelectedItemData = tmpnode.Tag as ItemDataInfo;
                 if (tmpnode != null)
                 {
                     switch (tmpnode.NodeType)
@@ -45,7 +45,7 @@ namespace FieldManager
                         case PRNodeType.Item:
                             FieldEditor Fieldedofrm = new FieldEditor();
                             Fieldedofrm.FieldEditedEvent += new FieldEditor.FieldEditValue(FieldEditfrm_FieldEditedEvent);
-                            Fieldedofrm.OldFieldName = (tmpnode as TreeNode).Text;
+                            Fieldedofrm.OldFieldName = tmpnode.Text;
                             Fieldedofrm.IsNewField = false;
                             Fieldedofrm.CL_ListView = this.FM_ListView;
                             Fieldedofrm.FMPROfficeC = this.FieldOfficeC;
@@ -63,7 +63,7 @@ namespace FieldManager
                                 tmpnode = Fieldedofrm.ResultNode;
                                 if (tmpnode != null)
                                 {
-                                    ItemDataInfo tmpitemdatainfo = (tmpnode as TreeNode).Tag as ItemDataInfo;
+                                    ItemDataInfo tmpitemdatainfo = tmpnode.Tag as ItemDataInfo;
                                     FieldTreeView.Select();
                                     FieldTreeView.Refresh();
                                     this.ShowPreView(DataStruct.ShowPreVariety.PRE_IntervalObjFileOrItem, tmpitemdatainfo.DataPath);
@@ -84,7 +84,7 @@ namespace FieldManager
                 if (FocusedListViewItem == null) return;
                 PRTreenode CurrentFMListViewSelectedNode = FocusedListViewItem.Tag as PRTreenode;
                 if (CurrentFMListViewSelectedNode == null) return;
-                ItemDataInfo CurrentFMListViewSelectedItemData = (CurrentFMListViewSelectedNode as TreeNode).Tag as ItemDataInfo;
+                ItemDataInfo CurrentFMListViewSelectedItemData = CurrentFMListViewSelectedNode.Tag as ItemDataInfo;
                 if (CurrentFMListViewSelectedItemData != null)
                 {
                     if (CurrentFMListViewSelectedNode != null)
@@ -111,11 +111,8 @@ namespace FieldManager
                                     CurrentFMListViewSelectedNode = Fieldedofrm.ResultNode;
                                     if (CurrentFMListViewSelectedNode != null)
                                     {
-                                        ItemDataInfo tmpitemdatainfo = (CurrentFMListViewSelectedNode as TreeNode).Tag as ItemDataInfo;
+                                        ItemDataInfo tmpitemdatainfo = CurrentFMListViewSelectedNode.Tag as ItemDataInfo;
                                         if (tmpitemdatainfo == null) return;
-                                        // This reads the node's Tag as a ListViewItem, and
-                                        // tmpitnodevalue is never used afterwards.
-                                        ListViewItem tmpitnodevalue = (CurrentFMListViewSelectedNode as TreeNode).Tag as ListViewItem;
                                         FM_ListView.Refresh();
                                         FieldTreeView.Refresh();
                                         this.ShowPreView(DataStruct.ShowPreVariety.PRE_IntervalObjFileOrItem, tmpitemdatainfo.DataPath);
@@ -180,9 +177,8 @@ namespace FieldManager
                     {
                         if (Acs.Result != null)
                         {
-                            CategoryInfo tmpcateinfo = new CategoryInfo();
                             PRTreenode treenodenew = Acs.Result as PRTreenode;
-                            tmpcateinfo = (treenodenew as TreeNode).Tag as CategoryInfo;
+                            CategoryInfo tmpcateinfo = treenodenew.Tag as CategoryInfo;
                             if (tmpcateinfo != null)
                             {
                                 treenodenew.NodeType = PRNodeType.Category;
@@ -317,8 +313,7 @@ namespace FieldManager
                     switch (prDelNode.NodeType)
                     {
                         case PRNodeType.Category:
-                            CategoryInfo cateinfo = new CategoryInfo();
-                            cateinfo = DelNode.Tag as CategoryInfo;
+                            CategoryInfo cateinfo = DelNode.Tag as CategoryInfo;
                             delOplProperty.OperateMode = ShareDataOperatorMode.RemoveFolder;
                             delOplProperty.CurrentCategory = cateinfo;
                             delOplProperty.CurrentNode = prDelNode;
@@ -374,8 +369,7 @@ namespace FieldManager
                             break;
 
                         case PRNodeType.Item:
-                            ItemDataInfo dataInfo = new ItemDataInfo();
-                            dataInfo = DelNode.Tag as ItemDataInfo;
+                            ItemDataInfo dataInfo = DelNode.Tag as ItemDataInfo;
                             List<TreeNode> tmpFieldFieldNodeRefList = ContentLibraryUtility.GetRefNodes(rootNode, DelNode);
                             if (tmpFieldFieldNodeRefList != null && tmpFieldFieldNodeRefList.Count > 1)
                             {

@@ -220,7 +220,7 @@ namespace FieldManager
                 {
                     // A Databases node is expected to carry ItemDataInfo in Tag. Its Summary is
                     // read without a null check.
-                    ItemDataInfo item = (_PRNode as TreeNode).Tag as ItemDataInfo;
+                    ItemDataInfo item = _PRNode.Tag as ItemDataInfo;
                     NodeSuperTooltipProvider nOTSp = new NodeSuperTooltipProvider(_PRNode);
                     _PRNode.OSummary = nOTSp;
                     string DispString = item.Summary;
@@ -284,7 +284,7 @@ namespace FieldManager
                 {
                     if (_PRNode.NodeType == PRNodeType.Databases)
                     {
-                        ItemDataInfo item = (_PRNode as TreeNode).Tag as ItemDataInfo;
+                        ItemDataInfo item = _PRNode.Tag as ItemDataInfo;
                         NodeSuperTooltipProvider nOTSp = new NodeSuperTooltipProvider(OPRNode);
                         _PRNode.OSummary = nOTSp;
                         string DispString = item.Summary;
@@ -343,8 +343,7 @@ namespace FieldManager
             FieldTreeView.Focus();
             // Any open tooltip is hidden on every click, before the menu state changes.
             this.HideNodeTooltip();
-            TreeNode MenuNode = new TreeNode();
-            MenuNode = FieldTreeView.SelectedNode;
+            TreeNode MenuNode = FieldTreeView.SelectedNode;
             if (MenuNode != null)
             {
                 PRTreenode PrNode = MenuNode as PRTreenode;
@@ -539,7 +538,6 @@ namespace FieldManager
                 ButtonItem btnItem = new ButtonItem(UIStr.BtnTreeViewItemName, UIStr.BtnTreeViewItemText);
                 contextMenuBar1.Items.Add(btnItem);
                 SetPopMenuStyle(contextMenuBar1);
-                ButtonItem btnItemItem = new ButtonItem();
                 ButtonItem btnItemOpen = PRMenuItems.Open;
                 btnItemOpen.Image = global::FieldManager.Properties.Resources.Open;
                 btnItemOpen.Click += new EventHandler(btnOpen_Click);

@@ -275,7 +275,7 @@ namespace FieldManager
                 // saved ID, or a lookup that yields no node, disables every create button.
                 if (FormSetting.LastSelectedNodeID != null && FormSetting.LastSelectedNodeID != "")
                 {
-                    TreeNode fNode = new TreeNode();
+                    TreeNode fNode;
                     if (ContentLibraryUtility.GetFolderNodeByID(FormSetting.LastSelectedNodeID,
                                                         this.FieldTreeView.TopNode, out fNode))
                     {
@@ -421,10 +421,8 @@ namespace FieldManager
                             {
                                 if (childNode.NodeType == PRNodeType.DeviceNode)
                                 {
-                                    CategoryInfo Cif = new CategoryInfo();
-                                    Cif = childNode.Tag as CategoryInfo;
+                                    CategoryInfo Cif = childNode.Tag as CategoryInfo;
 
-                                    string CategoryID = Cif.CategoryID;
                                     string FolderName = Cif.CategoryName;
                                     string CreatedTime = Cif.CreatedTime;
                                     string ModedTime = Cif.LastModifyTime;
@@ -443,11 +441,8 @@ namespace FieldManager
                                 }
                                 else if (childNode.NodeType == PRNodeType.SharedFileNode)
                                 {
-                                    ItemDataInfo CIF = new ItemDataInfo();
-                                    CIF = childNode.Tag as ItemDataInfo;
-                                    string FileID = CIF.DataID;
+                                    ItemDataInfo CIF = childNode.Tag as ItemDataInfo;
                                     string Contentname = CIF.DataName;
-                                    string Datatype = CIF.DataType.ToString();
                                     string CreatedTime = CIF.CreatedTime;
                                     string ModedTime = CIF.LastModifyTime;
                                     string KeyWord = childNode.Summary;

@@ -62,7 +62,6 @@ namespace PRApplicationlib
         /// <returns></returns>
         public string ChkAndMakeFolderPath(string FolderPath_Rel, string NewFolderPath_Rel, int Index)
         {
-            string FolderPath_Abs = CL_ContentLibraryCategory + FolderPath_Rel;
             // On the first call NewFolderPath_Rel is null, so the bare name is tested before any
             // numbered variant.
             if (NewFolderPath_Rel == null)//The first time entering this method and NewFolderPath is initial valued by FolderPath_Rel
@@ -136,15 +135,14 @@ namespace PRApplicationlib
                 finally
                 {
                     if (Sw != null)
-                        ((IDisposable)Sw).Dispose();
+                        Sw.Dispose();
                 }
                
                 // Rights are changed only after the writer is closed and the file is complete.
                 PowerReuseUtilities.DecreaseFileRight(ItemXmlFilePath_Abs);
             }
-            catch (IOException ex)
+            catch (IOException)
             {
-                string AA = ex.Message.ToString();
                 IsCreated = false;
             }
 
@@ -186,9 +184,8 @@ namespace PRApplicationlib
 
                 PowerReuseUtilities.DecreaseFileRight(ItemXmlFilePath_Abs);
             }
-            catch (IOException ex)
+            catch (IOException)
             {
-                string AA = ex.Message.ToString();
                 IsCreated = false;
             }
             catch
@@ -1836,7 +1833,6 @@ namespace PRApplicationlib
                 List<PRTreenode> Nodes = param.RefPRNodeList;
                 if (Nodes != null && Nodes.Count > 0)
                 {
-                    ItemDataInfo OldItem = param.CurrentItemDataInfo;
                     ItemDataInfo Item = new ItemDataInfo();
                     Item.DataName = NewName;
                     Item.CreatedTime = System.DateTime.Now.ToShortDateString();

@@ -378,12 +378,11 @@ namespace PRApplicationlib
         /// <returns>The List of exists project</returns>
         public bool PM_GetProjectList(ref ActionStruct Action)
         {
-            List<DataStruct.ProjectInfo> lstPri = new List<DataStruct.ProjectInfo>();
             if (PMClass == null)
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
             }
-            lstPri = PMClass.GetProjectList();
+            List<DataStruct.ProjectInfo> lstPri = PMClass.GetProjectList();
             List<DataStruct.ProjectInfo> lsRemoveProject = new List<DataStruct.ProjectInfo>();
             // Projects whose folder no longer exists are removed from the list, and the user is
             // told their names in one message.
@@ -611,7 +610,7 @@ namespace PRApplicationlib
             if (_PMPrjParam != null)
             {
                 List<DataStruct.DocumentRefInfo> lsDocRefInfo = GetDocRefInfoList(_PMPrjParam.ProjcetID);
-                Action.Result = (object)lsDocRefInfo;
+                Action.Result = lsDocRefInfo;
                 ret = true;
             }
              return ret;
@@ -781,7 +780,7 @@ namespace PRApplicationlib
                             {
                                 string sourceName = strDocDir + tmpdocref.FileName;
                                 string destName = strDocDir + tmpFilePath.FileName;
-                                ActionID _actionId = (ActionID)Action.ActionID;
+                                ActionID _actionId = Action.ActionID;
 
                                 if (File.Exists(sourceName))
                                 {
@@ -837,7 +836,7 @@ namespace PRApplicationlib
                     // ProjectXML is the instance last set by GetDocRefInfoList for this project.
                     if (ProjectXML.UpdateDocumentRefs(ref lsUpdateDocRef))
                     {
-                        Action.Result = (object)lsUpdateDocRef;
+                        Action.Result = lsUpdateDocRef;
                         result = true;
                     }
                 }
@@ -870,7 +869,7 @@ namespace PRApplicationlib
                 lsReturn.Add(this.AcsType);
                 lsReturn.Add(this.SkipNum);
                 result = true;
-                Action.Result = (object)DocRefInfo;
+                Action.Result = DocRefInfo;
             }
             else
             {
@@ -988,8 +987,8 @@ namespace PRApplicationlib
                         }
 
                     }
-                    lsReturn.Add((object)acsType);
-                    lsReturn.Add((object)SkipNum);
+                    lsReturn.Add(acsType);
+                    lsReturn.Add(SkipNum);
                     Action.Message = lsReturn;
                     if (lsExportFile != null && lsExportFile.Count > 0)
                     {
@@ -1022,15 +1021,15 @@ namespace PRApplicationlib
             bool result = false;
 
             ArrayList lsReturnParam = new ArrayList();
-            List<ProjectInfoDocument> LSProjectDocumentInfo = new List<ProjectInfoDocument>();
-            List<string> LSConfigurationFiles = new List<string>();
-            List<string> LSContentLiberyFiles = new List<string>();
+            List<ProjectInfoDocument> LSProjectDocumentInfo;
+            List<string> LSConfigurationFiles;
+            List<string> LSContentLiberyFiles;
             GetAllProjectDoc(out LSConfigurationFiles, out LSProjectDocumentInfo, out LSContentLiberyFiles);
 
             lsReturnParam.Add(LSConfigurationFiles);
             lsReturnParam.Add(LSProjectDocumentInfo);
             lsReturnParam.Add(LSContentLiberyFiles);
-            Action.Result = (object)lsReturnParam ;
+            Action.Result = lsReturnParam ;
             result = true;
 
             return result;
@@ -1049,15 +1048,15 @@ namespace PRApplicationlib
             string SourceFolder = Action.ParameterData as string;
             if (SourceFolder != null)
             {
-                List<ProjectInfoDocument> LSProjectDocumentInfo = new List<ProjectInfoDocument>();
-                List<string> LSConfigurationFiles = new List<string>();
-                List<string> LSContentLiberyFiles = new List<string>();
+                List<ProjectInfoDocument> LSProjectDocumentInfo;
+                List<string> LSConfigurationFiles;
+                List<string> LSContentLiberyFiles;
                 GetSrcFiles(SourceFolder, out LSConfigurationFiles, out LSProjectDocumentInfo, out LSContentLiberyFiles);
 
                 lsReturnParam.Add(LSConfigurationFiles);
                 lsReturnParam.Add(LSProjectDocumentInfo);
                 lsReturnParam.Add(LSContentLiberyFiles);
-                Action.Result = (object)lsReturnParam;
+                Action.Result = lsReturnParam;
                 result = true;
             }
             else
@@ -1471,7 +1470,6 @@ namespace PRApplicationlib
                 }
                 else
                 {
-                    string projectName = System.IO.Path.GetFileNameWithoutExtension(SourceUseFile);
                     string sourcePath = Path.GetDirectoryName(SourceUseFile);
                     // The copy goes to a free sibling folder. The copied use file keeps the source
                     // name, so it is replaced by one named after the new folder.
@@ -1553,7 +1551,7 @@ namespace PRApplicationlib
             if (GetProjectAllInfo(StProjectID, ref _ReturnProjectResult))
             {
                 IsOk = true;
-                Action.Result = (object)_ReturnProjectResult;
+                Action.Result = _ReturnProjectResult;
                 InitDynamicService(_ReturnProjectResult.ProjectID);
                 UpdateProjectLMT(StProjectID, null);
 
@@ -1635,7 +1633,7 @@ namespace PRApplicationlib
                 ReturnProjectResult _ReturnProjectResult = new ReturnProjectResult();
                 if (GetProjectAllInfo(ProjectID, ref _ReturnProjectResult))
                     IsOk = true;
-                Action.Result = (object)_ReturnProjectResult;
+                Action.Result = _ReturnProjectResult;
             }
             // The dynamic-data service is started before the Office-version check. A project that
             // fails the check is still the one initialized.
@@ -1764,13 +1762,11 @@ namespace PRApplicationlib
             //Default Number is 5; Control the max number
             int MaxNumber = 5;
             
-            List<DataStruct.ProjectInfo> lsProject = new List<ProjectInfo>();
-            List<DataStruct.ProjectInfo> lsRemoveProjectByOtherSoftware = new List<ProjectInfo>();
             List<DataStruct.ProjectInfo> lsReturn = new List<ProjectInfo>();
-            lsProject = PMClass.GetRecentProject(MaxNumber);
+            List<DataStruct.ProjectInfo> lsProject = PMClass.GetRecentProject(MaxNumber);
             // To store the projct name witch removed by outside
             StringBuilder stRemoveProject = new StringBuilder();
-            lsRemoveProjectByOtherSoftware = GetNotExistsInHardiskProject(lsProject, ref lsReturn, true);
+            List<DataStruct.ProjectInfo> lsRemoveProjectByOtherSoftware = GetNotExistsInHardiskProject(lsProject, ref lsReturn, true);
             int tmpPR_Number = 0;      
             // The recent list is re-read with a larger count until no entry in it is missing on
             // disk or filtered out. That way up to MaxNumber usable projects come back. Example: 5
@@ -1817,7 +1813,7 @@ namespace PRApplicationlib
         {
             bool ret = true;
             string _StProjectID = Action.ParameterData as string;
-            Action.Result = (object)GetDocAbsPath(_StProjectID);
+            Action.Result = GetDocAbsPath(_StProjectID);
             return ret;
         }
 
@@ -1919,7 +1915,7 @@ namespace PRApplicationlib
             }
             // The use-file path in the first parameter is swapped for the project ID. CopyProject
             // and PM_DeleteProject, called later with this same Action, read an ID from index 0.
-            ls[0] =(object) _ProjectID;
+            ls[0] = _ProjectID;
             Action.ParameterData = ls ;
 
             List<DataStruct.DocumentRefInfo> LSProjectDocInfo = new List<DocumentRefInfo>();
@@ -1934,7 +1930,7 @@ namespace PRApplicationlib
                     ReturnProjectResult rtPrs = Action.Result as ReturnProjectResult;
                     LSProjectDocInfo = rtPrs.LSProjectDocumentRefInfo;
                     _ProjectID = rtPrs.ProjectID ;
-                    ls[0] = (object)_ProjectID;
+                    ls[0] = _ProjectID;
                     Action.ParameterData = ls;
                     // From here on, useFile points at the copy, so the conversion and all XML
                     // updates act on the new folder and not on the source.
@@ -2359,7 +2355,6 @@ namespace PRApplicationlib
             // The output array is sized for all three kinds at once. Word fills indexes
             // 0..WordCount-1, then Excel, then PowerPoint, each continuing the index.
             FileNames = new string[WordCount + ExcelCount + PowerPointCount];
-            DocType tp = 0;
 
             try
             {
@@ -2579,8 +2574,7 @@ namespace PRApplicationlib
             if (StrProjectID != null && StrProjectID.Equals("") == false)    
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
-                List<DataStruct.ProjectInfo> tmpLst = new List<ProjectInfo>();
-                tmpLst = PMClass.GetProjectList();
+                List<DataStruct.ProjectInfo> tmpLst = PMClass.GetProjectList();
                 if (tmpLst != null && tmpLst.Count > 0)
                 {
                     foreach (DataStruct.ProjectInfo tmpPrjInfo in tmpLst)
@@ -2610,8 +2604,7 @@ namespace PRApplicationlib
             if (StrProjectID != null && StrProjectID.Equals("") == false)
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
-                List<DataStruct.ProjectInfo> tmpLst = new List<ProjectInfo>();
-                tmpLst = PMClass.GetProjectList();
+                List<DataStruct.ProjectInfo> tmpLst = PMClass.GetProjectList();
                 if (tmpLst != null && tmpLst.Count > 0)
                 {
                     foreach (DataStruct.ProjectInfo tmpPrjInfo in tmpLst)
@@ -2675,8 +2668,7 @@ namespace PRApplicationlib
         {
             string result = "";
             PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
-            List<DataStruct.ProjectInfo> tmpLst = new List<ProjectInfo>();
-            tmpLst = PMClass.GetProjectList();
+            List<DataStruct.ProjectInfo> tmpLst = PMClass.GetProjectList();
             if (tmpLst != null && tmpLst.Count > 0)
             {
                 foreach (DataStruct.ProjectInfo tmpPrjInfo in tmpLst)
@@ -2708,8 +2700,7 @@ namespace PRApplicationlib
             if (StrProjectID.Equals("") == false)
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
-                List<DataStruct.ProjectInfo> tmpLst = new List<ProjectInfo>();
-                tmpLst = PMClass.GetProjectList();
+                List<DataStruct.ProjectInfo> tmpLst = PMClass.GetProjectList();
                 if (tmpLst != null && tmpLst.Count > 0)
                 {
                     foreach (DataStruct.ProjectInfo tmpPrjInfo in tmpLst)
@@ -2815,7 +2806,6 @@ namespace PRApplicationlib
                          // SortDocByOrder never picks it again.
                          if (System.IO.File.Exists(FilePath) == false)
                          {
-                             tmpRemove = new DataStruct.DocumentRefInfo();
                              tmpRemove = FileDocumentRefToVerify;
                              lsUpdateToDic.Add(tmpRemove);
                              strBulder.Append("\r\n");
@@ -2910,7 +2900,6 @@ namespace PRApplicationlib
                     DataStruct.DocumentRefInfo tmpDocRef;
                     foreach (DataStruct.DocumentRefInfo tmpRef in tmpLstDocRef)
                     {
-                        tmpDocRef = new DocumentRefInfo();
                         tmpDocRef = tmpRef;
                         tmpDocRef.FileName = strDocDir + tmpRef.FileName;
                         LstDocRef.Add(tmpDocRef);
@@ -3034,8 +3023,6 @@ namespace PRApplicationlib
                     {
                         List<DataStruct.DocumentRefInfo> retImportFile = new List<DocumentRefInfo>();
                         
-                        List<string> lsNeedDoc = new List<string>();
-                        DataStruct.DocumentRefInfo tmpDocRef = new DataStruct.DocumentRefInfo();
                         lsVersionNotMatchingFile = new List<string>();
                         foreach (string tmpFile in LSFiles)
                         {
@@ -3755,14 +3742,13 @@ namespace PRApplicationlib
         private void GetAllProjectDoc(out List<string> LSConfigurationFiles, out List<ProjectInfoDocument> LSProjectInfoDoc, out List<string> LSContentLiberyFiles)
         {
             ProjectInfoDocument _ProjectDoc = null;
-            List<DataStruct.ProjectInfo> tmpLstProject = new List<ProjectInfo>();
             // The backup lists both config files, every project folder's files and all files in
             // the content-library folder.
             if (PMClass == null)
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
             }
-            tmpLstProject = PMClass.GetProjectList();
+            List<DataStruct.ProjectInfo> tmpLstProject = PMClass.GetProjectList();
 
             if (tmpLstProject != null && tmpLstProject.Count > 0)
             {
@@ -3795,9 +3781,7 @@ namespace PRApplicationlib
 
             string tmpContentLibiryFolder = System.IO.Path.GetDirectoryName(PowerReuseUtilities.ContentLiberyXmlPath);
 
-            List<string> tmpContentLibiryFiles = new List<string>();
-
-            tmpContentLibiryFiles  = OfficeServiceHelper.GetFolderAllFiles(tmpContentLibiryFolder);
+            List<string> tmpContentLibiryFiles = OfficeServiceHelper.GetFolderAllFiles(tmpContentLibiryFolder);
 
             LSContentLiberyFiles = tmpContentLibiryFiles;
 
@@ -4038,7 +4022,6 @@ namespace PRApplicationlib
             List<DataStruct.ProjectInfo> tmpLst = PMClass.GetProjectList();
             if (tmpLst != null && tmpLst.Count > 0)
             {
-                List<DataStruct.ProjectInfo> lsRemoveProject = new List<ProjectInfo>();
                 foreach (DataStruct.ProjectInfo tmpStr in tmpLst)
                 {
                     if (PowerReuseUtilities.CompareStr(tmpStr.ProjectName, ProjectName))
@@ -4141,12 +4124,11 @@ namespace PRApplicationlib
             PathAndNameExist = false;
             IsExistsInProjectList = false;
             string retProjectID = "";
-            List<DataStruct.ProjectInfo> tmpProject = new List<ProjectInfo>();
             if (PMClass == null)
             {
                 PMClass = new ProjectsManager(PowerReuseUtilities.ProjectListXmlPath);
             }
-            tmpProject = PMClass.GetProjectList();
+            List<DataStruct.ProjectInfo> tmpProject = PMClass.GetProjectList();
             if (tmpProject != null && tmpProject.Count > 0)
             {
                 foreach (DataStruct.ProjectInfo tmpPro in tmpProject)
@@ -4206,7 +4188,6 @@ namespace PRApplicationlib
                     {
                         OfficeVersion pjVersion = (OfficeVersion)System.Enum.Parse(typeof(OfficeVersion), ProjectXML.ProjectOfficeCode);
                         ErrorType OutErorrType;
-                        bool IsSaveProVer = false;
                         OutErorrType = ErrorType.NullType;
                         if (OfficeVer.CheckOfficeVerCompatible(pjVersion, ref OutErorrType ))
                         {
@@ -4275,7 +4256,6 @@ namespace PRApplicationlib
                         {
                             OfficeVersion fOffice = FileOffice;
                             OfficeVersion Office = OfficeVer.Version;
-                            bool IsSaveProVer = false;
 
                             if ((fOffice != OfficeVersion.Office2007 && Office != OfficeVersion.Office2007)
                               || (fOffice == OfficeVersion.Office2007 && FileOffice == OfficeVersion.Office2007))

@@ -472,7 +472,7 @@ namespace PRXMLClass
                         d.CreatedTime = itemNode.Attributes["createtime"].Value;
                         d.LastModifyTime = itemNode.Attributes["lastmodifytime"].Value;
                         d.Order = Convert.ToInt32(itemNode.Attributes["order"].Value);
-                        d.Embed = (itemNode.Attributes["embed"].Value == "0" ? false : true);
+                        d.Embed = (itemNode.Attributes["embed"].Value != "0");
                         if (d.Embed)
                         {
                             d.FileName = null;
