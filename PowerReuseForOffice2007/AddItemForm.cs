@@ -392,9 +392,8 @@ namespace PowerReuseForOffice2007
             if (!String.IsNullOrEmpty(txtDataName.Text) && txtDataName.Text.TrimStart().TrimEnd().Length > ConstVariablesStr.ItemNameLength)
             {
                 PRMessageBox.Show(MsgBoxStr._CL_Error_ItemNameTooLong, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                // Cuts the trimmed name to its first 50 characters; if the limit differs from 50
-                // the result may still be too long.
-                txtDataName.Text = txtDataName.Text.TrimStart().TrimEnd().Substring(0, 50);
+                // Cuts the trimmed name to its first ItemNameLength characters.
+                txtDataName.Text = txtDataName.Text.TrimStart().TrimEnd().Substring(0, ConstVariablesStr.ItemNameLength);
             }
         }
 

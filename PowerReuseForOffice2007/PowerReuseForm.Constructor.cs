@@ -352,7 +352,7 @@ namespace PowerReuseForOffice2007
                     List<string> filePaths = OrderProjFiles(dris, OpenProPath);
                     if (filePaths != null && filePaths.Count > 0)
                     {
-                        if (filePaths.Count > 30)
+                        if (filePaths.Count > ConstVariablesStr.SHOWWARNINGPROJECTFILECOUNT)
                         {
                             WinAPI.SetForegroundWindow(Handle.ToInt32());
                             PRMessageBox.Show(MsgBoxStr.ToomuchFiles, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -28,7 +28,7 @@ namespace PowerReuseForOffice2007
                 NavigationPanePanel PanelSelected = PRNavigationPane.SelectedPanel;
                 if ((PanelSelected != null) && (PanelSelected.Controls.Count > 0))
                 {
-                    ButtonItem Abi = PanelSelected.ParentItem as ButtonItem;
+                    ButtonItem Abi = PanelSelected.ParentItem;
                     DataGridViewX DGvmp = PanelSelected.Controls[0] as DataGridViewX;
                     if ((DGvmp != null) && (Abi != null) && (Abi.Tag != null))
                     {
@@ -258,7 +258,6 @@ namespace PowerReuseForOffice2007
                             DataGridViewRow Drw = DGvmp.CurrentRow;
                             if ((Drw != null) && (Drw.Tag != null))
                             {
-                                TreeNode Node = Drw.Tag as TreeNode;
                                 if (Drw != null)
                                 {
                                     PRTreenode pTn = Drw.Tag as PRTreenode;
@@ -439,7 +438,7 @@ namespace PowerReuseForOffice2007
                                                 }
                                             }
 
-                                            ((BarBaseControl)PRNavigationPane.NavigationBar).RecalcLayout();
+                                            PRNavigationPane.NavigationBar.RecalcLayout();
                                         }
                                     }
                                 }
@@ -632,7 +631,7 @@ namespace PowerReuseForOffice2007
             bool Result = false;
 
             if (
-                (int)OfficeC.OfficeVersion == (int)DataStruct.OfficeVersion.Office2007
+                OfficeC.OfficeVersion == DataStruct.OfficeVersion.Office2007
                 )
             {
             }
@@ -641,7 +640,7 @@ namespace PowerReuseForOffice2007
                 Result = DD_AddDataGridViewRow_2003Std(AddRowParams);
             } 
             if (
-               (int)OfficeC.OfficeVersion == (int)DataStruct.OfficeVersion.Office2007
+               OfficeC.OfficeVersion == DataStruct.OfficeVersion.Office2007
                )
             {
                 Result = DD_AddDataGridViewRow_Common(AddRowParams);
@@ -667,7 +666,7 @@ namespace PowerReuseForOffice2007
             {
                 //获取当前<域属性>中的第1个选项卡中的第1个子控件
                 DataGridViewX Dgvmp = PRNavigationPane.SelectedPanel.Controls[0] as DataGridViewX;
-                ButtonItem Bi = PRNavigationPane.SelectedPanel.ParentItem as ButtonItem;
+                ButtonItem Bi = PRNavigationPane.SelectedPanel.ParentItem;
                 if ((Bi != null) && (Bi.Tag != null))
                 {
                     // The current row must carry its TreeNode in Tag, and the folder button must

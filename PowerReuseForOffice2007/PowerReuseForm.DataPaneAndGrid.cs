@@ -271,7 +271,7 @@ namespace PowerReuseForOffice2007
                         Prs.ParseService(ref Acs);
                         // The document content and the UI are touched only after the service
                         // reports Finished. Any other state leaves the folder in place.
-                        if ((State)Acs.ActionState == State.Finished)
+                        if (Acs.ActionState == State.Finished)
                         {
                             // Delete Dynamic object
                             foreach (TreeNode n in FolderNodeTags.Nodes)
@@ -520,8 +520,7 @@ namespace PowerReuseForOffice2007
 
             DataGridView datagv = sender as DataGridView;
             if (datagv == null) return;
-            object o = datagv.Parent;
-            NavigationPanePanel PRNPanePanel = o as NavigationPanePanel;
+            NavigationPanePanel PRNPanePanel = datagv.Parent as NavigationPanePanel;
             if (PRNPanePanel != null)
             {
                 // 设置TextBox光标定位

@@ -37,7 +37,7 @@ namespace PowerReuseForOffice2007
             DevComponents.DotNetBar.NavigationPanePanel SelectPanel = this.PRNavigationPane.SelectedPanel;
             if (SelectPanel == null || SelectPanel.ParentItem == null) return OperateResult = false;
 
-            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem as DevComponents.DotNetBar.ButtonItem;
+            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem;
             if (SelectMenu == null) return OperateResult = false;
 
             TreeNode ParentTreeNode = SelectMenu.Tag as TreeNode;
@@ -172,7 +172,7 @@ namespace PowerReuseForOffice2007
             DevComponents.DotNetBar.NavigationPanePanel SelectPanel = this.PRNavigationPane.SelectedPanel;
             if (SelectPanel == null || SelectPanel.ParentItem == null) return OperateResult = false;
 
-            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem as DevComponents.DotNetBar.ButtonItem;
+            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem;
             if (SelectMenu == null) return OperateResult = false;
 
             TreeNode ParentTreeNode = SelectMenu.Tag as TreeNode;
@@ -301,7 +301,7 @@ namespace PowerReuseForOffice2007
             DevComponents.DotNetBar.NavigationPanePanel SelectPanel = this.PRNavigationPane.SelectedPanel;
             if (SelectPanel == null || SelectPanel.ParentItem == null) return OperateResult = false;
 
-            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem as DevComponents.DotNetBar.ButtonItem;
+            DevComponents.DotNetBar.ButtonItem SelectMenu = SelectPanel.ParentItem;
             if (SelectMenu == null) return OperateResult = false;
 
             TreeNode ParentTreeNode = SelectMenu.Tag as TreeNode;

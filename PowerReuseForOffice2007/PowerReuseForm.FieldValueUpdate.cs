@@ -53,10 +53,8 @@ namespace PowerReuseForOffice2007
                 string Value = null;
                 List<string> DocumentList = new List<string>();
                 List<DocType> DocumentTypeList = new List<DocType>();
-                string tempstr = null;
                 // The open project id and the document lists are gathered before the column is
                 // known, so both branches work from the same snapshot.
-                if (OfficeTab.SelectedTab != null) tempstr = OfficeTab.SelectedTab.Name;
                 string ProjID = OpenProID;
 
                 // 初始化DocumentList
@@ -77,7 +75,7 @@ namespace PowerReuseForOffice2007
                         // Names are limited to 50 characters after trimming. A 60-character entry
                         // triggers the message and a cut to its first 50 characters, and the
                         // restore below then replaces even that.
-                        if (NewName.Length <= 50)
+                        if (NewName.Length <= ConstVariablesStr.ItemNameLength)
                         {
                             if (NewName.IndexOfAny(DataStruct.Strings.ConstVariablesStr.ForbidChars) == -1)
                             {
@@ -109,14 +107,14 @@ namespace PowerReuseForOffice2007
                                 // as a display-only change. Line 205 clears it again at the end of
                                 // the handler.
                                 PRDGV.IsUIDealOnly = true;
-                                TempDataGridView.CurrentRow.Cells[0].Value = TempDataGridView.CurrentRow.Cells[0].Value.ToString().Substring(0, 50);
+                                TempDataGridView.CurrentRow.Cells[0].Value = TempDataGridView.CurrentRow.Cells[0].Value.ToString().Substring(0, ConstVariablesStr.ItemNameLength);
                             }
                             else
                             {
                                 // On any other grid the global flag is used instead, so that the
                                 // next event call returns at once.
                                 GblCellValueChangeFlag = true;
-                                TempDataGridView.CurrentRow.Cells[0].Value = TempDataGridView.CurrentRow.Cells[0].Value.ToString().Substring(0, 50);
+                                TempDataGridView.CurrentRow.Cells[0].Value = TempDataGridView.CurrentRow.Cells[0].Value.ToString().Substring(0, ConstVariablesStr.ItemNameLength);
                             }
 
                         }
@@ -183,8 +181,6 @@ namespace PowerReuseForOffice2007
                                     TempDataGridView
                                     ))
                                 {
-                                    Point TempCursorPosition = Cursor.Position; // 获取当前鼠标位置
-
                                     // The save reminder is shown at most once, because
                                     // HasShowSaveProjTip is set after the first showing. The
                                     // user's choice in the dialog can also switch it off for later
@@ -373,7 +369,6 @@ namespace PowerReuseForOffice2007
         {
             // The error log is appended to ErrorLog.txt in the user's Documents folder, and the
             // file is created on first use.
-            string strPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\ErrorLog.txt";
             File.AppendAllText(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\ErrorLog.txt", ErrMsg);
         }
         #endregion
@@ -600,7 +595,7 @@ namespace PowerReuseForOffice2007
                     // Cells[1].Tag becomes the new rollback value for the content cell, and
                     // Rows[RowIndex].Tag points to the node returned by the service.
                     CurrentDGV.CurrentRow.Cells[1].Tag = NewValue;//记录tag数据
-                    ButtonItem ParentButton = TempPanel.ParentItem as ButtonItem;
+                    ButtonItem ParentButton = TempPanel.ParentItem;
                     DD_UpdateCheckButtonTag(CurrentNode, parambackTreeNode, ref ParentButton);
                     // 确认标记已经被处理
                     Dealt = true;
@@ -669,14 +664,12 @@ namespace PowerReuseForOffice2007
             // 更新实体文件的数据
             if (NewItemInfo != null && CurrentNode != null && NewValue != null)
             {
-                string tempName = NewItemInfo.DataName;
                 string tempPath = NewItemInfo.DataPath;
                 // tempPath is passed by ref, so TransferXML may replace it. The rights are then
                 // lowered on the path it hands back.
                 if (OfficeC.TransferXML(NewValue, ref tempPath))
                 {
                     // 更新节点数据
-                    ItemDataInfo itemInfo = CurrentNode.Tag as ItemDataInfo;
                     PowerReuseUtilities.DecreaseFileRight(tempPath);
 
                     NewItemInfo.Summary = NewValue;
@@ -735,7 +728,7 @@ namespace PowerReuseForOffice2007
                     CurrentDGV.CurrentRow.Cells[1].Tag = NewValue;//记录tag数据
 
                     NavigationPanePanel TempPanel = CurrentDGV.Parent as NavigationPanePanel;
-                    ButtonItem ParentButton = TempPanel.ParentItem as ButtonItem;
+                    ButtonItem ParentButton = TempPanel.ParentItem;
                     DD_UpdateCheckButtonTag(CurrentNode, parambackTreeNode, ref ParentButton);
 
                     // 确认标记已经被处理
@@ -814,7 +807,6 @@ namespace PowerReuseForOffice2007
             // 更新实体文件的数据
             if (NewItemInfo != null && CurrentNode != null && NewValue != null)
             {
-                string tempName = NewItemInfo.DataName;
                 string tempPath = NewItemInfo.DataPath;
                 string tempstr = null;
                 // The 2000 variant writes the item file through UpdateItemFile_2000 rather than
@@ -823,7 +815,6 @@ namespace PowerReuseForOffice2007
                     NewValue, out tempstr))
                 {
                     // 更新节点数据
-                    ItemDataInfo itemInfo = CurrentNode.Tag as ItemDataInfo;
                     PowerReuseUtilities.DecreaseFileRight(tempPath);
 
                     NewItemInfo.Summary = NewValue;
@@ -881,7 +872,7 @@ namespace PowerReuseForOffice2007
 
 
                     NavigationPanePanel TempPanel = CurrentDGV.Parent as NavigationPanePanel;
-                    ButtonItem ParentButton = TempPanel.ParentItem as ButtonItem;
+                    ButtonItem ParentButton = TempPanel.ParentItem;
                     DD_UpdateCheckButtonTag(CurrentNode, parambackTreeNode, ref ParentButton);
                     // 确认标记已经被处理
                     Dealt = true;

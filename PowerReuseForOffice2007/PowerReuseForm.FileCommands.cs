@@ -240,7 +240,7 @@ namespace PowerReuseForOffice2007
 
                 // Reset after every delete or close, whatever the outcome above.
                 OfficeTab.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
-                ((Control)OfficeTab).Refresh();
+                OfficeTab.Refresh();
                 RefreshAllBars();
             }
 
@@ -756,7 +756,6 @@ namespace PowerReuseForOffice2007
 
             if (ItemInfo != null && Node != null)
             {
-                DataStruct.CategoryInfo Cat = Node.Tag as DataStruct.CategoryInfo;
                 int FieldID = Convert.ToInt32(ItemInfo.DataID);
                 string TagID = null, TagCtrlId = null;
                 DataStruct.PowerReuseUtilities.MakePPTID(FieldID, out TagID, out TagCtrlId);
@@ -782,7 +781,7 @@ namespace PowerReuseForOffice2007
                 {
                     if (control is NavigationPanePanel)
                     {
-                        ButtonItem bttItem = (control as NavigationPanePanel).ParentItem as ButtonItem;
+                        ButtonItem bttItem = (control as NavigationPanePanel).ParentItem;
                         if (bttItem != null && bttItem.Tag != null)
                         {
                             DataStruct.CategoryInfo CateGory = bttItem.Tag as DataStruct.CategoryInfo;
@@ -858,7 +857,6 @@ namespace PowerReuseForOffice2007
                         DataControlUtility.NewProject newproject = new NewProject(_OfficeVersion);
                         if (newproject.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            DataStruct.PM_NewProjectParameter ProCmdPara = newproject.TansPro;
                             DataStruct.ReturnProjectResult returnProject = newproject.Result;
 
                             // A null ID means the dialog created no project, so nothing is opened.
@@ -888,7 +886,6 @@ namespace PowerReuseForOffice2007
                 DataControlUtility.NewProject newproject = new NewProject(_OfficeVersion);
                 if (newproject.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    DataStruct.PM_NewProjectParameter ProCmdPara = newproject.TansPro;
                     DataStruct.ReturnProjectResult returnProject = newproject.Result;
 
                     string ProID = returnProject.ProjectID;  //GUID
@@ -932,8 +929,7 @@ namespace PowerReuseForOffice2007
                 {
                     //Get Handle Form
                     IntPtr myHandle = this.Handle;
-                    byte[] bArr = new byte[50];
-                    bArr = Str2Arr(myHandle.ToString());
+                    byte[] bArr = Str2Arr(myHandle.ToString());
 
                     SMData.Write(bArr, bArr.Length);
                 }

@@ -215,9 +215,7 @@ namespace PowerReuseForOffice2007
                 return;
 
             string CipName = null;
-            // Unlike the cut/copy/paste method, flag is never read here; when no project or panel
-            // is present the insert buttons are left unchanged.
-            bool flag = true;        // 记录是否是文档树节点，控制“插入到文档、插入到活动文件夹”按钮的Enabled
+            // When no project or panel is present the insert buttons are left unchanged.
             try
             {
                 if (OpenProID != null && OpenProID.Length > 0)
@@ -228,7 +226,6 @@ namespace PowerReuseForOffice2007
                     {
                         if (PRNavigationPane.SelectedPanel != null && PRNavigationPane.SelectedPanel.Controls.Count > 0)
                         {
-                            flag = false;
                             DataGridView DaView = PRNavigationPane.SelectedPanel.Controls[0] as DataGridView;
                             // The name is read from the second column of the current row, so the
                             // grid needs at least two columns or IndexOutOfRange ends the update.
@@ -275,9 +272,6 @@ namespace PowerReuseForOffice2007
         private void PR_Export_Click(object sender, EventArgs e)
         {
             List<string> ListDocCode = new List<string>();
-            // The tab created here is replaced by the selected tab below and is not used
-            // afterwards.
-            TabItem TabDoc = new TabItem();
 
             string RefTag;
             string RefProjectCode;
@@ -285,7 +279,6 @@ namespace PowerReuseForOffice2007
             string _DocCode;
             if (OfficeTab.Tabs.Count > 0)
             {
-                TabDoc = OfficeTab.SelectedTab;
                 foreach (TabItem TabTemp in OfficeTab.Tabs)
                 {
                     // A project tab's Tag has the form "prefix#projectCode"; tabs whose Tag marks
@@ -618,7 +611,7 @@ namespace PowerReuseForOffice2007
             if (pOpenFileDialog.ShowDialog() == DialogResult.OK)
             {
                 string[] Filenames = pOpenFileDialog.FileNames; // 取得选定的文件的文件名
-                List<string> ImportFiles = new List<string>();
+                List<string> ImportFiles;
 
                 // 检查是否已打开
                 CheckFileInProject(Filenames, out ImportFiles);
@@ -763,13 +756,12 @@ namespace PowerReuseForOffice2007
             List<string> _files = new List<string>();
             // The check runs only when the Office version is 2007; for any other version the list
             // is returned unchanged.
-            if ((int)VersionControl.Version == 2007)
+            if (VersionControl.Version == OfficeVersion.Office2007)
             {
                 List<string> _ConvertFiles = new List<string>();
                 if (ImportFiles.Count > 0)
                 {
                     string FileExtention = null;
-                    FileInfo fi;
                     StringBuilder sb = new StringBuilder();
 
                     foreach (string FileName in ImportFiles)
@@ -777,7 +769,6 @@ namespace PowerReuseForOffice2007
                         // Files that no longer exist are dropped silently from both lists.
                         if (File.Exists(FileName))
                         {
-                            fi = new FileInfo(FileName);
                             FileExtention = Path.GetExtension(FileName);
                             // An extension not ending in x, such as ".doc", is treated as old
                             // format; ".docx" passes unchanged, and a file with no extension also

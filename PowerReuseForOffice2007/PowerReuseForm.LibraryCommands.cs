@@ -134,7 +134,6 @@ namespace PowerReuseForOffice2007
                         WinAPI.SetForegroundWindow(Handle.ToInt32());
 
                         frmItmEditor.ShowDialogWith(Username, Organization, ProductID);
-                        ItemDataInfo itmDataInfo = new ItemDataInfo();
                         // A node is added to the tree only when the editor closed with OK and
                         // produced a result node.
                         if (frmItmEditor.DialogResult == DialogResult.OK)
@@ -142,7 +141,6 @@ namespace PowerReuseForOffice2007
                             PRTreenode dragNode = frmItmEditor.ResultNode;
                             if (dragNode != null)
                             {
-                                itmDataInfo = dragNode.Tag as ItemDataInfo;
                                 dragNode.NodeType = PRNodeType.Item;
                                 dragNode.ImageIndex = 1;
                                 LibrarytreeView.SelectedNode.Nodes.Add(dragNode);
@@ -344,7 +342,7 @@ namespace PowerReuseForOffice2007
                                         // The new name is compared only against siblings under the
                                         // same parent. A clash cancels the rename and reopens the
                                         // editor.
-                                        if (!ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), selPRNode.Text, PRNodeType.Category, ((PRTreenode)selPRNode).Parent))//本机不存在文件夹
+                                        if (!ContentLibraryUtility.CheckRepeatRename(e.Label.TrimStart().TrimEnd(), selPRNode.Text, PRNodeType.Category, selPRNode.Parent))//本机不存在文件夹
                                         {
                                             List<TreeNode> RefNodes = ContentLibraryUtility.GetRefNodes(LibrarytreeView.Nodes[0], e.Node);
 
@@ -461,9 +459,7 @@ namespace PowerReuseForOffice2007
                             DialogResult dg = PRMessageBox.Show(Strings.MsgBoxStr._CL_DeleteFolder, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                             if (dg == DialogResult.Yes)
                             {
-                                CategoryInfo dataInfo = new CategoryInfo();
-
-                                dataInfo = delPRNode.Tag as CategoryInfo;
+                                CategoryInfo dataInfo = delPRNode.Tag as CategoryInfo;
                                 shareDataParam.OperateMode = ShareDataOperatorMode.DeleteCategory;
                                 shareDataParam.CurrentCategory = dataInfo;
                                 shareDataParam.CurrentNode = delPRNode;
@@ -519,9 +515,7 @@ namespace PowerReuseForOffice2007
                             DialogResult dg = PRMessageBox.Show(Strings.MsgBoxStr._CL_DeleteItem, Strings.MsgBoxStr.InformationTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                             if (dg == DialogResult.Yes)
                             {
-                                ItemDataInfo dataInfo = new ItemDataInfo();
-
-                                dataInfo = DelNode.Tag as ItemDataInfo;
+                                ItemDataInfo dataInfo = DelNode.Tag as ItemDataInfo;
                                 shareDataParam.OperateMode = ShareDataOperatorMode.DeleteItem;
                                 shareDataParam.CurrentItemDataInfo = dataInfo;
                                 shareDataParam.CurrentNode = delPRNode;
@@ -709,7 +703,6 @@ namespace PowerReuseForOffice2007
                         // A node cannot be pasted into itself or one of its own descendants.
                         if (!ContentLibraryUtility.IsChildNode(OriginalNode, treeNode))
                         {
-                            ShareDataOperatorParam parameter = new ShareDataOperatorParam();
                             switch (pRONode.NodeType)
                             {
                                 case PRNodeType.Category:

@@ -27,8 +27,6 @@ namespace PowerReuseForOffice2007
             HideNodeTooltip();
             if (PRPanel != null && PRPanel.Controls.Count > 0)
             {
-                Size dragSize = SystemInformation.DragSize;
-                
                     // The node under the pointer is remembered for MouseUp. The toolbar follows
                     // the pressed node, or the current selection if the press missed every node.
                     TreeNode nodeAtMouse = this.LibrarytreeView.GetNodeAt(e.X, e.Y);
@@ -491,7 +489,7 @@ namespace PowerReuseForOffice2007
                                 // Only line feeds, carriage returns and spaces at either end are
                                 // trimmed from the preview. The stored Summary keeps the untrimmed
                                 // text.
-                                AFP.StrDataValue = TxtDataValue == null ? null : TxtDataValue.Trim(new char[] { Convert.ToChar(10), Convert.ToChar(13), Convert.ToChar(32) });
+                                AFP.StrDataValue = TxtDataValue == null ? null : TxtDataValue.Trim(new char[] { Strings.ConstVariablesStr.EnterN, Strings.ConstVariablesStr.EnterR, Convert.ToChar(32) });
                                 break;
                         }
 
@@ -631,7 +629,7 @@ namespace PowerReuseForOffice2007
                                     break;
                                 default:
 
-                                    AFP.StrDataValue =TxtDataValue == null ? null : TxtDataValue.Trim(new char[] { Convert.ToChar(10), Convert.ToChar(13), Convert.ToChar(32) });
+                                    AFP.StrDataValue =TxtDataValue == null ? null : TxtDataValue.Trim(new char[] { Strings.ConstVariablesStr.EnterN, Strings.ConstVariablesStr.EnterR, Convert.ToChar(32) });
                                     break;
                             }
 
@@ -760,7 +758,7 @@ namespace PowerReuseForOffice2007
             if (PRPanel != null && PRPanel.Controls.Count > 0)
             {
                 /* 获得当前Panel处于活动状态的ButtonItem */
-                ButtonItem BI = PRNavigationPane.SelectedPanel.ParentItem as ButtonItem;
+                ButtonItem BI = PRNavigationPane.SelectedPanel.ParentItem;
                 /* 获得当前活动的Panel里面的DataGridView */
                 DataGridViewX DGV = PRNavigationPane.SelectedPanel.Controls[0] as DataGridViewX;
                 /* 判断当前捆绑文件的名字 */

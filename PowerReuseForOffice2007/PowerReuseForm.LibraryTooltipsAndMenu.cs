@@ -25,7 +25,7 @@ namespace PowerReuseForOffice2007
             // A missing panel, or a panel with no controls, is reported as "no folder created".
             if (PRNavigationPane.SelectedPanel != null && PRNavigationPane.SelectedPanel.Controls.Count > 0)
             {
-                ButtonItem PRButton = PRNavigationPane.SelectedPanel.ParentItem as ButtonItem;
+                ButtonItem PRButton = PRNavigationPane.SelectedPanel.ParentItem;
                 // Only the panel's first control is used. If it is not a DataGridViewX, or the
                 // button has no Tag, nothing happens and no message is shown.
                 DataGridViewX PRDataGrid = PRNavigationPane.SelectedPanel.Controls[0] as DataGridViewX;
@@ -165,8 +165,6 @@ namespace PowerReuseForOffice2007
         private void ShowNodeTooltip(PRTreenode PRNode)
         {
             if (PRNode == null) return;
-
-            TreeNode Node = PRNode as TreeNode;
 
             PRTreenode tmpPRNode = PRNode;
             while (tmpPRNode != null)
@@ -422,8 +420,7 @@ namespace PowerReuseForOffice2007
                     this.contextMenuBar1.Items.Add(btnItem);
                     this.contextMenuBar1.Style = VersionControl.FormStyle;
 
-                    ButtonItem Mitem = new ButtonItem();
-                    Mitem = Strings.PRMenuItems.Open;
+                    ButtonItem Mitem = Strings.PRMenuItems.Open;
                     Mitem.Image = global::PowerReuseForOffice2007.Properties.Resources.OpenFile;
                     Mitem.Click += new EventHandler(this.PR_OpenItem_Click);
                     btnItem.SubItems.Add(Mitem);
@@ -564,7 +561,7 @@ namespace PowerReuseForOffice2007
                                 // The dialog is modal, so ResultNode is read only after the editor
                                 // closes.
                                 pre.ShowDialogWith(Username, Organization, ProductID);
-                                PR_Node = pre.ResultNode as PRTreenode;
+                                PR_Node = pre.ResultNode;
                                 // When the editor returns no node, or a node without ItemDataInfo,
                                 // the tree is left as it was.
                                 if (PR_Node != null)

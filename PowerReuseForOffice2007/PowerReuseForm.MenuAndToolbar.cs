@@ -587,7 +587,7 @@ namespace PowerReuseForOffice2007
             ButtonItem item = sender as ButtonItem;
             if (item != null)
             {
-                ProjectInfo proj = ((BaseItem)item).Tag as ProjectInfo;
+                ProjectInfo proj = item.Tag as ProjectInfo;
                 if (proj != null && proj.ProjectID != null)
                 {
                     // Before switching to another project, the user must confirm, and the current

@@ -125,7 +125,7 @@ namespace PowerReuseForOffice2007
                         // The Tag is set again here because it still holds the empty root node
                         // assigned before the service call; later code reads the loaded tree from
                         // this Tag.
-                        this.PRNavigationPane.Tag = (object)ResultNode;
+                        this.PRNavigationPane.Tag = ResultNode;
                         this.PRNavigationPane.NavigationBar.RecalcLayout();
 
                         if (this.PRNavigationPane != null && this.PRNavigationPane.SelectedPanel != null &&
@@ -478,7 +478,6 @@ namespace PowerReuseForOffice2007
         /// <param name="e"></param>
         private void PRPane_ItemClick(object sender, EventArgs e)
         {
-            ButtonItem SenderItem = sender as ButtonItem;
         }
         /// <summary>
         /// Create a PanePanel obj with no datagridview(used for create treenode)
@@ -489,8 +488,7 @@ namespace PowerReuseForOffice2007
         /// <returns></returns>
         private NavigationPanePanel DD_CreatePanePanel(TreeNode Node, int TabIndex, ButtonItem ParentItem)
         {
-            NavigationPanePanel TempPanel = null;
-                TempPanel = new NavigationPanePanel();
+            NavigationPanePanel TempPanel = new NavigationPanePanel();
                 TempPanel.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
                 TempPanel.Dock = DockStyle.Fill;
                 TempPanel.Location = new Point(1, 1);
@@ -525,8 +523,7 @@ namespace PowerReuseForOffice2007
         /// <returns></returns>
         private NavigationPanePanel DD_CreatePanePanel(TreeNode Node, int TabIndex, ButtonItem ParentItem, DataGridViewX DGV)
         {
-            NavigationPanePanel TempPanel = null;
-                TempPanel = new NavigationPanePanel();
+            NavigationPanePanel TempPanel = new NavigationPanePanel();
                 TempPanel.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
                 TempPanel.Dock = DockStyle.Fill;
                 TempPanel.Location = new Point(1, 1);
@@ -713,8 +710,6 @@ namespace PowerReuseForOffice2007
             // happens in place through ref.
             ContentLibraryUtility.ReplaceEnterKey(ref NewTxtValue);
             ItemDataInfo ItemData = e.ItemData;
-            List<string> SqlLst = new List<string>();
-            List<string> ReturnLst = new List<string>();
             DD_UpdatePRPane(ItemData, NewTxtValue, this.PRNavigationPane);            
         }
 
@@ -789,7 +784,7 @@ namespace PowerReuseForOffice2007
                     NavigationPanePanel TempPanel = CurControl as NavigationPanePanel;
                     if (TempPanel != null && TempPanel.ParentItem != null)
                     {
-                        ButtonItem TempButton = TempPanel.ParentItem as ButtonItem;
+                        ButtonItem TempButton = TempPanel.ParentItem;
                         if (TempButton != null)
                         {
                             TreeNode CurPRNode = TempButton.Tag as TreeNode;

@@ -326,7 +326,7 @@ namespace PowerReuseForOffice2007
         private bool SavePRLibrarySetting()
         {
             bool isSaveSuccess = false;
-            LibraryFormLastParam currentPRLibraryState = new LibraryFormLastParam();
+            LibraryFormLastParam currentPRLibraryState;
             // The stored library settings are loaded first and only the selected node ID is
             // changed. Other saved fields keep their values, and nothing is saved if the load
             // fails.
@@ -377,7 +377,7 @@ namespace PowerReuseForOffice2007
                 // default selection.
                 if ((lastPRLibrary.LastSelectedNodeID != null) && (lastPRLibrary.LastSelectedNodeID != ""))
                 {
-                    TreeNode result = new TreeNode();
+                    TreeNode result;
                     if (ContentLibraryUtility.GetFolderNodeByID(lastPRLibrary.LastSelectedNodeID, this.LibrarytreeView.TopNode, out result))
                     {
                         if (result != null)
@@ -394,7 +394,7 @@ namespace PowerReuseForOffice2007
         private bool SavePRDataSetting()
         {
             bool isSaveSuccess = false;
-            LibraryFormLastParam currentPRDataState = new LibraryFormLastParam();
+            LibraryFormLastParam currentPRDataState;
             // This works like the library settings: load, replace only the selected category ID,
             // then save.
             if (!ContentLibraryUtility.LoadLibaryFormSetting(ActionID.DataForm, out currentPRDataState))
@@ -430,7 +430,7 @@ namespace PowerReuseForOffice2007
             {
                 if ((lastPRDataInfo.LastSelectedNodeID != null) && (lastPRDataInfo.LastSelectedNodeID != ""))
                 {
-                    ButtonItem result = new ButtonItem();
+                    ButtonItem result;
                     if (PowerReuseUtilities.GetButtonItemByID(lastPRDataInfo.LastSelectedNodeID, this.PRNavigationPane, out result))
                     {
                         if (result != null)
@@ -455,8 +455,7 @@ namespace PowerReuseForOffice2007
         {
             bool isUpd2Success = false;
             string errMsg = null;
-            OfficeVerType curVerType = new OfficeVerType();
-            curVerType = ContentLibraryUtility.CheckOfficeVersionForData(out errMsg);
+            OfficeVerType curVerType = ContentLibraryUtility.CheckOfficeVersionForData(out errMsg);
             VersionUpgradeForm n_verForm = new VersionUpgradeForm();
             n_verForm.VerErrType = curVerType;
             switch (curVerType)

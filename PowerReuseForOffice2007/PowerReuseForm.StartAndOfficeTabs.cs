@@ -270,7 +270,6 @@ namespace PowerReuseForOffice2007
          */
         private void OfficeTab_SelectedTabChanging(object sender, TabStripTabChangingEventArgs e)
         {
-            DevComponents.DotNetBar.TabControl tabControl = sender as DevComponents.DotNetBar.TabControl;
             if (e.OldTab != null)
             {
                 DocType Type = PowerReuseUtilities.GetDocType(e.OldTab.Name);

@@ -99,9 +99,8 @@ namespace PowerReuseForOffice2007
                         {
                             if (Acs.Result != null)
                             {
-                                CategoryInfo ThisCategory = new CategoryInfo();
                                 PRTreenode NewNode = Acs.Result as PRTreenode;
-                                ThisCategory = NewNode.Tag as CategoryInfo;
+                                CategoryInfo ThisCategory = NewNode.Tag as CategoryInfo;
                                 if (ThisCategory != null)
                                 {
                                     NewNode.NodeType = PRNodeType.CategoryNode;

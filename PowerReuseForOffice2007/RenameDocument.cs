@@ -171,7 +171,6 @@ namespace PowerReuseForOffice2007
 		/// </summary>
 		private void MyToolTip_BalloonClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			BalloonTip BT = sender as BalloonTip;
 			// The shared tooltip is kept for later hints; it is released when the form is
 			// disposed.
 		}

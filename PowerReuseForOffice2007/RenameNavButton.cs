@@ -53,13 +53,13 @@ namespace PowerReuseForOffice2007
         private void MyToolTip_BalloonDisplaying(object sender, EventArgs e)
         {
             Balloon ballon = ((BalloonTip)sender).BalloonControl;
-            Graphics g = ((Control)ballon).CreateGraphics();
+            Graphics g = ballon.CreateGraphics();
             try
             {
                 int padding = 10;
                 int ph = 10;
-                SizeF size = g.MeasureString(((Control)ballon).Text, ((Control)ballon).Font);
-                ((Form)ballon).Size = new Size(Convert.ToInt32(size.Width) + padding,
+                SizeF size = g.MeasureString(ballon.Text, ballon.Font);
+                ballon.Size = new Size(Convert.ToInt32(size.Width) + padding,
                     Convert.ToInt32(size.Height + ballon.TipLength) + ph);
             }
             finally
@@ -203,10 +203,7 @@ namespace PowerReuseForOffice2007
         /// </summary>
         private void RenameNavButton_Load(object sender, EventArgs e)
         {
-            LabelX labelCurrentName = this.labelCurrentName;
-            LabelX labelX = this.labelX1;
-            LabelX label = this.labelX2;
-            this.labelCurrentName.Font = this.txtName.Font = label.Font = labelX.Font = ConstVariablesStr.PRFont;
+            this.labelCurrentName.Font = this.txtName.Font = this.labelX2.Font = this.labelX1.Font = ConstVariablesStr.PRFont;
             if (this.OldButtonName != null && this.OldButtonName != "")
             {
                 this.labelCurrentName.Text = this.OldButtonName;
@@ -256,8 +253,8 @@ namespace PowerReuseForOffice2007
             if (!string.IsNullOrEmpty(this.txtName.Text) && (this.txtName.Text.TrimStart(new char[0]).TrimEnd(new char[0]).Length > ConstVariablesStr.FolderNameLength))
             {
                 PRMessageBox.Show(MsgBoxStr._CL_Error_FolderNameTooLong, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                // Overlong text is cut back to its first 50 characters after trimming.
-                this.txtName.Text = this.txtName.Text.TrimStart(new char[0]).TrimEnd(new char[0]).Substring(0, 50);
+                // Overlong text is cut back to its first FolderNameLength characters after trimming.
+                this.txtName.Text = this.txtName.Text.TrimStart(new char[0]).TrimEnd(new char[0]).Substring(0, ConstVariablesStr.FolderNameLength);
             }
         }
 
