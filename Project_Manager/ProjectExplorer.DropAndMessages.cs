@@ -476,9 +476,9 @@ namespace Project_Manager
                                     // Removes the moved document by name from its old project,
                                     // then refreshes the target project node, which is found again
                                     // by ID.
-                                    if (((TreeNode)DropNode).Parent != null)
+                                    if (DropNode.Parent != null)
                                     {
-                                         TreeNode Node = (TreeNode)DragNode.Parent;
+                                         TreeNode Node = DragNode.Parent;
                                         int i = 0;
                                         foreach (TreeNode list in Node.Nodes)
                                         {
@@ -703,9 +703,8 @@ namespace Project_Manager
                     // matched without regard to case. An unknown name makes Enum.Parse throw.
                     MsgStruct = (COPYDATASTRUCT)m.GetLParam(MyType);
                     string strMsg = MsgStruct.lpData;
-                    string[] strSplit = strMsg.Split('#');
-                    ActionID commandID = new ActionID();
-                    commandID = (ActionID)Enum.Parse(typeof(ActionID), strSplit[0], true);
+                    string[] strSplit = strMsg.Split(ConstVariablesStr.SplitChart);
+                    ActionID commandID = (ActionID)Enum.Parse(typeof(ActionID), strSplit[0], true);
                     switch (commandID)
                     {
                         #region renamed document

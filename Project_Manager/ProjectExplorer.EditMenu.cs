@@ -92,7 +92,6 @@ namespace Project_Manager
 				{
 					OperateProNode=ProNode.Parent;
 					TreeNode ProjNode=ProNode.Parent;
-					string DoucuFile=ProNode.Name;
 					ProItem=ProjNode.Tag as ProjectInfo;	
 					CurProID=ProItem.ProjectID;		
 
@@ -187,7 +186,6 @@ namespace Project_Manager
 								if(listViewEx1.SelectedItems.Contains(listViewEx1.FocusedItem))
 								{
 									string LSStr=listViewEx1.FocusedItem.Text;
-									string DocCode=Path.GetFileNameWithoutExtension(LSStr);
 									DocumentLS.Add(LSStr);							
 									Pparameter.LSDocumentCode=DocumentLS;
 									Pparameter.ProjcetID=CurProID;
@@ -474,7 +472,6 @@ namespace Project_Manager
 													return;
 												}
 
-												string FileName=Pparameter.ProjcetID;
 												switch(CutTVorLV)
 												{
 													case CutType.fromTView:

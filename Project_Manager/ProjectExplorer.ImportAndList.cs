@@ -26,7 +26,7 @@ namespace Project_Manager
             {
                 string[] Filenames = OpenFileDlg.FileNames;
 
-                List<string> ImportFiles = new List<string>();
+                List<string> ImportFiles;
                 PM_ProjectCommandParameter ParaData = new PM_ProjectCommandParameter();
                 // SelectedNode is dereferenced here and in CheckFileInProject without a null
                 // check, so a project node must be selected before Import is used.
@@ -85,7 +85,6 @@ namespace Project_Manager
                                 // is reloaded from the full project document list so it also shows
                                 // files that were already in the project.
                                 FillFileNode(this.treeView1.SelectedNode, ListDocRefInfo);
-                                ListDocRefInfo = new List<DocumentRefInfo>();
                                 ListDocRefInfo = GetDocList(ProjData.ProjectID);
                                 if (ListDocRefInfo != null && ListDocRefInfo.Count > 0)
                                 {
@@ -181,13 +180,11 @@ namespace Project_Manager
                 if (ImportFiles.Count > 0)
                 {
                     string FileExt = null;
-                    FileInfo FileinProject;
                     StringBuilder strMsg = new StringBuilder();
                     foreach (string _Path in ImportFiles)
                     {
                         if (File.Exists(_Path))
                         {
-                            FileinProject = new FileInfo(_Path);
                             FileExt = Path.GetExtension(_Path);
                             // Files whose extension does not end in "x" (for example ".doc") are
                             // treated as old format and queued for conversion; ".docx" style files
@@ -334,7 +331,7 @@ namespace Project_Manager
                             item.SubItems.Add(drInfo.LastModifyTime);
                             // The host column always shows the local machine name, not a value
                             // from the document record.
-                            item.SubItems.Add(Dns.GetHostName().ToString());
+                            item.SubItems.Add(Dns.GetHostName());
                             // The path column joins the project node Name with the file name, the
                             // same form the duplicate check in CheckFileInProject uses.
                             item.SubItems.Add(SelProjNode.Name+drInfo.FileName);
@@ -388,22 +385,22 @@ namespace Project_Manager
 
                         _ButtonItem = PRMenuItems.Details;
                         _ButtonItem.Click += new EventHandler(LVMenuItem_Click);
-                        _ButtonItem.Checked = (this.listViewEx1.View == View.Details ? true : false); //为 true 则将视图发送到详细信息视图，否则为 false
+                        _ButtonItem.Checked = (this.listViewEx1.View == View.Details); //为 true 则将视图发送到详细信息视图，否则为 false
                         _ButtonItem.Tag = ViewType.Details;
                         this._ButtonView.SubItems.Add(_ButtonItem);
                         _ButtonItem = PRMenuItems.LargeIcon;
                         _ButtonItem.Click += new EventHandler(LVMenuItem_Click);
-                        _ButtonItem.Checked = (this.listViewEx1.View == View.LargeIcon ? true : false);  //为 true 则将视图发送到大图标视图，否则为 false
+                        _ButtonItem.Checked = (this.listViewEx1.View == View.LargeIcon);  //为 true 则将视图发送到大图标视图，否则为 false
                         _ButtonItem.Tag = ViewType.LargeIcon;
                         this._ButtonView.SubItems.Add(_ButtonItem);
                         _ButtonItem = PRMenuItems.SmallIcon;
                         _ButtonItem.Click += new EventHandler(LVMenuItem_Click);
-                        _ButtonItem.Checked = (this.listViewEx1.View == View.SmallIcon ? true : false); //为 true 则将视图发送到小图标视图，否则为 false
+                        _ButtonItem.Checked = (this.listViewEx1.View == View.SmallIcon); //为 true 则将视图发送到小图标视图，否则为 false
                         _ButtonItem.Tag = ViewType.SmallIcon;
                         this._ButtonView.SubItems.Add(_ButtonItem);
                         _ButtonItem = PRMenuItems.List;
                         _ButtonItem.Click += new EventHandler(LVMenuItem_Click);
-                        _ButtonItem.Checked = (this.listViewEx1.View == View.List ? true : false);   //为 true 则将视图发送到列表视图，否则为 false
+                        _ButtonItem.Checked = (this.listViewEx1.View == View.List);   //为 true 则将视图发送到列表视图，否则为 false
                         _ButtonItem.Tag = ViewType.List;
                         this._ButtonView.SubItems.Add(_ButtonItem);
                     }
@@ -440,9 +437,7 @@ namespace Project_Manager
                 if (this.LVMenuItem1 == null)
                 {
                     this.LVMenuItem1 = new ButtonItem();
-                    ButtonItem _ButtonItem = new ButtonItem();
-
-                    _ButtonItem = PRMenuItems.Open;
+                    ButtonItem _ButtonItem = PRMenuItems.Open;
                     _ButtonItem.Image = Properties.Resources.Open;
                     _ButtonItem.Click += new EventHandler(MN_Tools_PowerReuse_Click);
                     this.LVMenuItem1.SubItems.Add(_ButtonItem);

@@ -181,8 +181,7 @@ namespace Project_Manager
                 this.Prs.ParseService(ref this.Acs);
                 if (this.Acs.ActionState == State.Successful)
                 {
-                    List<DocumentRefInfo> DocFileList = new List<DocumentRefInfo>();
-                    DocFileList = this.Acs.Result as List<DocumentRefInfo>;
+                    List<DocumentRefInfo> DocFileList = this.Acs.Result as List<DocumentRefInfo>;
                     if (((DocFileList != null) && (DocFileList.Count > 0)))
                     {
                         string FilePath = null;

@@ -515,8 +515,7 @@ namespace Project_Manager
         {
             if (treeView1.Focused || treeView1.SelectedNode.IsEditing)
             {
-                TreeNode tn = new TreeNode();
-                tn = treeView1.GetNodeAt(e.X, e.Y);
+                TreeNode tn = treeView1.GetNodeAt(e.X, e.Y);
                 if (tn != null)
                 {
                     if (e.Button == MouseButtons.Right)

@@ -223,8 +223,7 @@ namespace Project_Manager
         /// </summary>
         private void treeView1_MouseDown(object sender, MouseEventArgs e)
         {
-            var tmpNode = new TreeNode();
-            tmpNode = treeView1.GetNodeAt(e.X, e.Y);
+            var tmpNode = treeView1.GetNodeAt(e.X, e.Y);
             if (tmpNode != null)
             {
                 if (e.Button == MouseButtons.Right)
@@ -307,7 +306,6 @@ namespace Project_Manager
                                 return;
                             }
                         }
-                        string tmpFileFullName = tmpNode.Name;
                         OpenFile(tmpNode);
                     }
                 }

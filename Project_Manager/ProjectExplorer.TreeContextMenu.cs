@@ -180,9 +180,8 @@ namespace Project_Manager
                      if (TMenuItem2 == null)
                      {
                          TMenuItem2 = new ButtonItem();
-                         ButtonItem MN_Open = new ButtonItem();
                          //打开
-                         MN_Open = DataStruct.Strings.PRMenuItems.Open;
+                         ButtonItem MN_Open = DataStruct.Strings.PRMenuItems.Open;
                          MN_Open.Click += new EventHandler(this.MN_Tools_PowerReuse_Click);
                          MN_Open.Image = Properties.Resources.Open;
                          this.TMenuItem2.SubItems.Add(MN_Open);
@@ -226,7 +225,7 @@ namespace Project_Manager
                          MN_Rename.Image = Properties.Resources.Rename;
                          MN_Rename.Click += new EventHandler(this.UpdataProInfo);
                          this.TMenuItem2.SubItems.Add(MN_Rename);
-                         ((ButtonItem)this.TMenuItem2).PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.TMenuItem2_PopupOpen);
+                         this.TMenuItem2.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.TMenuItem2_PopupOpen);
                          this.dotNetBarManager1.RegisterPopup(this.TMenuItem2);
                      }
                  }

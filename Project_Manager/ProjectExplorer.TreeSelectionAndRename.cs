@@ -365,7 +365,6 @@ namespace Project_Manager
                                 if (PI != null)
                                 {
                                     CurProID = PI.ProjectID;
-                                    string CreatedTime = PI.CreatedTime;
                                     // The modify time is stored as text in "yyyy-MM-dd HH:mm:ss"
                                     // form. The ID and Office versions are copied from the old
                                     // ProjectInfo.

@@ -21,7 +21,7 @@ namespace Project_Manager
     public partial class ProjectExplorer : System.Windows.Forms.Form
     {
         private DataStruct.COPYDATASTRUCT MsgStruct;
-        public string Separate = Convert.ToString("#");
+        public string Separate = Strings.ConstVariablesStr.SplitChart.ToString();
 
         #region -----------------Variables--------------
         DevComponents.DotNetBar.ContextMenuBar TViewMenu0;
@@ -227,9 +227,8 @@ namespace Project_Manager
                 timer.Interval = 200;
                 timer.Tick += new EventHandler(timer_Tick);
 
-                OfficeInfo of = RegistryCommand.GetInstallOfficeInfor();
-                // The Office version comes from OfficeVer, not from the registry lookup just
-                // above. The `of` value is never read.
+                // The Office version comes from OfficeVer, which read it from the registry when it
+                // was built.
                 _OfficeVersion = OfficeVer.Version;
                 SetToolBarIcon();
             }
@@ -289,10 +288,8 @@ namespace Project_Manager
                 {
                     IntPtr Handle;
                     Handle = this.Handle;
-                    byte[] data = new byte[50];
-                    // Str2Arr replaces the 50-byte buffer, so the length written is whatever
-                    // Str2Arr returns, not 50.
-                    data = Str2Arr(Handle.ToString());
+                    // The length written is whatever Str2Arr returns.
+                    byte[] data = Str2Arr(Handle.ToString());
                     ret = SharePEHandle.Write(data, data.Length);
                     if (ret == 0)
                     {
@@ -357,7 +354,7 @@ namespace Project_Manager
         {
             // Opens the Project_Explorer topic in the .chm file next to the executable, owned by
             // the desktop window. The return value is not used.
-            int i = WinAPI.HtmlHelp(WinAPI.GetDesktopWindow(), Application.StartupPath + @"\PowerReuse.chm", 0, @"Project_Explorer.htm");
+            WinAPI.HtmlHelp(WinAPI.GetDesktopWindow(), Application.StartupPath + @"\PowerReuse.chm", 0, @"Project_Explorer.htm");
         }
 
         private void MN_Tools_Backup_Click(object sender, EventArgs e)

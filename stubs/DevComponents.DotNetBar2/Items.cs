@@ -264,9 +264,9 @@ namespace DevComponents.DotNetBar
         {
             List<BaseItem> items = Items;
             if (index >= items.Count) { Add(item); return; }
-            ToolStripItem at = items[index];
+            BaseItem at = items[index];
             int physical = _inner.IndexOf(at);
-            if (physical > 0 && _inner[physical - 1] is ToolStripSeparator && ((BaseItem)at).BeginGroup) physical--;
+            if (physical > 0 && _inner[physical - 1] is ToolStripSeparator && at.BeginGroup) physical--;
             _inner.Insert(physical, item);
             item.SyncSeparator();
             _added?.Invoke(item);
