@@ -541,13 +541,8 @@ namespace ContentLibrary
                         frm.OldDataName = oldName ;
                         frm.DataIDList = items;
 
-                        // The selected folder, or the folder containing the selected item, is
-                        // passed as the parent node.
-                        TreeNode parentNode = LibraryTreeView.SelectedNode;
-                        PRTreenode selTreeNode = parentNode as PRTreenode;
-                        if (selTreeNode != null && selTreeNode.NodeType == PRNodeType.Item)
-                            parentNode = parentNode.Parent;
-                        frm.ParentNode = parentNode;
+                        // The folder that holds the item is passed as the parent node.
+                        frm.ParentNode = NodeS.Parent;
                         frm.CL_EditingNode = NodeS;
                         frm.LibPROfficeC = this.LibPROfficeC;
                         frm.CL_ListView = CL_ListView;
@@ -620,12 +615,7 @@ namespace ContentLibrary
                         frm.OldDataName = oldName;
                         frm.DataIDList = items;
 
-                        TreeNode parentNode =LibraryTreeView.SelectedNode;
-                        PRTreenode selTreeNode = parentNode as PRTreenode;
-                        if (selTreeNode != null && selTreeNode.NodeType == PRNodeType.Item)
-                            parentNode = parentNode.Parent;
-
-                        frm.ParentNode = parentNode;
+                        frm.ParentNode = NodeS.Parent;
                         frm.CL_EditingNode = NodeS;
                         frm.LibPROfficeC = this.LibPROfficeC;
                         frm.CL_ListView = CL_ListView;

@@ -91,8 +91,11 @@ namespace ContentLibrary
             ItemDataInfo treenodetag = RenameNode.Tag as ItemDataInfo;
             ItemDataInfo CheckItem = new ItemDataInfo();
             CheckItem.DataName= NewLabel;
-            if (treenodetag != null) CheckItem.DataID = treenodetag.DataID;
-            if (treenodetag != null) CheckItem.DataPath = treenodetag.DataPath;
+            if (treenodetag != null)
+            {
+                CheckItem.DataID = treenodetag.DataID;
+                CheckItem.DataPath = treenodetag.DataPath;
+            }
             sParam.CurrentItemDataInfo = CheckItem;
             if (treenodetag != null)
             {
@@ -220,8 +223,11 @@ namespace ContentLibrary
             ItemDataInfo treenodetag = RenameNode.Tag as ItemDataInfo;
             ItemDataInfo CheckItem = new ItemDataInfo();
             CheckItem.DataName = NewLabel;
-            if (treenodetag != null) CheckItem.DataID = treenodetag.DataID;
-            if (treenodetag != null) CheckItem.DataPath = treenodetag.DataPath;
+            if (treenodetag != null)
+            {
+                CheckItem.DataID = treenodetag.DataID;
+                CheckItem.DataPath = treenodetag.DataPath;
+            }
             sParam.CurrentItemDataInfo = CheckItem;
             if (treenodetag != null)
             {
