@@ -382,7 +382,7 @@ namespace DataStruct
                         if (!String.IsNullOrEmpty(strFolder)) FolderPath = strFolder;
                     }
                     System.Security.AccessControl.DirectorySecurity pDir = dirinfo.GetAccessControl();
-                    pDir.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule("Everyone", System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
+                    pDir.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().User, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
                     dirinfo.SetAccessControl(pDir);
                     retvalue = true;
                 }
