@@ -76,6 +76,8 @@ namespace ContentLibrary
             if (m_LastMouseOverNode != null)
             {
                 //如果不为null，则隐藏所有已经存在的节点提示
+                // The provider shown is read before the walk below replaces it.
+                var LastProvider = m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 TreeNode SelNode = LibraryTreeView.SelectedNode;
                 var PRTemp = SelNode as PRTreenode;
 
@@ -103,10 +105,6 @@ namespace ContentLibrary
                         PRTemp = PRTemp.NextVisibleNode as PRTreenode;
                     }
                 }
-                // Hiding goes through the remembered node's current OSummary. The walk above may
-                // have just replaced that provider if the remembered node is the selected node or
-                // comes after it.
-                var LastProvider =  m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 if (LastProvider != null)
                 {
                     LastProvider.Hide(); //如果最后一次动态创建了提示，那么主动隐藏

@@ -270,13 +270,15 @@ namespace FieldManager
         }
         /// <summary>
         /// Rebuilds providers starting from the selected node, not the hovered one. It then hides
-        /// the provider held by the last hovered node and clears it. If nothing is tracked, it does
+        /// the provider shown on the last hovered node and clears it. If nothing is tracked, it does
         /// nothing.
         /// </summary>
         private void HideNodeTooltip()
         {
             if (m_LastMouseOverNode != null)
             {
+                // Read before the walk below replaces the hovered node's provider.
+                NodeSuperTooltipProvider OnotSuToldip = m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 TreeNode OPRNode = FieldTreeView.SelectedNode;
                 PRTreenode _PRNode = OPRNode as PRTreenode;
                 // With no PRTreenode selected, the walk is skipped, but the hide below still runs.
@@ -318,9 +320,6 @@ namespace FieldManager
                     }
 
                 }
-                // This reads the hovered node's OSummary after the walk. If that node was visited
-                // above, it now holds the new provider rather than the one that was shown.
-                NodeSuperTooltipProvider OnotSuToldip = m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 if (OnotSuToldip != null)
                 {
                     OnotSuToldip.Hide();

@@ -208,13 +208,15 @@ namespace PowerReuseForOffice2007
 
         /// <summary>
         /// Does nothing when no node is hovered. Otherwise it rebuilds providers starting from the
-        /// selected node, hides the provider stored on the last hovered node, and clears the hover
-        /// record.
+        /// selected node, hides the provider that was shown on the last hovered node, and clears
+        /// the hover record.
         /// </summary>
         private void HideNodeTooltip()
         {
             if (m_LastMouseOverNode != null)
             {
+                // Read before the rebuild below replaces the hovered node's provider.
+                NodeSuperTooltipProvider PR_SuperTooltip2 = m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 TreeNode Node = this.LibrarytreeView.SelectedNode;
                 PRTreenode tmpPRNode = Node as PRTreenode;
                 while (tmpPRNode != null)
@@ -244,9 +246,6 @@ namespace PowerReuseForOffice2007
                         tmpPRNode = tmpPRNode.NextVisibleNode as PRTreenode;
                     }
                 }
-                // The provider is read only after the rebuild above, so the one hidden is the one
-                // stored most recently on that node.
-                NodeSuperTooltipProvider PR_SuperTooltip2 = m_LastMouseOverNode.OSummary as NodeSuperTooltipProvider;
                 if (PR_SuperTooltip2 != null)
                 {
                     PR_SuperTooltip2.Hide();
