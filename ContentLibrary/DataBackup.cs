@@ -46,7 +46,7 @@ namespace ContentLibrary
         /// </summary>
         public UpdateInfoCallback UpdateInfoEvent;
         //回傳執行結果
-        public delegate void WorkingFinishedCallBack();
+        public delegate void WorkingFinishedCallBack(bool CopyFailed);
         /// <summary>
         /// Completion callback, bound to WorkingThreadFinished in the constructor.
         /// </summary>
@@ -273,13 +273,13 @@ namespace ContentLibrary
         /// <summary>
         /// 工作結束
         /// </summary>
-        private void WorkingThreadFinished()
+        private void WorkingThreadFinished(bool CopyFailed)
         {
             //執行緒結束時要做什麼
             this.Visible = false;
             // The form is hidden first so only the finish message stays on screen.
             DataStruct.WinAPI.SetForegroundWindow((int)this.Handle);
-            DataStruct.PRMessageBox.Show(DataStruct.Strings.MsgBoxStr.FinishMsg,
+            DataStruct.PRMessageBox.Show(CopyFailed ? DataStruct.Strings.MsgBoxStr.OperationFailMsg : DataStruct.Strings.MsgBoxStr.FinishMsg,
             DataStruct.Strings.MsgBoxStr.InformationTitleMsg,
             MessageBoxButtons.OK,
             MessageBoxIcon.Information);

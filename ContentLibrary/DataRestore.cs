@@ -16,7 +16,7 @@ namespace ContentLibrary
         Delegate IBackupRestoreForm.UpdateInfoEvent { get { return UpdateInfoEvent; } }
         Delegate IBackupRestoreForm.AskForDlg { get { return null; } }
         Delegate IBackupRestoreForm.WorkingFinished { get { return WorkingFinished; } }
-        public delegate void WorkingFinishedCallBack();
+        public delegate void WorkingFinishedCallBack(bool CopyFailed);
         public delegate void UpdateInfoCallback(string FileName, Int32 MaxNum, Int32 CurNum);
         public delegate void WaitToAnserDlg(string FormCaption, string FileName, string NewReName, ActionType Action, bool ApplyToAll);
         public WaitToAnserDlg showDDD;
@@ -87,7 +87,7 @@ namespace ContentLibrary
         #endregion
 
         #region delegate Functions
-        private void WorkingThreadFinished()
+        private void WorkingThreadFinished(bool CopyFailed)
         {
             // Fill the bar on completion whatever the last reported count was.
             progressBarX1.Value = progressBarX1.Maximum;
@@ -100,7 +100,7 @@ namespace ContentLibrary
             // The dialog is hidden before the finish message so only the message box is on screen.
             this.Visible = false;
             WinAPI.SetForegroundWindow(this.Handle.ToInt32());
-            PRMessageBox.Show(MsgBoxStr.FinishMsg, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            PRMessageBox.Show(CopyFailed ? MsgBoxStr.OperationFailMsg : MsgBoxStr.FinishMsg, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // Cleared before Close so that a later StopThread call returns at once.
             WorkingThread = null;
             this.Close();

@@ -27,6 +27,10 @@ namespace DataControlUtility
         private readonly ManualResetEvent _ShowAnser;
         private ActionStruct Acs;
         private bool _IsRestore = true;
+        /// <summary>
+        /// Set when a file could not be copied; the finish then reports a failure.
+        /// </summary>
+        private bool _CopyFailed;
         private PRService Prs = new PRService();
 
         public DataBackupThread(ManualResetEvent eventStop, ManualResetEvent eventStopped, IBackupRestoreForm form,
@@ -124,6 +128,7 @@ namespace DataControlUtility
                                     }
                                     catch
                                     {
+                                        _CopyFailed = true;
                                         break;
                                     }
                                 }
@@ -167,6 +172,7 @@ namespace DataControlUtility
                                             }
                                             catch
                                             {
+                                                _CopyFailed = true;
                                                 break;
                                             }
                                         }
@@ -204,6 +210,7 @@ namespace DataControlUtility
                                     }
                                     catch
                                     {
+                                        _CopyFailed = true;
                                         break;
                                     }
                                 }
@@ -281,6 +288,7 @@ namespace DataControlUtility
                                         }
                                         catch
                                         {
+                                            _CopyFailed = true;
                                             break;
                                         }
                                     }
@@ -351,6 +359,7 @@ namespace DataControlUtility
                                     }
                                     catch
                                     {
+                                        _CopyFailed = true;
                                     }
                                 }
                             }
@@ -419,6 +428,7 @@ namespace DataControlUtility
                                                 }
                                                 catch
                                                 {
+                                                    _CopyFailed = true;
                                                     _IsRestore = false;
                                                 }
                                             if (_IsRestore)
@@ -467,6 +477,7 @@ namespace DataControlUtility
                                                     }
                                                     catch
                                                     {
+                                                        _CopyFailed = true;
                                                     }
                                                     // The path is recorded even when the copy failed, so
                                                     // the stop handling below deletes only what it finds
@@ -508,6 +519,7 @@ namespace DataControlUtility
                                                 }
                                                 catch
                                                 {
+                                                    _CopyFailed = true;
                                                     break;
                                                 }
                                             }
@@ -534,7 +546,7 @@ namespace DataControlUtility
                     }
                 }
                 // Called on every path except a stop, so the form learns the work has ended.
-                _ProgressForm.Invoke(_ProgressForm.WorkingFinished, null);
+                _ProgressForm.Invoke(_ProgressForm.WorkingFinished, _CopyFailed);
             }
         }
 

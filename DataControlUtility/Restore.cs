@@ -19,7 +19,7 @@ namespace DataControlUtility
     {
         public delegate void UpdateInfoCallback(string FileName, int MaxNum, int CurNum);
         public delegate void AskForCallback(string Question);
-        public delegate void WorkingFinishedCallBack();
+        public delegate void WorkingFinishedCallBack(bool CopyFailed);
 
         public Delegate UpdateInfoEvent { get; private set; }
         public Delegate AskForDlg { get; private set; }
@@ -165,12 +165,12 @@ namespace DataControlUtility
                 MessageBoxIcon.Question) == DialogResult.Yes);
         }
 
-        private void WorkingThreadFinished()
+        private void WorkingThreadFinished(bool CopyFailed)
         {
             progressBarX1.Value = progressBarX1.Maximum;
             WorkingThread = null;
             WinAPI.SetForegroundWindow(this.Handle.ToInt32());
-            PRMessageBox.Show(MsgBoxStr.FinishMsg, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            PRMessageBox.Show(CopyFailed ? MsgBoxStr.OperationFailMsg : MsgBoxStr.FinishMsg, MsgBoxStr.InformationTitleMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;
         }
     }

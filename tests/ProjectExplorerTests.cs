@@ -392,6 +392,16 @@ namespace EnterpriseApplications.Tests
             Answering(() => Item("MN_Tools_Restore").PerformClick(), top => Start(top, backup, restored));
             Assert.NotNull(Node(project.ProjectID));
             Assert.True(File.Exists(restored + "/" + project.ProjectName + "/" + project.ProjectName + ".use"));
+            Assert.Equal(Strings.MsgBoxStr.FinishMsg, messages.Last());
+
+            // A file that can't be copied (held open by another program) ends the run with a failure, not "finished".
+            string document = Directory.GetFiles(backup + "/Projects", "*", SearchOption.AllDirectories).First(f => !f.EndsWith(".use"));
+            using (File.Open(document, FileMode.Open, FileAccess.Read, FileShare.None))
+                Answering(() => Item("MN_Tools_Restore").PerformClick(), top => Start(top, backup, restored));
+            Assert.Equal(Strings.MsgBoxStr.OperationFailMsg, messages.Last());
+            using (File.Open(PowerReuseUtilities.ProjectListXmlPath, FileMode.Open, FileAccess.Read, FileShare.None))
+                Answering(() => Item("MN_Tools_Backup").PerformClick(), top => Start(top, backups, null));
+            Assert.Equal(Strings.MsgBoxStr.OperationFailMsg, messages.Last());
         }
 
         [Fact]
