@@ -548,7 +548,12 @@ namespace PRApplicationlib
             {
                 foreach (TreeNode TNode in ParentNode.Nodes)
                 {
-                    if (TNode.Nodes.Count > 0) return CL_IsOfficeSurpportVer(TNode, ref IsSupport);
+                    if (TNode.Nodes.Count > 0)
+                    {
+                        // A subtree that finds nothing to report leaves the later siblings to be checked.
+                        OfficeVerType SubVerType = CL_IsOfficeSurpportVer(TNode, ref IsSupport);
+                        if (SubVerType != OfficeVerType.IsSameVer) return SubVerType;
+                    }
 
                     if (TNode.Tag != null && TNode.Tag is ItemDataInfo)
                     {

@@ -440,25 +440,50 @@ namespace EnterpriseApplications.Tests
             // Memo is deleted after the backup; the restore overwrites the library with the backup.
             File.Delete(Path.Combine(Library, "ContentLibraryData", "Memo", "Memo.xml"));
             File.WriteAllText(Xml, File.ReadAllText(Xml).Replace("Memo", "Gone"));
+            string Said = null;
+            Action<Action<LibraryForm>> Restore = delegate(Action<LibraryForm> Then)
+            {
+                Answer("DataRestore", delegate(Form Dialog)
+                {
+                    Get<TextBox>(Dialog, "TxtLocation").Text = Made;
+                    AnswerMessage(DialogResult.Yes);
+                    Answer("ActionForm", delegate(Form Ask)
+                    {
+                        Press(Get<CheckBox>(Ask, "rbOverwrite"));
+                        Press(Get<CheckBox>(Ask, "cbApplyAll"));
+                        Click(Ask, "btnOK");
+                    });
+                    Click(Dialog, "BT_OK");
+                    Answer("MessageBoxForm", delegate(Form Finished) { Said = Get<string>(Finished, "msgbox_text"); Finished.DialogResult = DialogResult.OK; });
+                });
+                Open(delegate(LibraryForm Form)
+                {
+                    Click(Form, "btItmRestore");
+                    Then(Form);
+                });
+            };
+            Restore(delegate(LibraryForm Form) { Assert.Equal(new[] { "Memo" }, Children(Select(Form, "Notes"))); });
+            Assert.Equal(DataStruct.Strings.MsgBoxStr.FinishMsg, Said);
+            Assert.True(File.Exists(Path.Combine(Library, "ContentLibraryData", "Memo", "Memo.xml")));
+
+            // A file that can't be copied (held open by another program) ends the restore with a failure.
+            using (File.Open(Path.Combine(Made, "ContentLibrary", "ContentLibraryData", "Memo", "Memo.xml"), FileMode.Open, FileAccess.Read, FileShare.None))
+                Restore(delegate(LibraryForm Form) { });
+            Assert.Equal(DataStruct.Strings.MsgBoxStr.OperationFailMsg, Said);
+
+            // An item of a newer Office in a later folder is refused, though the first folder's items match.
+            string Backed = Path.Combine(Made, "ContentLibrary", "ContentLibrary.xml"), Text = File.ReadAllText(Backed);
+            int Memo = Text.IndexOf("12.0", Text.IndexOf("name=\"Memo\""));
+            File.WriteAllText(Backed, Text.Remove(Memo, 2).Insert(Memo, "14"));
             Answer("DataRestore", delegate(Form Dialog)
             {
                 Get<TextBox>(Dialog, "TxtLocation").Text = Made;
-                AnswerMessage(DialogResult.Yes);
-                Answer("ActionForm", delegate(Form Ask)
-                {
-                    Press(Get<CheckBox>(Ask, "rbOverwrite"));
-                    Press(Get<CheckBox>(Ask, "cbApplyAll"));
-                    Click(Ask, "btnOK");
-                });
+                Answer("MessageBoxForm", delegate(Form Box) { Said = Get<string>(Box, "msgbox_text"); Box.DialogResult = DialogResult.OK; });
                 Click(Dialog, "BT_OK");
-                Answer("MessageBoxForm", delegate(Form Finished) { Finished.DialogResult = DialogResult.OK; });
+                Click(Dialog, "BT_Cancel");
             });
-            Open(delegate(LibraryForm Form)
-            {
-                Click(Form, "btItmRestore");
-                Assert.Equal(new[] { "Memo" }, Children(Select(Form, "Notes")));
-            });
-            Assert.True(File.Exists(Path.Combine(Library, "ContentLibraryData", "Memo", "Memo.xml")));
+            Open(delegate(LibraryForm Form) { Click(Form, "btItmRestore"); });
+            Assert.Equal(DataStruct.Strings.MsgBoxStr._CL_RestoreHigh2Low, Said);
         }
 
         /// <summary>Types Label into the tree's open label edit box and ends the edit, as Enter does.</summary>
